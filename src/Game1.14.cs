@@ -1,0 +1,241 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+namespace MicroTale
+{
+    public partial class Game1 : Game
+    {
+		/// <summary>
+		/// Runs once per frame. On foot it moves the player and toggles modes; aboard an airship it
+		/// steers, clamps and moves the boarded ship. The music key is checked in both modes.
+		/// </summary>
+		private void ProcessPlayerKeyboardInput()
+        {
+			int CheckPlayerCollision;
+
+			System.Random RandomVariable;
+			float AirshipMaxSpeed;
+
+			if (GameAirshipMode == false)
+			{
+				if (CurrentKeyboardState.IsKeyDown(Keys.W) != false)
+					GameObjects[PlayerObjectNumber].Speed = 4;
+				else
+					GameObjects[PlayerObjectNumber].Speed = 2; //Walk
+
+				if (CurrentKeyboardState.IsKeyDown(Keys.A) != false || CurrentKeyboardState.IsKeyDown(Keys.Left) != false)
+				{
+					GameObjects[PlayerObjectNumber].Position.X -= GameObjects[PlayerObjectNumber].Speed;
+
+					GameObjects[PlayerObjectNumber].AnimationTimer += 1;
+					GameObjects[PlayerObjectNumber].Direction = 0;
+					// The walk cycle runs over 40 frames, 0 to 39, then wraps.
+					if (GameObjects[PlayerObjectNumber].AnimationTimer > 39)
+						GameObjects[PlayerObjectNumber].AnimationTimer = 0;
+				}
+				else if (CurrentKeyboardState.IsKeyDown(Keys.D) != false || CurrentKeyboardState.IsKeyDown(Keys.Right) != false)
+				{
+					GameObjects[PlayerObjectNumber].Position.X += GameObjects[PlayerObjectNumber].Speed;
+
+					GameObjects[PlayerObjectNumber].AnimationTimer += 1;
+					GameObjects[PlayerObjectNumber].Direction = 1;
+					if (GameObjects[PlayerObjectNumber].AnimationTimer > 39)
+						GameObjects[PlayerObjectNumber].AnimationTimer = 0;
+				}
+				else
+				{
+					// Standing still resets the cycle so walking always restarts from its first
+					// frame.
+					GameObjects[PlayerObjectNumber].AnimationTimer = 0;
+				}
+
+				if (CurrentKeyboardState.IsKeyDown(Keys.Space) != false)
+				{
+					// Tile index into a map 3000 tiles wide: column plus row times 3000. Example:
+					// with ParallaxRatio 16, X+TerminalVelocity 160 and Y+TerminalVelocity 320
+					// give 10 + 20*3000 = 60010.
+					CheckPlayerCollision = ((int)(GameObjects[PlayerObjectNumber].Position.X + TerminalVelocity) / ParallaxRatio) + (((int)(GameObjects[PlayerObjectNumber].Position.Y + TerminalVelocity) / ParallaxRatio) * 3000);
+
+					// Only a zero tile here needs CheckJumpStatus to pass and plays the sound; any
+					// other tile sets the jump speed directly and silently.
+					if (GameMaps.Map1Layer3[CheckPlayerCollision] == 0)
+					{
+						if (CheckJumpStatus(GameObjects[PlayerObjectNumber]) != false)
+						{
+							// Rows at or below 2500 get the stronger -8 jump instead of -4.5.
+							if (((float)(GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio) - 2500) >= 0)
+							{
+								GameObjects[PlayerObjectNumber].VerticalSpeed = -8f;
+								SoundEffects[8].Play(SFXVolume, 0.0f, 0.0f);
+							}
+							else
+							{
+								GameObjects[PlayerObjectNumber].VerticalSpeed = -4.5f; //Normal Jump
+								SoundEffects[8].Play(SFXVolume, 0.0f, 0.0f);
+							}
+						}
+					}
+					else
+					{
+						if (((float)(GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio) - 2500) >= 0)
+							GameObjects[PlayerObjectNumber].VerticalSpeed = -8f;
+						else
+							GameObjects[PlayerObjectNumber].VerticalSpeed = -4.5f; //Normal Jump
+					}
+				}
+
+				// Compares with the previous frame so a held key toggles only once.
+				if (CurrentKeyboardState.IsKeyDown(Keys.Tab) != false && PreviousKeyboardState.IsKeyUp(Keys.Tab) != false)
+				{
+					if (GameBattleMode == false)
+						GameBattleMode = true;
+					else
+					{
+						// Leaving battle mode also clears the enemy target.
+						GameBattleMode = false;
+						GameEnemyTarget = -1;
+					}
+				}
+
+				if (CurrentKeyboardState.IsKeyDown(Keys.LeftShift) != false && PreviousKeyboardState.IsKeyUp(Keys.LeftShift) != false)
+				{
+					if (GamePrefabBuildMode == false)
+						GamePrefabBuildMode = true;
+					else
+						GamePrefabBuildMode = false;
+				}
+			}
+			else
+			{
+				// One generator is made per frame and passed to collision and parking.
+				RandomVariable = new System.Random();
+
+				GetAirshipLiftAndWeight();
+
+				// Top speed is half of lift minus weight, held to 0..16. Example: lift 40, weight
+				// 10 gives 15; lift 60, weight 10 gives 25, clamped to 16.
+				AirshipMaxSpeed = Airships[GameAirshipBoarded].Lift - Airships[GameAirshipBoarded].Weight;
+
+				AirshipMaxSpeed = AirshipMaxSpeed / 2;
+
+				if (AirshipMaxSpeed > 16)
+					AirshipMaxSpeed = 16;
+
+				if (AirshipMaxSpeed < 0)
+					AirshipMaxSpeed = 0;
+
+				// Without gas or with no top speed the ship takes no steering input.
+				if (Airships[GameAirshipBoarded].Gas > 0 && AirshipMaxSpeed > 0)
+				{
+					if (CurrentKeyboardState.IsKeyDown(Keys.A) != false)
+					{
+						Airships[GameAirshipBoarded].HorizontalSpeed -= 0.09f;
+					}
+					else
+					{
+						// Releasing a key brakes by 0.5 per frame, and any speed within 1 of zero
+						// snaps to zero.
+						if (Airships[GameAirshipBoarded].HorizontalSpeed < 0)
+						{
+							Airships[GameAirshipBoarded].HorizontalSpeed += 0.5f;
+
+							if (Airships[GameAirshipBoarded].HorizontalSpeed > -1)
+								Airships[GameAirshipBoarded].HorizontalSpeed = 0;
+						}
+					}
+
+					if (CurrentKeyboardState.IsKeyDown(Keys.D) != false)
+					{
+						Airships[GameAirshipBoarded].HorizontalSpeed += 0.09f;
+					}
+					else
+					{
+						if (Airships[GameAirshipBoarded].HorizontalSpeed > 0)
+						{
+							Airships[GameAirshipBoarded].HorizontalSpeed -= 0.5f;
+
+							if (Airships[GameAirshipBoarded].HorizontalSpeed < 1)
+								Airships[GameAirshipBoarded].HorizontalSpeed = 0;
+						}
+					}
+					if (CurrentKeyboardState.IsKeyDown(Keys.W) != false)
+					{
+						Airships[GameAirshipBoarded].VerticalSpeed -= 0.09f;
+					}
+					else
+					{
+						if (Airships[GameAirshipBoarded].VerticalSpeed < 0)
+						{
+							Airships[GameAirshipBoarded].VerticalSpeed += 0.5f;
+
+							if (Airships[GameAirshipBoarded].VerticalSpeed > -1)
+								Airships[GameAirshipBoarded].VerticalSpeed = 0;
+						}
+					}
+
+					if (CurrentKeyboardState.IsKeyDown(Keys.S) != false)
+					{
+						Airships[GameAirshipBoarded].VerticalSpeed += 0.09f;
+					}
+					else
+					{
+						if (Airships[GameAirshipBoarded].VerticalSpeed > 0)
+						{
+							Airships[GameAirshipBoarded].VerticalSpeed -= 0.5f;
+
+							if (Airships[GameAirshipBoarded].VerticalSpeed < 1)
+								Airships[GameAirshipBoarded].VerticalSpeed = 0;
+						}
+					}
+				}
+
+				if (Airships[GameAirshipBoarded].Gas > 0 && AirshipMaxSpeed > 0)
+				{
+					if (Airships[GameAirshipBoarded].HorizontalSpeed > AirshipMaxSpeed)
+						Airships[GameAirshipBoarded].HorizontalSpeed = AirshipMaxSpeed;
+					else if (Airships[GameAirshipBoarded].HorizontalSpeed < -AirshipMaxSpeed)
+						Airships[GameAirshipBoarded].HorizontalSpeed = -AirshipMaxSpeed;
+
+					if (Airships[GameAirshipBoarded].VerticalSpeed > AirshipMaxSpeed)
+						Airships[GameAirshipBoarded].VerticalSpeed = AirshipMaxSpeed;
+					else if (Airships[GameAirshipBoarded].VerticalSpeed < -AirshipMaxSpeed)
+						Airships[GameAirshipBoarded].VerticalSpeed = -AirshipMaxSpeed;
+				}
+				else
+				{
+					Airships[GameAirshipBoarded].VerticalSpeed += 0.09f;
+				}
+
+				Airships[GameAirshipBoarded].X += Airships[GameAirshipBoarded].HorizontalSpeed;
+				Airships[GameAirshipBoarded].Y += Airships[GameAirshipBoarded].VerticalSpeed;
+
+				// Collision runs after the move so it sees the new position.
+				AirshipCollisionDetection(GameAirshipBoarded, RandomVariable);
+
+				if (Airships[GameAirshipBoarded].Active != false)
+				{
+					if (CurrentKeyboardState.IsKeyDown(Keys.LeftShift) != false)
+					{
+						// Parking needs the ship fully stopped, which the snap to zero makes
+						// reachable.
+						if (Airships[GameAirshipBoarded].HorizontalSpeed == 0 && Airships[GameAirshipBoarded].VerticalSpeed == 0)
+						{
+							GameAirshipMode = false;
+
+							// The same column plus row times 3000 tile index as the jump check.
+							ParkAirship(GameAirshipBoarded, (int)Airships[GameAirshipBoarded].X / ParallaxRatio + (int)Airships[GameAirshipBoarded].Y / ParallaxRatio * 3000, RandomVariable, false);
+						}
+					}
+				}
+			}
+
+			if (CurrentKeyboardState.IsKeyDown(Keys.LeftAlt) != false && PreviousKeyboardState.IsKeyUp(Keys.LeftAlt) != false)
+				MediaPlayer.Stop();
+		}
+	}
+}
