@@ -3,7 +3,6 @@ using System.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -25,7 +24,7 @@ namespace MicroTale
         /// </summary>
         private void SaveMap(int MapNumber)
         {
-            string Path = Content.RootDirectory + "\\SavedData\\map" + MapNumber;
+            string Path = Content.RootDirectory + "/SavedData/map" + MapNumber;
 
             // Each game object takes three lines. The first holds the core fields, the second the
             // 8 skill slots and the third the materials. A reader must keep this three-line
@@ -261,7 +260,7 @@ namespace MicroTale
         /// </summary>
         private void SaveMenuMapData()
         {
-            string Path = Content.RootDirectory + "\\SavedData\\maps";
+            string Path = Content.RootDirectory + "/SavedData/maps";
 
             using (StreamWriter OutputFile = new StreamWriter(Path + ".inf", false, Encoding.UTF8))
             {
@@ -286,7 +285,7 @@ namespace MicroTale
         /// </summary>
         private void SaveMenuCharacters()
         {
-            string Path = Content.RootDirectory + "\\SavedData\\characters";
+            string Path = Content.RootDirectory + "/SavedData/characters";
 
             using (StreamWriter OutputFile = new StreamWriter(Path + ".inf", false, Encoding.UTF8))
             {

@@ -11,7 +11,7 @@ namespace MicroTale
     {
         /// <summary>
         /// Loads one saved world from six files that share the base path
-        /// SavedData\map&lt;MapNumber&gt;. The files are read in this order: .mof (characters),
+        /// SavedData/map&lt;MapNumber&gt;. The files are read in this order: .mof (characters),
         /// .mt1 to .mt6 (tile layers), .mpf (building prefabs), .apf (airship prefabs), .maf
         /// (airships) and .mgf (world state). Any missing file or malformed field throws and ends
         /// the load there. The steps already finished stay applied, so the world can be left half
@@ -20,8 +20,8 @@ namespace MicroTale
         private void LoadMapFile(int MapNumber)
         {
             #region Load Map File
-            //Map File Name - Content Root \SavedData\map#
-            string SaveLocation = Content.RootDirectory + "\\SavedData\\map" + MapNumber;
+            //Map File Name - Content Root /SavedData/map#
+            string SaveLocation = Content.RootDirectory + "/SavedData/map" + MapNumber;
 
             //Load Game Player Object Map File
             StreamReader reader = new StreamReader(SaveLocation + ".mof", System.Text.Encoding.UTF8);
@@ -539,7 +539,7 @@ namespace MicroTale
         {
             // maps.inf is opened without any existence check, so a missing file throws
             // FileNotFoundException.
-            string SavedMapDataLocation = Content.RootDirectory + "\\SavedData\\maps.inf";
+            string SavedMapDataLocation = Content.RootDirectory + "/SavedData/maps.inf";
 
             #region Load Map Menu Data
 
@@ -596,7 +596,7 @@ namespace MicroTale
         /// </summary>
         private void LoadMenuCharacters()
         {
-            string SavedCharacterDataLocation = Content.RootDirectory + "\\SavedData\\characters.inf";
+            string SavedCharacterDataLocation = Content.RootDirectory + "/SavedData/characters.inf";
 
             #region Load Character Menu Data
             StreamReader reader = new StreamReader(SavedCharacterDataLocation, System.Text.Encoding.UTF8);

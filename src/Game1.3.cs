@@ -251,8 +251,9 @@ namespace MicroTale
             }
             if (GameMode == 4)
             {
-                // Clicks are ignored until GeneralFade is at least 0.7.
-                if (GeneralFade >= 0.7f)
+                // Clicks are ignored until GeneralFade has fallen to 0.7, so the screen has
+                // faded in before a slot can be picked.
+                if (GeneralFade <= 0.7f)
                 {
                     if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
                     {

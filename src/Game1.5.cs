@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -140,7 +139,7 @@ namespace MicroTale
         }
         private void SaveOptions()
         {
-            string Path = (Content.RootDirectory + "\\SavedData\\options");
+            string Path = (Content.RootDirectory + "/SavedData/options");
             using (StreamWriter writer = new StreamWriter(Path + ".sav"))
             {
                 // Fields are separated by '*', and the trailing '*' leaves an empty sixth field on
@@ -155,7 +154,7 @@ namespace MicroTale
         /// </summary>
         private void LoadOptions()
         {
-            string Path = (Content.RootDirectory + "\\SavedData\\options");
+            string Path = (Content.RootDirectory + "/SavedData/options");
             using (StreamReader reader = new StreamReader(Path + ".sav"))
             {
                 string line;

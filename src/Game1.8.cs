@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -11,35 +10,6 @@ namespace MicroTale
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        //constants for our game
-        const int NumOfArmorTypes = 30;
-        /// <summary>
-        /// Several of these constants also supply tile stats in InitializeGameTiles. For example,
-        /// the tree trunk's Life and Value come from NumOfGameInstructions, so it gets 50. Changing
-        /// a constant therefore also changes those tiles.
-        /// </summary>
-        const int NumOfBackingTypes = 40;
-        const int NumOfGameObjects = 2000;
-        const int NumOfGameInstructions = 50;
-        /// <summary>
-        /// NameDataBaseSize (15) is used as an array index for the drill and morite entries and as
-        /// an ArtNumber. If it changes, those tiles move to other slots or may overwrite a
-        /// neighbouring entry.
-        /// </summary>
-        const int NameDataBaseSize = 15;
-        const int WaterLevel = 500;
-        const int ParallaxRatio = 32;
-
-        //Tile color announcer
-        GameMap GameMaps;
-        GameTile[] GameTiles;
-        GameTile[] GameTilesMain;
-        GameTile[] GameTilesFronting;
-        Color[] ColorArray;
-
-        //Particle announcer
-        Particle[] Particles;
-
         //INITIALIZE GAME TILES
 
         private void InitializeGameTiles()

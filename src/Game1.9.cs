@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -15,39 +14,8 @@ namespace MicroTale
     /// <summary>
     /// This is the main type for your game
     /// </summary>
-    public class Game1 : Microsoft.Xna.Framework.Game
+    public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        #region Fields
-
-        #region Constants
-
-        const int NumOfArmorTypes = 30;
-        const int NumOfColors = 23;
-        const int NumOfBackingTypes = 40;
-        const int NumOfGameInstructions = 50;
-        const int NameDataBaseSize = 15;
-
-        const int ParallaxRatio = 32;
-
-
-
-        #endregion
-
-        String[] WeaponNames1;
-        String[] WeaponNames2;
-        String[] ArmorNames1;
-        String[] ArmorNames2;
-        Airship[] Airships;
-        String[] GameFirstNames;
-        String[] GameLastNames;
-        String[] GameNormalConversations;
-        String[] GameHappyConversations;
-        String[] GameDoctorConversations;
-        String[] GameEngineerConversations;
-        String[] GameOldManConversations;
-
-        #endregion
-
         /// <summary>
         /// Fills every text table in place by index, so each array must already be allocated before
         /// this runs and be at least as long as the highest index written here, or the first
