@@ -49,9 +49,9 @@ namespace MicroTale
                 Random TheRandomness = new Random();
                 int Time = 0, J, K, L, L1, L2, L3, L4, TreeChance, TempVar;
 
-                // The bound of 1 means this tree stamp runs exactly once. The Time cap only
-                // matters if the loop is widened to stamp many trees along the map.
-                for (I = 0; I < 1; I++)
+                // Stamps ground along the whole map, each stamp a random 0 to 799 tiles after the
+                // last, until the Time cap ends the loop past the last tile.
+                for (I = 0; I < 9000000; I++)
                 {
                     //Random Time Select
                     J = TheRandomness.Next(0, 800);
@@ -147,7 +147,7 @@ namespace MicroTale
                 // Time is reset so that this second stamp uses the same random-offset scheme as
                 // the first one.
                 Time = 0;
-                for (I = 0; I < 1; I++)
+                for (I = 0; I < 9000000; I++)
                 {
                     //Random Time Select
                     J = TheRandomness.Next(0, 800);
