@@ -55,24 +55,24 @@ namespace MicroTale
             #endregion
 
             #region Instruction Box
-            if (GameInstructionMode && CurrentMouseState.X > ScreenWidth - 400 && CurrentMouseState.Y > ScreenHeight - 300)
+            if (GameInstructionMode && CurrentMouseState.Y > ScreenHeight - NumOfArmorTypes)
             {
-                if (CurrentMouseState.LeftButton == ButtonState.Pressed)
-                    GameMenuFailSafe = true;
                 // Previous and Next are only drawn, and only act, inside pages 0 to 49.
-                if (CurrentGameInstruction != 0 && CurrentMouseState.X < ScreenWidth - 300 && CurrentMouseState.Y > ScreenHeight - NumOfArmorTypes)
+                if (CurrentGameInstruction != 0 && CurrentMouseState.X > ScreenWidth - 395 && CurrentMouseState.X < ScreenWidth - 300)
                 {
                     if (LeftClicked)
                     {
                         CurrentGameInstruction--;
+                        GameMenuFailSafe = true;
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                     }
                 }
-                if (CurrentGameInstruction != NumOfGameInstructions - 1 && CurrentMouseState.X > ScreenWidth - 70 && CurrentMouseState.Y > ScreenHeight - NumOfArmorTypes)
+                if (CurrentGameInstruction != NumOfGameInstructions - 1 && CurrentMouseState.X > ScreenWidth - 70)
                 {
                     if (LeftClicked)
                     {
                         CurrentGameInstruction++;
+                        GameMenuFailSafe = true;
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                     }
                 }

@@ -6,8 +6,251 @@ namespace MicroTale
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
+        /// <summary>
+        /// The player's mouse in the world, read while no in-game menu is open. On foot the left
+        /// button mines (held on a tile until its life runs out) or builds the tile chosen in the
+        /// inventory, and the right button talks to a citizen, opens a door or a chest, or else
+        /// switches between mining and building. Tiles are reached within eight tiles of the
+        /// player.
+        /// </summary>
         private void ProcessPlayerMouseInput()
         {
+            bool RightClicked = CurrentMouseState.RightButton == ButtonState.Pressed && PreviousMouseState.RightButton == ButtonState.Released;
+            GamePlayer Player = GameObjects[PlayerObjectNumber];
+            Random RandomGenerator = new Random();
+
+            // The mouse in world space is the camera plus the mouse; the tile under it is column
+            // + row * 3000.
+            int MouseWorldX = GameCamera.X + CurrentMouseState.X;
+            int MouseWorldY = GameCamera.Y + CurrentMouseState.Y;
+            if (TileFailsafe(MouseWorldX, MouseWorldY, 0, ParallaxRatio * 3000 - 1))
+                return;
+            int MouseTile = MouseWorldX / ParallaxRatio + MouseWorldY / ParallaxRatio * 3000;
+            bool InRange = Math.Abs(MouseWorldX - (Player.Position.X + ParallaxRatio / 2)) < ParallaxRatio * 8 && Math.Abs(MouseWorldY - (Player.Position.Y + ParallaxRatio / 2)) < ParallaxRatio * 8;
+
+            // Mining progress belongs to the tile under a held button and starts again elsewhere.
+            if (CurrentMouseState.LeftButton == ButtonState.Released || GameInventoryMode || !InRange)
+                GameSelectedTileReference = -1;
+
+            if (RightClicked)
+            {
+                for (int i = 0; i < NumOfGameObjects; i++)
+                {
+                    // Citizens are the created, non-monster objects of Type 50 and up.
+                    if (GameObjects[i].Created && !GameObjects[i].Monster && GameObjects[i].Type >= NumOfGameInstructions && InRange && MouseWorldX > GameObjects[i].Position.X && MouseWorldX < GameObjects[i].Position.X + GameObjects[i].XBounds && MouseWorldY > GameObjects[i].Position.Y && MouseWorldY < GameObjects[i].Position.Y + GameObjects[i].YBounds)
+                    {
+                        FindCitizenSpeak(i);
+                        // Doctors heal and engineers restore Teknika, as their lines say.
+                        if (GameObjects[i].Type == NumOfGameInstructions + 2)
+                            Player.Life = Player.MaxLife;
+                        if (GameObjects[i].Type == NumOfGameInstructions + 3)
+                            Player.Tecnika = Player.MaxTecnika;
+                        GameMenuNumber = 5;
+                        SoundEffects[7].Play(SFXVolume, 0, 0);
+                        return;
+                    }
+                }
+                if (InRange && GameTilesMain[GameMaps.Map1Layer2[MouseTile]].Door)
+                {
+                    // Read by drawing and collision: 0 is closed and solid, 1 is open.
+                    GameMaps.Map1Layer2DoorStates[MouseTile] = (byte)(GameMaps.Map1Layer2DoorStates[MouseTile] == 0 ? 1 : 0);
+                    SoundEffects[7].Play(SFXVolume, 0, 0);
+                }
+                else if (InRange && GameTilesMain[GameMaps.Map1Layer2[MouseTile]].Chest)
+                {
+                    OpenChest(MouseTile, RandomGenerator);
+                }
+                else
+                {
+                    GameInventoryMode = !GameInventoryMode;
+                    SoundEffects[7].Play(SFXVolume, 0, 0);
+                }
+                return;
+            }
+
+            if (CurrentMouseState.LeftButton == ButtonState.Pressed && InRange)
+            {
+                if (!GameInventoryMode)
+                    MineTile(MouseTile);
+                else
+                    BuildTile(MouseTile);
+            }
+        }
+
+        /// <summary>
+        /// Takes life from the topmost tile under the mouse, fronting first, then the building
+        /// block, then the backing, one point a frame. When it runs out the player gets the tile's
+        /// value and the resources it holds. The quest block cannot be mined.
+        /// </summary>
+        private void MineTile(int TileNumber)
+        {
+            GameTile Tile;
+            int Layer;
+            if (GameTilesFronting[GameMaps.Map1Layer3[TileNumber]].Active)
+            {
+                Tile = GameTilesFronting[GameMaps.Map1Layer3[TileNumber]];
+                Layer = 2;
+            }
+            else if (GameTilesMain[GameMaps.Map1Layer2[TileNumber]].Active)
+            {
+                if (GameMaps.Map1Layer2[TileNumber] == 99)
+                    return;
+                Tile = GameTilesMain[GameMaps.Map1Layer2[TileNumber]];
+                Layer = 1;
+            }
+            else if (GameTiles[GameMaps.Map1Layer1[TileNumber]].Active)
+            {
+                Tile = GameTiles[GameMaps.Map1Layer1[TileNumber]];
+                Layer = 0;
+            }
+            else
+                return;
+
+            if (GameSelectedTileReference != TileNumber)
+            {
+                GameSelectedTileReference = TileNumber;
+                GameSelectedtileLife = Tile.Life;
+            }
+            GameSelectedtileLife--;
+            if (GameSelectedtileLife > 0)
+                return;
+
+            GamePlayer Player = GameObjects[PlayerObjectNumber];
+            Player.Money += Tile.Value;
+            Player.Coal += Tile.Coal;
+            Player.Steel += Tile.Steel;
+            Player.PureGel += Tile.PureGel;
+            Player.Morite += Tile.Morite;
+            Player.Terracite += Tile.Terracite;
+            DestroyTile(TileNumber, Layer);
+            GameSelectedTileReference = -1;
+            SoundEffects[1].Play(SFXVolume, 0, 0);
+        }
+
+        /// <summary>
+        /// Puts the tile chosen in the inventory on an empty cell of its layer when the player has
+        /// its cost, power and resources, which are taken. EMPTY instead clears all three layers
+        /// of the square.
+        /// </summary>
+        private void BuildTile(int TileNumber)
+        {
+            GamePlayer Player = GameObjects[PlayerObjectNumber];
+            GameTile Tile;
+            byte[] Layer;
+            if (GameSelectedTileLayer == 0)
+            {
+                Tile = GameTiles[GameSelectedTileType];
+                Layer = GameMaps.Map1Layer1;
+            }
+            else if (GameSelectedTileLayer == 1)
+            {
+                Tile = GameTilesMain[GameSelectedTileType];
+                Layer = GameMaps.Map1Layer2;
+            }
+            else
+            {
+                Tile = GameTilesFronting[GameSelectedTileType];
+                Layer = GameMaps.Map1Layer3;
+            }
+
+            if (GameSelectedTileType == 0)
+            {
+                if ((GameMaps.Map1Layer1[TileNumber] == 0 && GameMaps.Map1Layer2[TileNumber] == 0 && GameMaps.Map1Layer3[TileNumber] == 0) || GameMaps.Map1Layer2[TileNumber] == 99 || Player.Money < Tile.Cost)
+                    return;
+                Player.Money -= Tile.Cost;
+                DestroyTile(TileNumber, 0);
+                DestroyTile(TileNumber, 1);
+                DestroyTile(TileNumber, 2);
+                SoundEffects[1].Play(SFXVolume, 0, 0);
+                return;
+            }
+
+            // Only active tiles are built, and only on an empty cell, so a held button builds
+            // each cell once.
+            if (!Tile.Active || Layer[TileNumber] != 0)
+                return;
+            if (Player.Money < Tile.Cost || Player.Power < Tile.PowerNeeded || Player.Coal < Tile.Coal || Player.Steel < Tile.Steel || Player.PureGel < Tile.PureGel || Player.Morite < Tile.Morite || Player.Terracite < Tile.Terracite)
+                return;
+            // Crops, bushes and windmills stand on a solid tile.
+            if (Tile.NeedsGround && (TileFailsafe(TileNumber + 3000, 22) || (!GameTiles[GameMaps.Map1Layer1[TileNumber + 3000]].Solid && !GameTilesMain[GameMaps.Map1Layer2[TileNumber + 3000]].Solid)))
+                return;
+            // A solid tile is not built into the player's own 32 by 32 box.
+            if (Tile.Solid && (TileNumber % 3000 + 1) * ParallaxRatio > Player.Position.X && (TileNumber % 3000) * ParallaxRatio < Player.Position.X + Player.XBounds && (TileNumber / 3000 + 1) * ParallaxRatio > Player.Position.Y && (TileNumber / 3000) * ParallaxRatio < Player.Position.Y + Player.YBounds)
+                return;
+            // The Respawn Hourglass needs the player at full health.
+            if (GameSelectedTileLayer == 1 && Tile.Type == 10 && Player.Life < Player.MaxLife)
+                return;
+
+            Player.Money -= Tile.Cost;
+            Player.Power -= Tile.PowerNeeded;
+            Player.Coal -= Tile.Coal;
+            Player.Steel -= Tile.Steel;
+            Player.PureGel -= Tile.PureGel;
+            Player.Morite -= Tile.Morite;
+            Player.Terracite -= Tile.Terracite;
+            Layer[TileNumber] = (byte)GameSelectedTileType;
+            if (GameSelectedTileLayer == 1)
+            {
+                // A new block starts closed, in the colour picked when it takes one.
+                GameMaps.Map1Layer2DoorStates[TileNumber] = 0;
+                if (Tile.ColorChanged)
+                    GameMaps.Map1Layer2Colors[TileNumber] = (byte)SelectedColorRefernce;
+                if (Tile.Type == 10)
+                    GameRespawnTile = TileNumber;
+            }
+            GameBuiltTiles++;
+            SoundEffects[0].Play(SFXVolume, 0, 0);
+        }
+
+        /// <summary>
+        /// A chest holds nothing, money, a new hair style, or a weapon or armour that grows with
+        /// the player's level and is equipped at once. It is used up either way.
+        /// </summary>
+        private void OpenChest(int TileNumber, Random RandomGenerator)
+        {
+            GamePlayer Player = GameObjects[PlayerObjectNumber];
+            string Found;
+            int Goods = RandomGenerator.Next(0, 5);
+            // HairArt holds the eleven first styles and ten more for helmets.
+            if (Goods == 2 && GameUnlockedHelmets >= 10)
+                Goods = 1;
+            if (Goods == 1)
+            {
+                int Money = RandomGenerator.Next(1, 11) * 100 * Player.Level;
+                Player.Money += Money;
+                Found = "You found $" + Money + " in the chest!";
+            }
+            else if (Goods == 2)
+            {
+                GameUnlockedHelmets++;
+                Found = "You found a new helmet style! Try it on in the weapons menu.";
+            }
+            else if (Goods == 3)
+            {
+                Player.WeaponName = WeaponNames1[RandomGenerator.Next(0, NameDataBaseSize)] + WeaponNames2[RandomGenerator.Next(0, NameDataBaseSize)];
+                Player.Attack = Player.Level + RandomGenerator.Next(0, Player.Level + 1);
+                Found = "You found the " + Player.WeaponName + " (" + Player.Attack + ")! It is now equipped.";
+            }
+            else if (Goods == 4)
+            {
+                Player.DefenseName = ArmorNames1[RandomGenerator.Next(0, NameDataBaseSize)] + ArmorNames2[RandomGenerator.Next(0, NameDataBaseSize)];
+                Player.Defense = Player.Level + RandomGenerator.Next(0, Player.Level + 1);
+                Found = "You found " + Player.DefenseName + " (" + Player.Defense + ")! It is now equipped.";
+            }
+            else
+                Found = "The chest is empty.";
+
+            for (int i = 0; i < 5; i++)
+            {
+                if (ScreenNotices[i].Timer == 0)
+                {
+                    ScreenNotices[i].Timer = 400;
+                    ScreenNotices[i].Text = Found;
+                    break;
+                }
+            }
+            DestroyTile(TileNumber, 1);
+            SoundEffects[7].Play(SFXVolume, 0, 0);
         }
     }
 }
