@@ -43,12 +43,12 @@ namespace MicroTale
             if (ProcessedInput == false)
             {
                 // Picking a target needs a fresh press this frame, so holding the button does not
-                // re-pick. The first matching object in array order wins.
+                // re-pick. The first monster under the mouse in array order wins.
                 if ((CurrentMouseState.LeftButton == ButtonState.Pressed) && (PreviousMouseState.LeftButton == ButtonState.Released))
                 {
                     for (int LookCount = 0; LookCount < NumOfGameObjects; LookCount++)
                     {
-                        if ((GameObjects[LookCount].Created) && (GameObjects[LookCount].Monster == false))
+                        if ((GameObjects[LookCount].Created) && (GameObjects[LookCount].Monster == true))
                         {
                             // The hit box is in screen space, so the camera offset is subtracted
                             // from world positions.

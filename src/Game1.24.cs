@@ -7,11 +7,11 @@ namespace MicroTale
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
         /// <summary>
-        /// The player's mouse in the world, read while no in-game menu is open. On foot the left
-        /// button mines (held on a tile until its life runs out) or builds the tile chosen in the
-        /// inventory, and the right button talks to a citizen, opens a door or a chest, or else
-        /// switches between mining and building. Tiles are reached within eight tiles of the
-        /// player.
+        /// The player's mouse in the world, read while no in-game menu is open. In battle mode it
+        /// fights. Otherwise on foot the left button mines (held on a tile until its life runs
+        /// out) or builds the tile chosen in the inventory, and the right button talks to a
+        /// citizen, opens a door or a chest, or else switches between mining and building. Tiles
+        /// are reached within eight tiles of the player.
         /// </summary>
         private void ProcessPlayerMouseInput()
         {
@@ -31,6 +31,15 @@ namespace MicroTale
             // Mining progress belongs to the tile under a held button and starts again elsewhere.
             if (CurrentMouseState.LeftButton == ButtonState.Released || GameInventoryMode || !InRange)
                 GameSelectedTileReference = -1;
+
+            // In battle mode the left button targets a monster and the right one uses the armed
+            // Teknika; nothing is mined or built.
+            if (GameBattleMode)
+            {
+                ProcessBattleMouseInput();
+                ProcessTeknikaAttacks();
+                return;
+            }
 
             if (RightClicked)
             {

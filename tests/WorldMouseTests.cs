@@ -16,13 +16,15 @@ namespace MicroTale.Tests
             return (byte[])maps.GetType().GetField(name).GetValue(maps);
         }
 
-        /// <summary>Where a tile's centre is on the screen now.</summary>
-        internal static (int X, int Y) OnScreen(GameDriver game, int tile)
+        /// <summary>Where the centre of a 32 by 32 box at a world position is on the screen now.</summary>
+        internal static (int X, int Y) OnScreen(GameDriver game, float worldX, float worldY)
         {
             object camera = game.Get<object>("GameCamera");
             int cameraX = (int)camera.GetType().GetField("X").GetValue(camera), cameraY = (int)camera.GetType().GetField("Y").GetValue(camera);
-            return (tile % 3000 * 32 - cameraX + 16, tile / 3000 * 32 - cameraY + 16);
+            return ((int)worldX - cameraX + 16, (int)worldY - cameraY + 16);
         }
+
+        internal static (int X, int Y) OnScreen(GameDriver game, int tile) => OnScreen(game, tile % 3000 * 32, tile / 3000 * 32);
 
         internal static void SetTile(GameDriver game, int tile, byte backing, byte block, byte fronting)
         {
