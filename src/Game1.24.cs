@@ -8,10 +8,11 @@ namespace MicroTale
     {
         /// <summary>
         /// The player's mouse in the world, read while no in-game menu is open. In battle mode it
-        /// fights. Otherwise on foot the left button mines (held on a tile until its life runs
-        /// out) or builds the tile chosen in the inventory, and the right button talks to a
-        /// citizen, opens a door or a chest, or else switches between mining and building. Tiles
-        /// are reached within eight tiles of the player.
+        /// fights, aboard an airship it refuels, and in prefab mode it places prefabs and
+        /// airships. Otherwise on foot the left button mines (held on a tile until its life runs
+        /// out) or builds the tile chosen in the inventory, and the right button boards an
+        /// airship at its wheel, talks to a citizen, opens a door or a chest, or else switches
+        /// between mining and building. Tiles are reached within eight tiles of the player.
         /// </summary>
         private void ProcessPlayerMouseInput()
         {
@@ -31,6 +32,31 @@ namespace MicroTale
             // Mining progress belongs to the tile under a held button and starts again elsewhere.
             if (CurrentMouseState.LeftButton == ButtonState.Released || GameInventoryMode || !InRange)
                 GameSelectedTileReference = -1;
+
+            // Aboard, the left button fires the ship's guns (RunAirshipGuns) and a right click on
+            // an oil geyser refuels the ship.
+            if (GameAirshipMode)
+            {
+                if (RightClicked && GameTilesMain[GameMaps.Map1Layer2[MouseTile]].Type == NumOfGameInstructions)
+                {
+                    Airships[GameAirshipBoarded].Gas = GetAirshipFuelCapacity(Airships[GameAirshipBoarded]);
+                    SoundEffects[7].Play(SFXVolume, 0, 0);
+                }
+                return;
+            }
+
+            // A right click on an airship's wheel boards it, in battle mode too. The ship leaves
+            // the map and the player stays at the wheel while it flies.
+            if (RightClicked && InRange && GameTilesMain[GameMaps.Map1Layer2[MouseTile]].Type == 3 && Airships[GameMaps.Map1Layer2AirshipReferences[MouseTile]].Active)
+            {
+                GameAirshipBoarded = GameMaps.Map1Layer2AirshipReferences[MouseTile];
+                UnparkAirship(GameAirshipBoarded);
+                Airships[GameAirshipBoarded].XObjectPosition = MouseTile % 3000 * ParallaxRatio - Airships[GameAirshipBoarded].X;
+                Airships[GameAirshipBoarded].YObjectPosition = MouseTile / 3000 * ParallaxRatio - Airships[GameAirshipBoarded].Y;
+                GameAirshipMode = true;
+                SoundEffects[7].Play(SFXVolume, 0, 0);
+                return;
+            }
 
             // In battle mode the left button targets a monster and the right one uses the armed
             // Teknika; nothing is mined or built.
@@ -73,6 +99,20 @@ namespace MicroTale
                 {
                     GameInventoryMode = !GameInventoryMode;
                     SoundEffects[7].Play(SFXVolume, 0, 0);
+                }
+                return;
+            }
+
+            // In prefab mode a left click puts down the chosen prefab, or a new airship, with its
+            // top-left cell on the tile under the mouse.
+            if (GamePrefabBuildMode)
+            {
+                if (CurrentMouseState.LeftButton == ButtonState.Pressed && PreviousMouseState.LeftButton == ButtonState.Released)
+                {
+                    if (!GamePrefabEditMode)
+                        PlacePrefab(MouseTile);
+                    else
+                        BuildAirship(MouseTile, RandomGenerator);
                 }
                 return;
             }
@@ -209,6 +249,102 @@ namespace MicroTale
             }
             GameBuiltTiles++;
             SoundEffects[0].Play(SFXVolume, 0, 0);
+        }
+
+        /// <summary>
+        /// Stamps the selected prefab for its cost and power, cell by cell as ParkAirship stamps a
+        /// ship: only active tiles are written. The quest block is left standing.
+        /// </summary>
+        private void PlacePrefab(int TileNumber)
+        {
+            GamePlayer Player = GameObjects[PlayerObjectNumber];
+            Prefab Pref = Prefabs[GameSelectedPrefab];
+            if (Player.Money < Pref.Cost || Player.Power < Pref.Power)
+                return;
+            Player.Money -= Pref.Cost;
+            Player.Power -= Pref.Power;
+            for (int TileCounter = 0; TileCounter < 300; TileCounter++)
+            {
+                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * 3000));
+                if (TileFailsafe(MapTileNumber, 22, 0, 8999999))
+                    continue;
+                if (GameTiles[Pref.Layer1[TileCounter]].Active)
+                {
+                    GameMaps.Map1Layer1[MapTileNumber] = (byte)Pref.Layer1[TileCounter];
+                    GameBuiltTiles++;
+                }
+                if (GameTilesMain[Pref.Layer2[TileCounter]].Active && GameMaps.Map1Layer2[MapTileNumber] != 99)
+                {
+                    GameMaps.Map1Layer2[MapTileNumber] = (byte)Pref.Layer2[TileCounter];
+                    GameMaps.Map1Layer2Colors[MapTileNumber] = (byte)Pref.Layer2Colors[TileCounter];
+                    GameMaps.Map1Layer2DoorStates[MapTileNumber] = 0;
+                    GameBuiltTiles++;
+                }
+                if (GameTilesFronting[Pref.Layer3[TileCounter]].Active)
+                {
+                    GameMaps.Map1Layer3[MapTileNumber] = (byte)Pref.Layer3[TileCounter];
+                    GameBuiltTiles++;
+                }
+            }
+            SoundEffects[0].Play(SFXVolume, 0, 0);
+        }
+
+        /// <summary>
+        /// Builds a new airship from the selected airship prefab into the first free slot, for its
+        /// cost and power: a copy of its cells, each marked active with its life from the tile
+        /// table, full fuel tanks, parked on the map for the first time.
+        /// </summary>
+        private void BuildAirship(int TileNumber, Random RandomGenerator)
+        {
+            GamePlayer Player = GameObjects[PlayerObjectNumber];
+            Airship Pref = AirshipPrefabs[GameSelectedAirship];
+            if (Player.Money < Pref.Cost || Player.Power < Pref.Power)
+                return;
+            for (int Ship = 0; Ship < NumOfAirships; Ship++)
+            {
+                if (!Airships[Ship].Active)
+                {
+                    Airship NewShip = new Airship();
+                    NewShip.Layer1 = (int[])Pref.Layer1.Clone();
+                    NewShip.Layer2 = (int[])Pref.Layer2.Clone();
+                    NewShip.Layer2Colors = (int[])Pref.Layer2Colors.Clone();
+                    NewShip.Layer3 = (int[])Pref.Layer3.Clone();
+                    for (int TileCounter = 0; TileCounter < 300; TileCounter++)
+                    {
+                        NewShip.TileActive[TileCounter] = NewShip.Layer1[TileCounter] != 0 || NewShip.Layer2[TileCounter] != 0 || NewShip.Layer3[TileCounter] != 0;
+                        NewShip.Layer1Life[TileCounter] = GameTiles[NewShip.Layer1[TileCounter]].Life;
+                        NewShip.Layer2Life[TileCounter] = GameTilesMain[NewShip.Layer2[TileCounter]].Life;
+                        NewShip.Layer3Life[TileCounter] = GameTilesFronting[NewShip.Layer3[TileCounter]].Life;
+                    }
+                    NewShip.Cost = Pref.Cost;
+                    NewShip.Power = Pref.Power;
+                    NewShip.Weight = Pref.Weight;
+                    NewShip.Lift = Pref.Lift;
+                    NewShip.Gas = GetAirshipFuelCapacity(NewShip);
+                    NewShip.Active = true;
+                    Airships[Ship] = NewShip;
+                    Player.Money -= Pref.Cost;
+                    Player.Power -= Pref.Power;
+                    ParkAirship(Ship, TileNumber, RandomGenerator, true);
+                    SoundEffects[0].Play(SFXVolume, 0, 0);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each fuel tank (main tile Type 2) holds the 5000 gas that losing it costs the ship in
+        /// DestroyAirshipTile.
+        /// </summary>
+        private int GetAirshipFuelCapacity(Airship Ship)
+        {
+            int Gas = 0;
+            for (int TileCounter = 0; TileCounter < 300; TileCounter++)
+            {
+                if (GameTilesMain[Ship.Layer2[TileCounter]].Type == 2)
+                    Gas += 5000;
+            }
+            return Gas;
         }
 
         /// <summary>

@@ -7,11 +7,22 @@ namespace MicroTale.Tests
     /// <summary>The world screen's icons, instruction box and in-game menus (800 by 600).</summary>
     public class InterfaceTests
     {
+        /// <summary>
+        /// A new world in which the ground around the player is made flat and open: 25 columns
+        /// of air six rows high on a row of dirt, so no generated tile stands in a test's way.
+        /// </summary>
         internal static GameDriver InNewWorld()
         {
             var game = new GameDriver();
             StartTests.EnterNewWorld(game);
-            game.Frame();
+            int tile = WorldMouseTests.PlayerTile(game);
+            for (int column = -12; column <= 12; column++)
+            {
+                for (int row = -6; row <= 0; row++)
+                    WorldMouseTests.SetTile(game, tile + column + row * 3000, 0, 0, 0);
+                WorldMouseTests.SetTile(game, tile + column + 3000, 1, 0, 0);
+            }
+            game.Frame(30);
             return game;
         }
 
