@@ -12,7 +12,8 @@ namespace MicroTale
         /// airships. Otherwise on foot the left button mines (held on a tile until its life runs
         /// out) or builds the tile chosen in the inventory, and the right button boards an
         /// airship at its wheel, talks to a citizen, opens a door or a chest, or else switches
-        /// between mining and building. Tiles are reached within eight tiles of the player.
+        /// between mining and building. Tiles are reached within eight tiles of the player;
+        /// citizens wherever they are seen.
         /// </summary>
         private void ProcessPlayerMouseInput()
         {
@@ -72,7 +73,7 @@ namespace MicroTale
                 for (int i = 0; i < NumOfGameObjects; i++)
                 {
                     // Citizens are the created, non-monster objects of Type 50 and up.
-                    if (GameObjects[i].Created && !GameObjects[i].Monster && GameObjects[i].Type >= NumOfGameInstructions && InRange && MouseWorldX > GameObjects[i].Position.X && MouseWorldX < GameObjects[i].Position.X + GameObjects[i].XBounds && MouseWorldY > GameObjects[i].Position.Y && MouseWorldY < GameObjects[i].Position.Y + GameObjects[i].YBounds)
+                    if (GameObjects[i].Created && !GameObjects[i].Monster && GameObjects[i].Type >= NumOfGameInstructions && MouseWorldX > GameObjects[i].Position.X && MouseWorldX < GameObjects[i].Position.X + GameObjects[i].XBounds && MouseWorldY > GameObjects[i].Position.Y && MouseWorldY < GameObjects[i].Position.Y + GameObjects[i].YBounds)
                     {
                         FindCitizenSpeak(i);
                         // Doctors heal and engineers restore Teknika, as their lines say.
