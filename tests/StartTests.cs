@@ -88,7 +88,12 @@ namespace MicroTale.Tests
                 Assert.True(File.Exists(Path.Combine(saved, "map0" + part)), part);
             var player = game.Get<GamePlayer[]>("GameObjects")[game.Get<int>("PlayerObjectNumber")];
             Assert.Equal("hero", player.Name);
+            // The player spawns on generated ground below the open sky and stands on it.
+            Assert.True(player.Position.Y >= 499 * 32);
+            Assert.NotEqual(0, WorldMouseTests.Layer(game, "Map1Layer2")[WorldMouseTests.PlayerTile(game) + 3000]);
+            float standing = player.Position.Y;
             game.Frame(10);
+            Assert.Equal(standing, player.Position.Y);
             Assert.Equal(20, game.Get<int>("GameMode"));
         }
 
