@@ -12,10 +12,11 @@ namespace MicroTale.Tests
 {
     /// <summary>
     /// Runs the real Game1 (under Xvfb) one frame at a time, Update then Draw as the game loop
-    /// does, in a working folder of its own that starts with the shipped save-file defaults. The
-    /// test sets the mouse and keys that the next frames read: MonoGame's Mouse.GetState asks SDL
-    /// for the pointer through a delegate, which the driver points at the state the test set, and
-    /// Keyboard.GetState reads a list of held keys that the driver fills.
+    /// does, in a working folder of its own that starts with the shipped save-file defaults and
+    /// goes when the driver does. The test sets the mouse and keys that the next frames read:
+    /// MonoGame's Mouse.GetState asks SDL for the pointer through a delegate, which the driver
+    /// points at the state the test set, and Keyboard.GetState reads a list of held keys that
+    /// the driver fills.
     /// </summary>
     sealed class GameDriver : IDisposable
     {
@@ -105,9 +106,14 @@ namespace MicroTale.Tests
         public void Set(string name, object value) => typeof(Game1).GetField(name, Any).SetValue(Game, value);
         public object Call(string name, params object[] args) => typeof(Game1).GetMethod(name, Any).Invoke(Game, args);
 
+        /// <summary>Set when a later driver goes on in the same folder (a restart).</summary>
+        public bool KeepFolder;
+
         public void Dispose()
         {
             Game.Dispose();
+            if (!KeepFolder)
+                Directory.Delete(Folder, true);
         }
     }
 }

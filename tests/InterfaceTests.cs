@@ -106,6 +106,7 @@ namespace MicroTale.Tests
                 game.Click(640, 510);
                 Assert.Equal(1, game.Get<int>("GameMode"));
                 folder = game.Folder;
+                game.KeepFolder = true;
             }
             Assert.Contains("*hero*False*1234*", File.ReadAllText(Path.Combine(folder, "Content/SavedData/characters.inf")));
             using (var game = new GameDriver(folder))

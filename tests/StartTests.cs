@@ -61,6 +61,7 @@ namespace MicroTale.Tests
                 MakeCharacter(game, "hero");
                 Assert.Equal(4, game.Get<int>("GameMode"));
                 folder = game.Folder;
+                game.KeepFolder = true;
             }
             Assert.StartsWith("0*0*0*0*True*", File.ReadAllText(Path.Combine(folder, "Content/SavedData/characters.inf")));
             using (var game = new GameDriver(folder))
@@ -112,6 +113,7 @@ namespace MicroTale.Tests
                 game.Click(100, 575);
                 Assert.Equal(1, game.Get<int>("GameMode"));
                 folder = game.Folder;
+                game.KeepFolder = true;
             }
             using (var game = new GameDriver(folder))
             {
