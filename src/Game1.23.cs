@@ -293,6 +293,10 @@ namespace MicroTale
                         Layer2[Cell] = 0;
                         Layer3[Cell] = 0;
                     }
+                    else
+                        return;
+
+                    // The totals follow the cells.
                     if (GamePrefabEditMode)
                     {
                         GetPrefabCostAndPower(Layer1, Layer2, Layer3, out AirshipPrefabs[GameSelectedAirship].Cost, out AirshipPrefabs[GameSelectedAirship].Power);
