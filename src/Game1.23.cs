@@ -48,6 +48,9 @@ namespace MicroTale
                         else
                             GameMenuNumber = MenuBoxes[i].MenuReference;
                         GameMenuFailSafe = true;
+                        // The press is taken, so the menu it opens does not also read it this
+                        // frame (the M icon lies inside the editor's PREFAB EDITING caption).
+                        LeftClicked = false;
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                     }
                 }

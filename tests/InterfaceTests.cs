@@ -184,6 +184,10 @@ namespace MicroTale.Tests
             Assert.Equal(0, prefab.Layer2[20]);
             game.Click(140, 36);
             Assert.Equal(0, game.Get<int>("GameMenuNumber"));
+            // The press on the M icon that opens the editor is not also a click on its tabs.
+            game.Click(140, 36);
+            Assert.Equal(4, game.Get<int>("GameMenuNumber"));
+            Assert.True(game.Get<bool>("GamePrefabEditMode"));
         }
 
         [Fact]
