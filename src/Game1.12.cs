@@ -109,9 +109,9 @@ namespace MicroTale
                 // Text is centred by subtracting half its measured length from the screen
                 // midpoint.
                 spriteBatch.DrawString(GameFont3, "TARGET:", new Vector2(ScreenWidth / 2 - GameFont3.MeasureString("TARGET:").Length() / 2f, ScreenHeight - GameBattleInfoPosition + 200), Color.Yellow);
-                // Name falls back to an empty string for the draw call. The same Name is also
-                // passed to MeasureString to centre it.
-                spriteBatch.DrawString(GameFont3, GameObjects[GameEnemyTarget].Name ?? "", new Vector2(ScreenWidth / 2 - GameFont3.MeasureString(GameObjects[GameEnemyTarget].Name).Length() / 2f, ScreenHeight - GameBattleInfoPosition + 220), Color.Yellow);
+                // Name falls back to an empty string, both for the draw call and for the
+                // MeasureString that centres it.
+                spriteBatch.DrawString(GameFont3, GameObjects[GameEnemyTarget].Name ?? "", new Vector2(ScreenWidth / 2 - GameFont3.MeasureString(GameObjects[GameEnemyTarget].Name ?? "").Length() / 2f, ScreenHeight - GameBattleInfoPosition + 220), Color.Yellow);
                 spriteBatch.DrawString(GameFont3, "HP: " + GameObjects[GameEnemyTarget].Life + "/" + GameObjects[GameEnemyTarget].MaxLife, new Vector2(ScreenWidth / 2 - GameFont3.MeasureString("HP: " + GameObjects[GameEnemyTarget].Life + "/" + GameObjects[GameEnemyTarget].MaxLife).Length() / 2f, ScreenHeight - GameBattleInfoPosition + 260), Color.Yellow);
 
                 //Draw a dotted line to the target

@@ -91,9 +91,10 @@ namespace MicroTale
                     Projectiles[i].Y += Projectiles[i].DirectionY;
                     // The tile under the projectile, using the same column + row * 3000 layout,
                     // checked after the move. Example: with ParallaxRatio 32, X=100 and Y=64 give
-                    // tile 3 + 2*3000 = 6003. A projectile off the map gives an index outside the
-                    // map arrays.
+                    // tile 3 + 2*3000 = 6003. A projectile off the map meets no tile, as its
+                    // index would fall outside the map arrays or wrap to another row.
                     int TotalY = (int)Projectiles[i].X/ParallaxRatio + (int)Projectiles[i].Y/ParallaxRatio * 3000;
+                    bool OffMap = TileFailsafe((int)Projectiles[i].X / ParallaxRatio, (int)Projectiles[i].Y / ParallaxRatio, 0, 2999);
 
                     if (Projectiles[i].Type == 0)
                     {
@@ -101,7 +102,7 @@ namespace MicroTale
                         // The front layer wins. The projectile stops on any active tile, even if
                         // it is too weak to break it. Only Strength >= tile Life destroys the
                         // tile.
-                        if (GameTilesFronting[GameMaps.Map1Layer3[TotalY]].Active)
+                        if (!OffMap && GameTilesFronting[GameMaps.Map1Layer3[TotalY]].Active)
                         {
                             if (Projectiles[i].Strength >= GameTilesFronting[GameMaps.Map1Layer3[TotalY]].Life)
                             {
@@ -112,7 +113,7 @@ namespace MicroTale
                         }
                         else
                         {
-                            if (GameTilesMain[GameMaps.Map1Layer2[TotalY]].Active)
+                            if (!OffMap && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Active)
                             {
                                 if (Projectiles[i].Strength >= GameTilesMain[GameMaps.Map1Layer2[TotalY]].Life)
                                 {
@@ -123,7 +124,7 @@ namespace MicroTale
                             }
                             else
                             {
-                                if (GameTiles[GameMaps.Map1Layer1[TotalY]].Active)
+                                if (!OffMap && GameTiles[GameMaps.Map1Layer1[TotalY]].Active)
                                 {
                                     if (Projectiles[i].Strength >= GameTiles[GameMaps.Map1Layer1[TotalY]].Life)
                                     {
@@ -211,13 +212,13 @@ namespace MicroTale
                     else if (Projectiles[i].Type == 2)
                     {
 
-                        if (GameTilesMain[GameMaps.Map1Layer2[TotalY]].Active && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Solid)
+                        if (!OffMap && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Active && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Solid)
                         {
                             Projectiles[i].Active = false;
                         }
                         else
                         {
-                            if (GameTiles[GameMaps.Map1Layer1[TotalY]].Active && GameTiles[GameMaps.Map1Layer1[TotalY]].Solid)
+                            if (!OffMap && GameTiles[GameMaps.Map1Layer1[TotalY]].Active && GameTiles[GameMaps.Map1Layer1[TotalY]].Solid)
                             {
                                 Projectiles[i].Active = false;
                             }

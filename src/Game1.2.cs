@@ -108,7 +108,7 @@ namespace MicroTale
                     spriteBatch.DrawString(GameFont2, "BACK", new Vector2(33, ScreenHeight - 47), Color.Black);
                 }
 
-                for (int i = 0; i < NumOfArmorTypes; i++)
+                for (int i = 0; i < AchievementsMT.Length; i++)
                 {
                     // Achievement cells sit in a 5-column grid anchored on an 800x600 area centred
                     // on the screen. The column is i % 5 with a 160 px step, and the row is i / 5

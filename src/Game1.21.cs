@@ -361,6 +361,10 @@ namespace MicroTale
             GameRaining = false;
             GameApocalypse = false;
 
+            // A fresh world starts at daybreak, with the light growing.
+            GameNightAndDayTime = 0;
+            GameNightDirection = true;
+
             GameRespawnTile = 0;
             // -1 here means no respawn is pending. It is set apart from the 0 used for the tile.
             GameRespawnTimer = -1;

@@ -304,8 +304,10 @@ namespace MicroTale
                                 {
                                     MenuCharacterToEdit = j;
                                     // The slot is reset before creation so the editor starts from
-                                    // default values.
+                                    // default values. EditSlot keeps the creation screen's buttons
+                                    // below from taking the same click.
                                     AllCharacters[MenuCharacterToEdit] = new GamePlayer();
+                                    EditSlot = true;
                                     GameMode = 5;
                                     GeneralFade = 1.0f;
                                     MenuSelectedCharacterPart = 0;
@@ -326,7 +328,7 @@ namespace MicroTale
                 }
             }
             //Character Creation
-            if (GameMode == 5)
+            if (GameMode == 5 && EditSlot == false)
             {
                 if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 230 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
                 {

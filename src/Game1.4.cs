@@ -49,10 +49,10 @@ namespace MicroTale
         }
         private void LoadAchievementMTArt()
         {
-            // Both achievement arrays are indexed by the same counter, so each must hold at least
-            // NumOfArmorTypes entries. Every slot gets a fresh AchievementMT and the shared
-            // placeholder icon.
-            for (int i = 0; i < NumOfArmorTypes; i++)
+            // Both achievement arrays are indexed by the same counter, so AchievementMTArt must
+            // hold as many entries as AchievementsMT. Every slot gets a fresh AchievementMT and
+            // the shared placeholder icon.
+            for (int i = 0; i < AchievementsMT.Length; i++)
             {
                 AchievementsMT[i] = new AchievementMT();
                 AchievementMTArt[i] = Content.Load<Texture2D>("Art/Achievements/pardon");

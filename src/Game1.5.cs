@@ -81,7 +81,7 @@ namespace MicroTale
             HairArt[12] = Content.Load<Texture2D>("Art/Characters/Hair/hair7left");
             HairArt[13] = Content.Load<Texture2D>("Art/Characters/Hair/hair7right");
             HairArt[14] = Content.Load<Texture2D>("Art/Characters/Hair/hair8left");
-            HairArt[NameDataBaseSize] = Content.Load<Texture2D>("Art/Characters/Hair/hair8right");
+            HairArt[15] = Content.Load<Texture2D>("Art/Characters/Hair/hair8right");
             HairArt[16] = Content.Load<Texture2D>("Art/Characters/Hair/hair9left");
             HairArt[17] = Content.Load<Texture2D>("Art/Characters/Hair/hair9right");
             HairArt[18] = Content.Load<Texture2D>("Art/Characters/Hair/hair10left");

@@ -378,7 +378,7 @@ namespace MicroTale
                                         GameMaps.Map1Layer2[I + K * 3000] = 13;
 
                                     }
-                                    else if (K < NumOfGameObjects)
+                                    else if (K < 2000)
                                     {
                                         GameMaps.Map1Layer2[I + K * 3000] = 14;
 
@@ -698,8 +698,7 @@ namespace MicroTale
                 GameObjects[3].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
                 GameObjects[3].Position.X = (((J + NumOfColors) % 3000)) * ParallaxRatio;
                 GameObjects[3].Position.Y = (((J + NumOfColors - 3000)) / 3000) * ParallaxRatio;
-                // This copies slot 2's position, not slot 3's.
-                GameObjects[3].PreviousPosition = GameObjects[2].Position;
+                GameObjects[3].PreviousPosition = GameObjects[3].Position;
                 GameObjects[3].Speed = 2f;
                 GameObjects[3].VerticalSpeed = 0;
                 GameObjects[3].Name = "Zombie Slave";

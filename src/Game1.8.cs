@@ -726,8 +726,8 @@ namespace MicroTale
             GameTilesFronting[0].XOffset = 0;
             GameTilesFronting[0].YOffset = 0;
             GameTilesFronting[0].Life = 0;
-            GameTilesFronting[0].Value = 10;
-            GameTilesFronting[0].Cost = 0;
+            GameTilesFronting[0].Value = 0;
+            GameTilesFronting[0].Cost = 10;
             GameTilesFronting[0].Weight = 0;
             GameTilesFronting[0].Data = "EMPTY: Destroys all tiles in one square for just $10. Great for landscaping!";
 

@@ -77,5 +77,33 @@ namespace MicroTale.Tests
             Assert.Equal(20, beast.Life);
             Assert.True(game.Get<bool>("GameInventoryMode"));
         }
+
+        [Fact]
+        public void ClarifysEmbersFallIntoTheMapFromItsTopEdge()
+        {
+            using var game = InNewWorld();
+            var player = Player(game);
+            // A ledge in row 4 of the sky, so the camera rests on the map's top edge.
+            int tile = 3 * 3000 + PlayerTile(game) % 3000;
+            SetTile(game, tile + 3000, 1, 0, 0);
+            player.Position = new Vector2(tile % 3000 * 32, 3 * 32);
+            player.PreviousPosition = player.Position;
+            game.Frame(5);
+            game.Set("GameRaining", true);
+            player.TeknikaSkills[7] = true;
+            player.ArmedTeknika = 7;
+            player.MaxTecnika = player.Tecnika = 500;
+            game.Press(Keys.Tab);
+            ClickTile(game, tile + 2, right: true);
+            Assert.True(game.Get<bool>("GameApocalypse"));
+            // Embers start above the map; one that has fallen into it is seen within 100 frames.
+            bool fallenIn = false;
+            for (int frame = 0; frame < 100; frame++)
+            {
+                game.Frame();
+                fallenIn |= System.Array.Exists(game.Get<Projectile[]>("Projectiles"), shot => shot.Active && shot.Type == 0 && shot.Y > 0);
+            }
+            Assert.True(fallenIn);
+        }
     }
 }

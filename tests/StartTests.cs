@@ -6,7 +6,10 @@ namespace MicroTale.Tests
 {
     public class StartTests
     {
-        /// <summary>From the splash to the main menu, then Begin Game and a fresh player slot.</summary>
+        /// <summary>
+        /// From the splash to the main menu, then Begin Game and a fresh player slot. The press on
+        /// Begin Game also lies on slot 4's box, which must stay closed.
+        /// </summary>
         internal static void OpenCharacterSlots(GameDriver game)
         {
             game.Frame(520);
@@ -75,6 +78,18 @@ namespace MicroTale.Tests
         }
 
         [Fact]
+        public void SlotUnderACreationButtonOpensAnUntouchedCharacter()
+        {
+            using var game = new GameDriver();
+            OpenCharacterSlots(game);
+            // Slot 4's box lies under the creation screen's Change Hair button.
+            game.Click(700, 115);
+            Assert.Equal(5, game.Get<int>("GameMode"));
+            Assert.Equal(4, game.Get<int>("MenuCharacterToEdit"));
+            Assert.Equal(0, game.Get<GamePlayer[]>("AllCharacters")[4].HairStyle);
+        }
+
+        [Fact]
         public void NewWorldIsGeneratedSavedAndEntered()
         {
             using var game = new GameDriver();
@@ -92,6 +107,8 @@ namespace MicroTale.Tests
             // The player spawns on generated ground below the open sky and stands on it.
             Assert.True(player.Position.Y >= 499 * 32);
             Assert.NotEqual(0, WorldMouseTests.Layer(game, "Map1Layer2")[WorldMouseTests.PlayerTile(game) + 3000]);
+            // Main trees (blocks 12 to 16) grow where the tree marker stamp met the ground.
+            Assert.Contains(WorldMouseTests.Layer(game, "Map1Layer2"), block => block >= 12 && block <= 16);
             float standing = player.Position.Y;
             game.Frame(10);
             Assert.Equal(standing, player.Position.Y);
