@@ -76,7 +76,7 @@ namespace MicroTale
                 // The column and row are picked at random across the visible screen in tiles, with
                 // a margin of 5 tiles on the left and top. Random.Next excludes its upper bound,
                 // so the right and bottom margins are 4 tiles.
-                FinalPosition = (int)(GameObjects[PlayerObjectNumber].Position.X / ParallaxRatio) + randNum.Next(-5, (ScreenWidth / ParallaxRatio) + 5) + (((int)(GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio) + randNum.Next(-5, (ScreenHeight / ParallaxRatio) + 5)) * 3000);
+                FinalPosition = (int)(GameObjects[PlayerObjectNumber].Position.X / TileSize) + randNum.Next(-5, (ScreenWidth / TileSize) + 5) + (((int)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) + randNum.Next(-5, (ScreenHeight / TileSize) + 5)) * 3000);
                 // The index is range-checked before it is used to read either map layer. A failed
                 // check silently skips this spawn.
                 if (TileFailsafe(FinalPosition, 22, 0, (8999999)) == false)
@@ -114,9 +114,9 @@ namespace MicroTale
                                         GameObjects[X].RechargeTimer = 0;
                                         // The tile index is unpacked back to pixels. For example,
                                         // index 1,800,010 gives column 10 and row 600, each
-                                        // multiplied by ParallaxRatio.
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                        // multiplied by TileSize.
+                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                         // The slot is only marked Created after its fields are
                                         // set, as the other bands do.
                                         GameObjects[X].Created = true;
@@ -124,8 +124,8 @@ namespace MicroTale
                                         GameObjects[X].CoreStyle = 0;
                                         GameObjects[X].Type = NumOfArmorTypes;
                                         // The collision box is one tile square.
-                                        GameObjects[X].XBounds = ParallaxRatio;
-                                        GameObjects[X].YBounds = ParallaxRatio;
+                                        GameObjects[X].XBounds = TileSize;
+                                        GameObjects[X].YBounds = TileSize;
                                     }
                                     else
                                     {
@@ -141,14 +141,14 @@ namespace MicroTale
                                         GameObjects[X].Speed = 0.5f + (float)randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                         GameObjects[X].Created = true;
                                         GameObjects[X].HairStyle = NumOfGameInstructions;
                                         GameObjects[X].CoreStyle = 1;
                                         GameObjects[X].Type = NumOfArmorTypes;
-                                        GameObjects[X].XBounds = ParallaxRatio;
-                                        GameObjects[X].YBounds = ParallaxRatio;
+                                        GameObjects[X].XBounds = TileSize;
+                                        GameObjects[X].YBounds = TileSize;
                                     }
                                 }
                                 else if (GameAISpawnSetting == 2)
@@ -169,14 +169,14 @@ namespace MicroTale
                                         GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                         GameObjects[X].Created = true;
                                         GameObjects[X].HairStyle = NumOfGameInstructions;
                                         GameObjects[X].CoreStyle = 0;
                                         GameObjects[X].Type = NumOfArmorTypes;
-                                        GameObjects[X].XBounds = ParallaxRatio;
-                                        GameObjects[X].YBounds = ParallaxRatio;
+                                        GameObjects[X].XBounds = TileSize;
+                                        GameObjects[X].YBounds = TileSize;
                                     }
                                     else if (MonsterType < 70)
                                     {
@@ -192,14 +192,14 @@ namespace MicroTale
                                         GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                         GameObjects[X].Created = true;
                                         GameObjects[X].HairStyle = NumOfGameInstructions;
                                         GameObjects[X].CoreStyle = 1;
                                         GameObjects[X].Type = NumOfArmorTypes;
-                                        GameObjects[X].XBounds = ParallaxRatio;
-                                        GameObjects[X].YBounds = ParallaxRatio;
+                                        GameObjects[X].XBounds = TileSize;
+                                        GameObjects[X].YBounds = TileSize;
                                     }
                                     else if (MonsterType < 100)
                                     {
@@ -218,8 +218,8 @@ namespace MicroTale
                                         GameObjects[X].Speed = 2f;
                                         GameObjects[X].RechargeRate = 150;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                         GameObjects[X].Created = true;
                                         GameObjects[X].HairStyle = NumOfGameInstructions;
                                         GameObjects[X].LegsStyle = 3;
@@ -228,8 +228,8 @@ namespace MicroTale
                                         // LocalAI. ShoesStyle must stay 0 here or the flyer will
                                         // not act.
                                         GameObjects[X].Type = 31;
-                                        GameObjects[X].XBounds = ParallaxRatio;
-                                        GameObjects[X].YBounds = ParallaxRatio;
+                                        GameObjects[X].XBounds = TileSize;
+                                        GameObjects[X].YBounds = TileSize;
                                         GameObjects[X].ShoesStyle = 0;
                                     }
                                 }
@@ -247,14 +247,14 @@ namespace MicroTale
                                     GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
                                     GameObjects[X].RechargeRate = 200;
                                     GameObjects[X].RechargeTimer = 0;
-                                    GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                    GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                    GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                    GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                     GameObjects[X].Created = true;
                                     GameObjects[X].HairStyle = NumOfGameInstructions;
                                     GameObjects[X].CoreStyle = 0;
                                     GameObjects[X].Type = NumOfArmorTypes;
-                                    GameObjects[X].XBounds = ParallaxRatio;
-                                    GameObjects[X].YBounds = ParallaxRatio;
+                                    GameObjects[X].XBounds = TileSize;
+                                    GameObjects[X].YBounds = TileSize;
                                 }
                                 else if (GameAISpawnSetting == 4)
                                 {
@@ -270,14 +270,14 @@ namespace MicroTale
                                     GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
                                     GameObjects[X].RechargeRate = 200;
                                     GameObjects[X].RechargeTimer = 0;
-                                    GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                    GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                    GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                    GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                     GameObjects[X].Created = true;
                                     GameObjects[X].HairStyle = NumOfGameInstructions;
                                     GameObjects[X].CoreStyle = 0;
                                     GameObjects[X].Type = NumOfArmorTypes;
-                                    GameObjects[X].XBounds = ParallaxRatio;
-                                    GameObjects[X].YBounds = ParallaxRatio;
+                                    GameObjects[X].XBounds = TileSize;
+                                    GameObjects[X].YBounds = TileSize;
                                 }
                                 else if (GameAISpawnSetting == 5)
                                 {
@@ -293,20 +293,20 @@ namespace MicroTale
                                     GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
                                     GameObjects[X].RechargeRate = 200;
                                     GameObjects[X].RechargeTimer = 0;
-                                    GameObjects[X].Position.X = FinalPosition % 3000 * ParallaxRatio;
-                                    GameObjects[X].Position.Y = FinalPosition / 3000 * ParallaxRatio;
+                                    GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
+                                    GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
                                     GameObjects[X].Created = true;
                                     GameObjects[X].HairStyle = NumOfGameInstructions;
                                     GameObjects[X].CoreStyle = 0;
                                     GameObjects[X].Type = NumOfArmorTypes;
-                                    GameObjects[X].XBounds = ParallaxRatio;
-                                    GameObjects[X].YBounds = ParallaxRatio;
+                                    GameObjects[X].XBounds = TileSize;
+                                    GameObjects[X].YBounds = TileSize;
                                 }
                                 // 75 particles are scattered inside the single tile where the
                                 // monster appeared.
                                 for (int P = 0; P < 75; P++)
                                 {
-                                    PlaceParticle(new Vector2(0, 0), new Vector2(((FinalPosition % 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio), ((FinalPosition / 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio)), 50, 2, 0.4f, randNum, Color.LightGray);
+                                    PlaceParticle(new Vector2(0, 0), new Vector2(((FinalPosition % 3000) * TileSize) + randNum.Next(0, TileSize), ((FinalPosition / 3000) * TileSize) + randNum.Next(0, TileSize)), 50, 2, 0.4f, randNum, Color.LightGray);
                                 }
                                 // Only one monster is spawned per call.
                                 break;
@@ -370,27 +370,27 @@ namespace MicroTale
         /// </summary>
         void FindSpawnSettings()
         {
-            if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 530f)
+            if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 530f)
             {
                 GameAISpawnSetting = 0;
             }
-            else if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 1000f)
+            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 1000f)
             {
                 GameAISpawnSetting = 1;
             }
-            else if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 1500f)
+            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 1500f)
             {
                 GameAISpawnSetting = 2;
             }
-            else if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 2000f)
+            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 2000f)
             {
                 GameAISpawnSetting = 3;
             }
-            else if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 2500f)
+            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 2500f)
             {
                 GameAISpawnSetting = 4;
             }
-            else if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 3000f)
+            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 3000f)
             {
                 GameAISpawnSetting = 5;
             }
@@ -404,7 +404,7 @@ namespace MicroTale
             bool Walked = false;
             // Tile index of the monster's top-left corner, using the same column + row * 3000
             // packing as spawning.
-            int AIReferencePosition = (int)(GameObjects[AIReference].Position.X / ParallaxRatio) + (((int)GameObjects[AIReference].Position.Y / ParallaxRatio) * 3000);
+            int AIReferencePosition = (int)(GameObjects[AIReference].Position.X / TileSize) + (((int)GameObjects[AIReference].Position.Y / TileSize) * 3000);
             if (GameObjects[AIReference].Type == NumOfArmorTypes)
             {
                 // Screen Y grows downward, so this means the player is more than 64 pixels above
@@ -538,13 +538,13 @@ namespace MicroTale
                         else
                         {
                             GameObjects[PlayerObjectNumber].AttackedTimer = 0.85f;
-                            // A shielded hit drains Tecnika by the full Attack instead of life.
-                            // When Tecnika would go below 0, it is clamped to 0 and the shield
+                            // A shielded hit drains Teknika by the full Attack instead of life.
+                            // When Teknika would go below 0, it is clamped to 0 and the shield
                             // drops.
-                            GameObjects[PlayerObjectNumber].Tecnika -= GameObjects[AIReference].Attack;
-                            if (GameObjects[PlayerObjectNumber].Tecnika < 0)
+                            GameObjects[PlayerObjectNumber].Teknika -= GameObjects[AIReference].Attack;
+                            if (GameObjects[PlayerObjectNumber].Teknika < 0)
                             {
-                                GameObjects[PlayerObjectNumber].Tecnika = 0;
+                                GameObjects[PlayerObjectNumber].Teknika = 0;
                                 GameObjects[PlayerObjectNumber].Shielded = false;
                             }
                             SoundEffects[6].Play(SFXVolume, 0f, 0f);

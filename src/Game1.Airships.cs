@@ -20,8 +20,8 @@ namespace MicroTale
         /// </summary>
         void ParkAirship(int AirshipReferenceNumber, int TileNumber, Random randNum, bool FirstTime)
         {
-            Airships[AirshipReferenceNumber].X = (TileNumber % 3000) * ParallaxRatio;
-            Airships[AirshipReferenceNumber].Y = (TileNumber / 3000) * ParallaxRatio;
+            Airships[AirshipReferenceNumber].X = (TileNumber % 3000) * TileSize;
+            Airships[AirshipReferenceNumber].Y = (TileNumber / 3000) * TileSize;
 
             for (int TileCounter = 0; TileCounter < 300; TileCounter++)
             {
@@ -42,7 +42,7 @@ namespace MicroTale
 
                         for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                         {
-                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio), ((MapTileNumber / 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / 3000) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                         }
                     }
 
@@ -53,7 +53,7 @@ namespace MicroTale
 
                         for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                         {
-                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio), ((MapTileNumber / 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / 3000) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                         }
 
                         if (GameTilesMain[Airships[AirshipReferenceNumber].Layer2[TileCounter]].Type == 3)
@@ -68,8 +68,8 @@ namespace MicroTale
                             // exist, the last one in cell order wins.
                             if (FirstTime == false)
                             {
-                                GameObjects[PlayerObjectNumber].Position.X = (MapTileNumber % 3000) * ParallaxRatio;
-                                GameObjects[PlayerObjectNumber].Position.Y = (MapTileNumber / 3000) * ParallaxRatio;
+                                GameObjects[PlayerObjectNumber].Position.X = (MapTileNumber % 3000) * TileSize;
+                                GameObjects[PlayerObjectNumber].Position.Y = (MapTileNumber / 3000) * TileSize;
                             }
                         }
                     }
@@ -80,7 +80,7 @@ namespace MicroTale
 
                         for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                         {
-                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio), ((MapTileNumber / 3000) * ParallaxRatio) + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / 3000) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                         }
                     }
                 }
@@ -94,9 +94,9 @@ namespace MicroTale
         /// </summary>
         void UnparkAirship(int AirshipReferenceNumber)
         {
-            // X and Y are whole multiples of ParallaxRatio when set by ParkAirship, so the
+            // X and Y are whole multiples of TileSize when set by ParkAirship, so the
             // division here gives the original top-left tile index.
-            int TileNumber = (int)((Airships[AirshipReferenceNumber].X / ParallaxRatio) + ((Airships[AirshipReferenceNumber].Y / ParallaxRatio) * 3000));
+            int TileNumber = (int)((Airships[AirshipReferenceNumber].X / TileSize) + ((Airships[AirshipReferenceNumber].Y / TileSize) * 3000));
 
             for (int TileCounter = 0; TileCounter < 300; TileCounter++)
             {
@@ -245,7 +245,7 @@ namespace MicroTale
                     {
                         Random randNum = new Random();
 
-                        PlaceParticle(new Vector2(0f, 4f), new Vector2(Airships[GameAirshipBoarded].X + TerminalVelocity + ((TileCounter % 20) * ParallaxRatio), Airships[GameAirshipBoarded].Y + TerminalVelocity + ((TileCounter / 20) * ParallaxRatio)), 100, 0, 2.0f, randNum, Color.Red);
+                        PlaceParticle(new Vector2(0f, 4f), new Vector2(Airships[GameAirshipBoarded].X + TerminalVelocity + ((TileCounter % 20) * TileSize), Airships[GameAirshipBoarded].Y + TerminalVelocity + ((TileCounter / 20) * TileSize)), 100, 0, 2.0f, randNum, Color.Red);
                     }
                 }
             }
@@ -288,7 +288,7 @@ namespace MicroTale
                 // round down. Unlike ParkAirship, this uses the current pixel position, so an
                 // airship between tile boundaries hits the tile its cell's top-left corner is
                 // over.
-                int MapTileNumber = (((int)Airships[AirshipReference].X + ((TileCounter % 20) * ParallaxRatio)) / ParallaxRatio) + (((((int)Airships[AirshipReference].Y + ((TileCounter / 20) * ParallaxRatio)) / ParallaxRatio)) * 3000);
+                int MapTileNumber = (((int)Airships[AirshipReference].X + ((TileCounter % 20) * TileSize)) / TileSize) + (((((int)Airships[AirshipReference].Y + ((TileCounter / 20) * TileSize)) / TileSize)) * 3000);
 
                 // Only the first non-empty airship layer in a cell takes part, checked in the
                 // order Layer1, then Layer2, then Layer3. A cell whose three airship layers are
@@ -309,7 +309,7 @@ namespace MicroTale
 
                             for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                             {
-                                PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                             }
                         }
                         else
@@ -326,7 +326,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -337,7 +337,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -354,7 +354,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -363,7 +363,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -379,7 +379,7 @@ namespace MicroTale
 
                                     for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                     {
-                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                     }
                                 }
                                 else
@@ -388,7 +388,7 @@ namespace MicroTale
 
                                     for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                     {
-                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                     }
                                 }
                             }
@@ -415,7 +415,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -424,7 +424,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -438,7 +438,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -447,7 +447,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -464,7 +464,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -473,7 +473,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -489,7 +489,7 @@ namespace MicroTale
 
                                     for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                     {
-                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                     }
                                 }
                                 else
@@ -498,7 +498,7 @@ namespace MicroTale
 
                                     for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                     {
-                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                     }
                                 }
                             }
@@ -520,7 +520,7 @@ namespace MicroTale
 
                             for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                             {
-                                PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                             }
                         }
                         else
@@ -533,7 +533,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -542,7 +542,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -559,7 +559,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                             else
@@ -568,7 +568,7 @@ namespace MicroTale
 
                                 for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                 {
-                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                    PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                 }
                             }
                         }
@@ -584,7 +584,7 @@ namespace MicroTale
 
                                     for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                     {
-                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                     }
                                 }
                                 else
@@ -593,7 +593,7 @@ namespace MicroTale
 
                                     for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                                     {
-                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * ParallaxRatio) + Airships[AirshipReference].X + randNum.Next(0, ParallaxRatio), ((TileCounter / 20) * ParallaxRatio) + Airships[AirshipReference].Y + randNum.Next(0, ParallaxRatio)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                                        PlaceParticle(new Vector2(0f, 0f), new Vector2(((TileCounter % 20) * TileSize) + Airships[AirshipReference].X + randNum.Next(0, TileSize), ((TileCounter / 20) * TileSize) + Airships[AirshipReference].Y + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                                     }
                                 }
                             }

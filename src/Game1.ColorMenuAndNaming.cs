@@ -34,7 +34,7 @@ namespace MicroTale
                     if (CurrentMouseState.LeftButton == ButtonState.Pressed && PreviousMouseState.LeftButton == ButtonState.Released)
                     {
                         SelectedColor = ColorArray[y];
-                        SelectedColorRefernce = y;
+                        SelectedColorReference = y;
                         SoundEffects[7].Play(SFXVolume, 0, 0);
 
                         // Outside mode 20 the edit goes to the stored menu character; in mode 20

@@ -80,7 +80,7 @@ namespace MicroTale
             //Draw the text
             spriteBatch.DrawString(GameFont4, "HP: " + GameObjects[PlayerObjectNumber].Life + "/" + GameObjects[PlayerObjectNumber].MaxLife, new Vector2(ScreenWidth - 290, GameNormalInfoPosition + 20f), Color.White);
             // The normal panel uses the smaller font so that two stats fit on each row.
-            spriteBatch.DrawString(GameFont4, "TP: " + GameObjects[PlayerObjectNumber].Tecnika + "/" + GameObjects[PlayerObjectNumber].MaxTecnika, new Vector2(ScreenWidth - 180, GameNormalInfoPosition + 20f), Color.SkyBlue);
+            spriteBatch.DrawString(GameFont4, "TP: " + GameObjects[PlayerObjectNumber].Teknika + "/" + GameObjects[PlayerObjectNumber].MaxTeknika, new Vector2(ScreenWidth - 180, GameNormalInfoPosition + 20f), Color.SkyBlue);
             spriteBatch.DrawString(GameFont4, "$$: " + GameObjects[PlayerObjectNumber].Money, new Vector2(ScreenWidth - 290, GameNormalInfoPosition + 50f), Color.LightGreen);
             spriteBatch.DrawString(GameFont4, "PW: " + GameObjects[PlayerObjectNumber].Power, new Vector2(ScreenWidth - 180, GameNormalInfoPosition + 50f), Color.Yellow);
             #endregion
@@ -97,7 +97,7 @@ namespace MicroTale
 
             //Draw battle text
             spriteBatch.DrawString(GameFont3, "HP: " + GameObjects[PlayerObjectNumber].Life + "/" + GameObjects[PlayerObjectNumber].MaxLife, new Vector2(20, ScreenHeight - GameBattleInfoPosition + 170), Color.White);
-            spriteBatch.DrawString(GameFont3, "TP: " + GameObjects[PlayerObjectNumber].Tecnika + "/" + GameObjects[PlayerObjectNumber].MaxTecnika, new Vector2(20, ScreenHeight - GameBattleInfoPosition + 200), Color.SkyBlue);
+            spriteBatch.DrawString(GameFont3, "TP: " + GameObjects[PlayerObjectNumber].Teknika + "/" + GameObjects[PlayerObjectNumber].MaxTeknika, new Vector2(20, ScreenHeight - GameBattleInfoPosition + 200), Color.SkyBlue);
             spriteBatch.DrawString(GameFont4, "DEF: " + GameObjects[PlayerObjectNumber].Defense + " ATT: " + GameObjects[PlayerObjectNumber].Attack, new Vector2(20, ScreenHeight - GameBattleInfoPosition + 250), Color.White);
 
             spriteBatch.DrawString(GameFont3, "TEKNIKA", new Vector2(ScreenWidth - 170, ScreenHeight - GameBattleInfoPosition + 170), Color.LightBlue);

@@ -246,23 +246,23 @@ namespace MicroTale
                         sLongText = "";
                         if (GameSelectedTileLayer == 0)
                         {
-                            // parseText is given a 450 width limit for the description text in
+                            // ParseText is given a 450 width limit for the description text in
                             // GameFont4.
-                            sLongText = parseText(GameTiles[GameSelectedTileType].Data, 450, GameFont4);
+                            sLongText = ParseText(GameTiles[GameSelectedTileType].Data, 450, GameFont4);
                             spriteBatch.DrawString(GameFont4, sLongText, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2), Color.Black);
                             spriteBatch.DrawString(GameFont4, "Cost: " + GameTiles[GameSelectedTileType].Cost, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 + 90), Color.Black);
                             spriteBatch.DrawString(GameFont4, "Power Needed: " + GameTiles[GameSelectedTileType].PowerNeeded, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 + 120), Color.Black);
                         }
                         else if (GameSelectedTileLayer == 1)
                         {
-                            sLongText = parseText(GameTilesMain[GameSelectedTileType].Data, 450, GameFont4);
+                            sLongText = ParseText(GameTilesMain[GameSelectedTileType].Data, 450, GameFont4);
                             spriteBatch.DrawString(GameFont4, sLongText, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2), Color.Black);
                             spriteBatch.DrawString(GameFont4, "Cost: " + GameTilesMain[GameSelectedTileType].Cost, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 + 90), Color.Black);
                             spriteBatch.DrawString(GameFont4, "Power Needed: " + GameTilesMain[GameSelectedTileType].PowerNeeded, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 + 120), Color.Black);
                         }
                         else
                         {
-                            sLongText = parseText(GameTilesFronting[GameSelectedTileType].Data, 450, GameFont4);
+                            sLongText = ParseText(GameTilesFronting[GameSelectedTileType].Data, 450, GameFont4);
                             spriteBatch.DrawString(GameFont4, sLongText, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2), Color.Black);
                             spriteBatch.DrawString(GameFont4, "Cost: " + GameTilesFronting[GameSelectedTileType].Cost, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 + 90), Color.Black);
                             spriteBatch.DrawString(GameFont4, "Power Needed: " + GameTilesFronting[GameSelectedTileType].PowerNeeded, new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 + 120), Color.Black);
@@ -426,14 +426,14 @@ namespace MicroTale
                 else if (GameMenuNumber == 4)
                 {
                     // The 16 horizontal and 21 vertical lines outline that 20 by 15 grid. The 640
-                    // by 480 frame matches it only when ParallaxRatio is 32.
+                    // by 480 frame matches it only when TileSize is 32.
                     for (i = 0; i < 16; i++)
                     {
-                        spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 320, ScreenHeight / 2 - 240 + i * ParallaxRatio, 640, 1), Color.White);
+                        spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 320, ScreenHeight / 2 - 240 + i * TileSize, 640, 1), Color.White);
                     }
                     for (i = 0; i < 21; i++)
                     {
-                        spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 320 + i * ParallaxRatio, ScreenHeight / 2 - 240, 1, 480), Color.White);
+                        spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 320 + i * TileSize, ScreenHeight / 2 - 240, 1, 480), Color.White);
                     }
                     // The editor shows either the selected prefab or the selected airship. It
                     // never shows both, and the mode flag also picks which captions appear below.
@@ -451,11 +451,11 @@ namespace MicroTale
                             {
                                 if (!GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ColorChanged)
                                 {
-                                    spriteBatch.Draw(GameBackingArt[GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), Color.White);
+                                    spriteBatch.Draw(GameBackingArt[GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), Color.White);
                                 }
                                 else
                                 {
-                                    spriteBatch.Draw(GameBackingArt[GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), ColorArray[Prefabs[GameSelectedPrefab].Layer1[i]]);
+                                    spriteBatch.Draw(GameBackingArt[GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), ColorArray[Prefabs[GameSelectedPrefab].Layer1[i]]);
                                 }
                             }
                         }
@@ -465,14 +465,14 @@ namespace MicroTale
                             {
                                 if (!GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ColorChanged)
                                 {
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].TileColor);
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].TileColor);
                                 }
                                 else
                                 {
                                     // A recoloured building cell takes its tint from ColorArray
                                     // through the prefab's per-cell Layer2Colors index, not from
                                     // the tile definition.
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), ColorArray[Prefabs[GameSelectedPrefab].Layer2Colors[i]]);
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), ColorArray[Prefabs[GameSelectedPrefab].Layer2Colors[i]]);
                                 }
                             }
                         }
@@ -480,7 +480,7 @@ namespace MicroTale
                         {
                             if (GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].Active)
                             {
-                                spriteBatch.Draw(GameFrontingArt[GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), Color.White);
+                                spriteBatch.Draw(GameFrontingArt[GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), Color.White);
                             }
                         }
                     }
@@ -492,7 +492,7 @@ namespace MicroTale
                             {
                                 // Airship backings always use the tile's own TileColor. Airship
                                 // fronting layers are drawn untinted.
-                                spriteBatch.Draw(GameBackingArt[GameTiles[AirshipPrefabs[GameSelectedAirship].Layer1[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), GameTiles[AirshipPrefabs[GameSelectedAirship].Layer1[i]].TileColor);
+                                spriteBatch.Draw(GameBackingArt[GameTiles[AirshipPrefabs[GameSelectedAirship].Layer1[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), GameTiles[AirshipPrefabs[GameSelectedAirship].Layer1[i]].TileColor);
                             }
                         }
                         for (i = 0; i < 300; i++)
@@ -501,11 +501,11 @@ namespace MicroTale
                             {
                                 if (!GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ColorChanged)
                                 {
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].TileColor);
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].TileColor);
                                 }
                                 else
                                 {
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), ColorArray[AirshipPrefabs[GameSelectedAirship].Layer2Colors[i]]);
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), ColorArray[AirshipPrefabs[GameSelectedAirship].Layer2Colors[i]]);
                                 }
                             }
                         }
@@ -513,7 +513,7 @@ namespace MicroTale
                         {
                             if (GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].Active)
                             {
-                                spriteBatch.Draw(GameFrontingArt[GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * ParallaxRatio, ScreenHeight / 2 - 240 + i / 20 * ParallaxRatio), Color.White);
+                                spriteBatch.Draw(GameFrontingArt[GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].ArtNumber], new Vector2(ScreenWidth / 2 - 320 + i % 20 * TileSize, ScreenHeight / 2 - 240 + i / 20 * TileSize), Color.White);
                             }
                         }
                     }
@@ -563,7 +563,7 @@ namespace MicroTale
             // corner. Its text is given a 380 width limit.
             if (GameInstructionMode)
             {
-                sLongText = parseText(GameInstructionContents[CurrentGameInstruction], 380, GameFont4);
+                sLongText = ParseText(GameInstructionContents[CurrentGameInstruction], 380, GameFont4);
                 spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth - 400, ScreenHeight - 300, 400, 300), Color.Black * 0.7f);
                 spriteBatch.DrawString(GameFont2, GameInstructionTitles[CurrentGameInstruction], new Vector2(ScreenWidth - 390, ScreenHeight - 290), Color.White);
                 spriteBatch.DrawString(GameFont4, sLongText, new Vector2(ScreenWidth - 390, ScreenHeight - 250), Color.White);
@@ -586,7 +586,7 @@ namespace MicroTale
             {
                 spriteBatch.Draw(XButton, new Vector2(ScreenWidth / 2 + 310, ScreenHeight / 2 - 245), Color.White);
                 spriteBatch.DrawString(GameFont1, GameCitizenName, new Vector2(ScreenWidth / 2 - 300, ScreenHeight / 2 - 200), Color.Yellow);
-                sLongText2 = parseText(GameCitizenSpeak, 600, GameFont3);
+                sLongText2 = ParseText(GameCitizenSpeak, 600, GameFont3);
                 spriteBatch.DrawString(GameFont3, sLongText2, new Vector2(ScreenWidth / 2 - 300, ScreenHeight / 2 - 110), Color.White);
             }
         }

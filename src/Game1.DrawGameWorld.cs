@@ -62,8 +62,8 @@ namespace MicroTale
                 }
             }
 
-            int StartX = GameCamera.X / ParallaxRatio;
-            int StartY = GameCamera.Y / ParallaxRatio;
+            int StartX = GameCamera.X / TileSize;
+            int StartY = GameCamera.Y / TileSize;
             int TempX = 0;
             int TempY = 0;
             int TempY2 = 0;
@@ -77,8 +77,8 @@ namespace MicroTale
                 {
                     if (GameTiles[Airships[GameAirshipBoarded].Layer1[i]].Active == true)
                     {
-                        TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * ParallaxRatio;
-                        TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * ParallaxRatio;
+                        TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
+                        TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
                         if (GameTiles[Airships[GameAirshipBoarded].Layer1[i]].Animated == false)
                             spriteBatch.Draw(GameBackingArt[GameTiles[Airships[GameAirshipBoarded].Layer1[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY - GameCamera.Y), Color.Lerp(GameTiles[Airships[GameAirshipBoarded].Layer1[i]].TileColor, Color.Black, GameNightAndDayTime));
                         else
@@ -90,8 +90,8 @@ namespace MicroTale
                 {
                     if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Active == true)
                     {
-                        TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * ParallaxRatio;
-                        TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * ParallaxRatio;
+                        TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
+                        TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
                         if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].ColorChanged == false)
                             spriteBatch.Draw(GameTileArt[GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY - GameCamera.Y), Color.Lerp(GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].TileColor, Color.Black, GameNightAndDayTime));
                         else
@@ -103,8 +103,8 @@ namespace MicroTale
                 {
                     if (GameTilesFronting[Airships[GameAirshipBoarded].Layer3[i]].Active == true)
                     {
-                        TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * ParallaxRatio;
-                        TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * ParallaxRatio;
+                        TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
+                        TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
                         spriteBatch.Draw(GameFrontingArt[GameTilesFronting[Airships[GameAirshipBoarded].Layer3[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY - GameCamera.Y), Color.Lerp(Color.White, Color.Black, GameNightAndDayTime));
                     }
                 }
@@ -112,11 +112,11 @@ namespace MicroTale
 
             // Despite the names, x walks rows (screen height) and y walks columns (screen width).
             // The range starts 2 cells before the view and ends 64 pixels past it, so partly
-            // visible tiles are drawn. With ParallaxRatio 32 and ScreenHeight 720, rows run from
+            // visible tiles are drawn. With TileSize 32 and ScreenHeight 720, rows run from
             // -2 to 24.
-            for (int x = -2; x < (ScreenHeight + 64) / ParallaxRatio;x++) //Layer1
+            for (int x = -2; x < (ScreenHeight + 64) / TileSize;x++) //Layer1
             {
-                for (int y = -2; y < (ScreenWidth + 64) / ParallaxRatio; y++)
+                for (int y = -2; y < (ScreenWidth + 64) / TileSize; y++)
                 {
                     TempX = StartX + y;
                     TempY = StartY + x;
@@ -129,17 +129,17 @@ namespace MicroTale
                         if (GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].Active == true)
                         {
                             if (GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].Animated == false)
-                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
                             else
-                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].ArtNumber + GameGlobalAnimation / 10], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].ArtNumber + GameGlobalAnimation / 10], new Vector2(TempX * TileSize - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
                         }
                     }
                 }
             }
 
-            for (int x = -2; x < (ScreenHeight + 64) / ParallaxRatio;x++)
+            for (int x = -2; x < (ScreenHeight + 64) / TileSize;x++)
             {
-                for (int y = -2; y < (ScreenWidth + 64) / ParallaxRatio; y++)
+                for (int y = -2; y < (ScreenWidth + 64) / TileSize; y++)
                 {
                     TempX = StartX + y;
                     TempY = StartY + x;
@@ -155,25 +155,25 @@ namespace MicroTale
                                 // next art slot, ArtNumber + 1, so every door tile needs that
                                 // second slot.
                                 if (GameMaps.Map1Layer2DoorStates[TempX + TempY * 3000] == 0)
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
                                 else
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber + 1], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber + 1], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
                             }
                             else
                             {
                                 if (GameMaps.Map1Layer2DoorStates[TempX + TempY * 3000] == 0)
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]], Color.Black, GameNightAndDayTime));
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]], Color.Black, GameNightAndDayTime));
                                 else
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber + 1], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]], Color.Black, GameNightAndDayTime));
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber + 1], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]], Color.Black, GameNightAndDayTime));
                             }
                         }
                     }
                 }
             }
 
-            for (int x = -2; x < (ScreenHeight + 64) / ParallaxRatio; x++)
+            for (int x = -2; x < (ScreenHeight + 64) / TileSize; x++)
             {
-                for (int y = -2; y < (ScreenWidth + 64) / ParallaxRatio; y++)
+                for (int y = -2; y < (ScreenWidth + 64) / TileSize; y++)
                 {
                     TempX = StartX + y;
                     TempY = StartY + x;
@@ -183,7 +183,7 @@ namespace MicroTale
                         {
                             // The fronting layer is drawn after both other layers, so it covers
                             // them. Its tint still darkens toward black at night.
-                            spriteBatch.Draw(GameFrontingArt[GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * ParallaxRatio - GameCamera.X + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].XOffset, TempY * ParallaxRatio - GameCamera.Y + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                            spriteBatch.Draw(GameFrontingArt[GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
                         }
                     }
                 }
@@ -257,9 +257,9 @@ namespace MicroTale
             // still spill into view.
             if (GameNightAndDayTime > 0.35f)
             {
-                for (int x = -8; x < (ScreenHeight + 512) / ParallaxRatio; x++)
+                for (int x = -8; x < (ScreenHeight + 512) / TileSize; x++)
                 {
-                    for (int y = -8; y < (ScreenWidth + 512) / ParallaxRatio; y++)
+                    for (int y = -8; y < (ScreenWidth + 512) / TileSize; y++)
                     {
                         TempX = StartX + y;
                         TempY = StartY + x;
@@ -275,7 +275,7 @@ namespace MicroTale
                                     // The 234-pixel shift moves the glow's top-left corner up and
                                     // left, so the texture spreads around the tile instead of
                                     // hanging down-right from it.
-                                    spriteBatch.Draw(LightTest, new Vector2(TempX * ParallaxRatio - GameCamera.X - 234, TempY * ParallaxRatio - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]] * 0.4f);
+                                    spriteBatch.Draw(LightTest, new Vector2(TempX * TileSize - GameCamera.X - 234, TempY * TileSize - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]] * 0.4f);
                                 }
                             }
                         }
@@ -288,8 +288,8 @@ namespace MicroTale
                     {
                         if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Active == true)
                         {
-                            TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * ParallaxRatio;
-                            TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * ParallaxRatio;
+                            TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
+                            TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
                             if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Type == WaterLevel)
                                 spriteBatch.Draw(LightTest, new Vector2(TempX - GameCamera.X - 234, TempY - GameCamera.Y - 234), ColorArray[Airships[GameAirshipBoarded].Layer2Colors[i]] * 0.4f);
                         }
@@ -304,9 +304,9 @@ namespace MicroTale
                 // glow over the darkened tiles. The alpha pass just above has laid a tinted base
                 // under them.
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive);
-                for (int x = -8; x < (ScreenHeight + 512) / ParallaxRatio; x++)
+                for (int x = -8; x < (ScreenHeight + 512) / TileSize; x++)
                 {
-                    for (int y = -8; y < (ScreenWidth + 512) / ParallaxRatio; y++)
+                    for (int y = -8; y < (ScreenWidth + 512) / TileSize; y++)
                     {
                         TempX = StartX + y;
                         TempY = StartY + x;
@@ -316,7 +316,7 @@ namespace MicroTale
                             {
                                 if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].Type == WaterLevel)
                                 {
-                                    spriteBatch.Draw(LightTest, new Vector2(TempX * ParallaxRatio - GameCamera.X - 234, TempY * ParallaxRatio - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]] * 0.4f);
+                                    spriteBatch.Draw(LightTest, new Vector2(TempX * TileSize - GameCamera.X - 234, TempY * TileSize - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]] * 0.4f);
                                 }
                             }
                         }
@@ -329,8 +329,8 @@ namespace MicroTale
                     {
                         if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Active == true)
                         {
-                            TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * ParallaxRatio;
-                            TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * ParallaxRatio;
+                            TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
+                            TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
                             if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Type == WaterLevel)
                                 spriteBatch.Draw(LightTest, new Vector2(TempX - GameCamera.X - 234, TempY - GameCamera.Y - 234), ColorArray[Airships[GameAirshipBoarded].Layer2Colors[i]] * 0.4f);
                         }
@@ -343,16 +343,16 @@ namespace MicroTale
                 spriteBatch.Begin();
             }
 
-            for (int x = -2; x < (ScreenHeight + 64) / ParallaxRatio; x++)
+            for (int x = -2; x < (ScreenHeight + 64) / TileSize; x++)
             {
-                for (int y = -2; y < (ScreenWidth + 64) / ParallaxRatio; y++)
+                for (int y = -2; y < (ScreenWidth + 64) / TileSize; y++)
                 {
                     TempX = StartX + y;
                     TempY = StartY + x;
                     // Rows from 2500 down get a translucent blue wash. No map array is read here,
                     // so no bounds check is needed.
                     if (TempY - 2500 >= 0)
-                        spriteBatch.Draw(PWhite, new Rectangle(TempX * ParallaxRatio - GameCamera.X, TempY * ParallaxRatio - GameCamera.Y, ParallaxRatio, ParallaxRatio), Color.Blue * 0.3f);
+                        spriteBatch.Draw(PWhite, new Rectangle(TempX * TileSize - GameCamera.X, TempY * TileSize - GameCamera.Y, TileSize, TileSize), Color.Blue * 0.3f);
                 }
             }
 
@@ -394,17 +394,17 @@ namespace MicroTale
                 {
                     // TempY is reused here to hold the packed map index of the tile under the
                     // mouse. Unpacking it with % 3000 and / 3000 snaps the preview to the tile
-                    // grid. For example, with ParallaxRatio 32 and the mouse at world (100, 70),
+                    // grid. For example, with TileSize 32 and the mouse at world (100, 70),
                     // the cell is (3, 2), the index is 6003, and the origin is (96, 64).
-                    TempY = (GameCamera.X + CurrentMouseState.X) / ParallaxRatio + ((GameCamera.Y + CurrentMouseState.Y) / ParallaxRatio) * 3000;
+                    TempY = (GameCamera.X + CurrentMouseState.X) / TileSize + ((GameCamera.Y + CurrentMouseState.Y) / TileSize) * 3000;
                     for (i = 0; i < 300; i++)
                     {
                         if (GameTiles[AirshipPrefabs[GameSelectedAirship].Layer1[i]].Active == true)
                         {
                             // The prefab is a 20-wide grid of 300 cells, which makes 15 rows. Cell
                             // i = 45 sits in column 5, row 2.
-                            TempX = (TempY % 3000) * ParallaxRatio + (i % 20) * ParallaxRatio;
-                            TempY2 = (TempY / 3000) * ParallaxRatio + (i / 20) * ParallaxRatio;
+                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
                             // The Layer 1 preview colour is looked up in ColorArray by the tile id
                             // itself, not by a separate colour table. The preview skips the night
                             // lerp, so it stays at full brightness.
@@ -416,8 +416,8 @@ namespace MicroTale
                     {
                         if (GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * ParallaxRatio + (i % 20) * ParallaxRatio;
-                            TempY2 = (TempY / 3000) * ParallaxRatio + (i / 20) * ParallaxRatio;
+                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
                             if (GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ColorChanged == false)
                                 spriteBatch.Draw(GameTileArt[GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                             else
@@ -429,8 +429,8 @@ namespace MicroTale
                     {
                         if (GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * ParallaxRatio + (i % 20) * ParallaxRatio;
-                            TempY2 = (TempY / 3000) * ParallaxRatio + (i / 20) * ParallaxRatio;
+                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
                             spriteBatch.Draw(GameFrontingArt[GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                         }
                     }
@@ -442,13 +442,13 @@ namespace MicroTale
                 {
                     // Uses the same mouse-to-tile snapping as the airship preview above, applied
                     // to the selected ordinary prefab.
-                    TempY = (GameCamera.X + CurrentMouseState.X) / ParallaxRatio + ((GameCamera.Y + CurrentMouseState.Y) / ParallaxRatio) * 3000;
+                    TempY = (GameCamera.X + CurrentMouseState.X) / TileSize + ((GameCamera.Y + CurrentMouseState.Y) / TileSize) * 3000;
                     for (i = 0; i < 300; i++)
                     {
                         if (GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * ParallaxRatio + (i % 20) * ParallaxRatio;
-                            TempY2 = (TempY / 3000) * ParallaxRatio + (i / 20) * ParallaxRatio;
+                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
                             spriteBatch.Draw(GameBackingArt[GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), ColorArray[Prefabs[GameSelectedPrefab].Layer1[i]]);
                         }
                     }
@@ -457,8 +457,8 @@ namespace MicroTale
                     {
                         if (GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * ParallaxRatio + (i % 20) * ParallaxRatio;
-                            TempY2 = (TempY / 3000) * ParallaxRatio + (i / 20) * ParallaxRatio;
+                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
                             if (GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ColorChanged == false)
                                 spriteBatch.Draw(GameTileArt[GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                             else
@@ -470,8 +470,8 @@ namespace MicroTale
                     {
                         if (GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * ParallaxRatio + (i % 20) * ParallaxRatio;
-                            TempY2 = (TempY / 3000) * ParallaxRatio + (i / 20) * ParallaxRatio;
+                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
                             spriteBatch.Draw(GameFrontingArt[GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                         }
                     }

@@ -34,9 +34,9 @@ namespace MicroTale
                 // The background is anchored to the bottom edge, so on screens taller than 600 px
                 // the extra space is at the top.
                 spriteBatch.Draw(MainMenuBG, new Vector2(0f, ScreenHeight - 600), Color.White);
-                // The chimney's height is tied to ParallaxRatio, so it moves relative to the
+                // The chimney's height is tied to TileSize, so it moves relative to the
                 // background as that value changes.
-                spriteBatch.Draw(Chimney, new Vector2(ScreenWidth - 270, ScreenHeight - ParallaxRatio), Color.White);
+                spriteBatch.Draw(Chimney, new Vector2(ScreenWidth - 270, ScreenHeight - TileSize), Color.White);
                 // Scans a fixed 1000 slots, so Particles must hold at least that many. Only active
                 // ones are drawn, tinted with the current menu colour and faded by each particle's
                 // own transparency.

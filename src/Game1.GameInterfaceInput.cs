@@ -151,7 +151,7 @@ namespace MicroTale
                     // 150, as in DrawGameInterface.
                     for (int i = 0; i < 10; i++)
                     {
-                        if (CurrentMouseState.X > ScreenWidth / 2 - 150 + i * NumOfBackingTypes && CurrentMouseState.X < ScreenWidth / 2 - 150 + i * NumOfBackingTypes + ParallaxRatio && CurrentMouseState.Y > ScreenHeight / 2 - 110 && CurrentMouseState.Y < ScreenHeight / 2 - 110 + ParallaxRatio)
+                        if (CurrentMouseState.X > ScreenWidth / 2 - 150 + i * NumOfBackingTypes && CurrentMouseState.X < ScreenWidth / 2 - 150 + i * NumOfBackingTypes + TileSize && CurrentMouseState.Y > ScreenHeight / 2 - 110 && CurrentMouseState.Y < ScreenHeight / 2 - 110 + TileSize)
                         {
                             if (LeftClicked && !TileFailsafe(GameSelectedTileType / 10 * 10 + i, 1, 0, LayerSize - 1))
                             {
@@ -266,11 +266,11 @@ namespace MicroTale
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                     }
                 }
-                // Cell i of the 20 by 15 grid is at column i % 20, row i / 20, ParallaxRatio
+                // Cell i of the 20 by 15 grid is at column i % 20, row i / 20, TileSize
                 // pixels a cell, from ScreenWidth / 2 - 320, ScreenHeight / 2 - 240.
                 if (CurrentMouseState.X > ScreenWidth / 2 - 320 && CurrentMouseState.X < ScreenWidth / 2 + 320 && CurrentMouseState.Y > ScreenHeight / 2 - 240 && CurrentMouseState.Y < ScreenHeight / 2 + 240)
                 {
-                    int Cell = (CurrentMouseState.X - (ScreenWidth / 2 - 320)) / ParallaxRatio + (CurrentMouseState.Y - (ScreenHeight / 2 - 240)) / ParallaxRatio * 20;
+                    int Cell = (CurrentMouseState.X - (ScreenWidth / 2 - 320)) / TileSize + (CurrentMouseState.Y - (ScreenHeight / 2 - 240)) / TileSize * 20;
                     int[] Layer1 = GamePrefabEditMode ? AirshipPrefabs[GameSelectedAirship].Layer1 : Prefabs[GameSelectedPrefab].Layer1;
                     int[] Layer2 = GamePrefabEditMode ? AirshipPrefabs[GameSelectedAirship].Layer2 : Prefabs[GameSelectedPrefab].Layer2;
                     int[] Layer2Colors = GamePrefabEditMode ? AirshipPrefabs[GameSelectedAirship].Layer2Colors : Prefabs[GameSelectedPrefab].Layer2Colors;
@@ -285,7 +285,7 @@ namespace MicroTale
                         {
                             Layer2[Cell] = GameSelectedTileType;
                             if (GameTilesMain[GameSelectedTileType].ColorChanged)
-                                Layer2Colors[Cell] = SelectedColorRefernce;
+                                Layer2Colors[Cell] = SelectedColorReference;
                         }
                         else
                             Layer3[Cell] = GameSelectedTileType;
@@ -322,7 +322,7 @@ namespace MicroTale
             // The red X of the inventory, weapons and dialogue menus.
             if (GameMenuNumber == 1 || GameMenuNumber == 3 || GameMenuNumber == 5)
             {
-                if (CurrentMouseState.X > ScreenWidth / 2 + 310 && CurrentMouseState.X < ScreenWidth / 2 + 310 + ParallaxRatio && CurrentMouseState.Y > ScreenHeight / 2 - 245 && CurrentMouseState.Y < ScreenHeight / 2 - 245 + ParallaxRatio)
+                if (CurrentMouseState.X > ScreenWidth / 2 + 310 && CurrentMouseState.X < ScreenWidth / 2 + 310 + TileSize && CurrentMouseState.Y > ScreenHeight / 2 - 245 && CurrentMouseState.Y < ScreenHeight / 2 - 245 + TileSize)
                 {
                     if (LeftClicked)
                     {

@@ -597,8 +597,8 @@ namespace MicroTale
 
             //Striped Stone
             GameTilesMain[21].Active = true;
-            // ArtNumber comes from ParallaxRatio, so striped stone uses art 32.
-            GameTilesMain[21].ArtNumber = ParallaxRatio;
+            // ArtNumber comes from TileSize, so striped stone uses art 32.
+            GameTilesMain[21].ArtNumber = TileSize;
             GameTilesMain[21].Solid = true;
             GameTilesMain[21].XOffset = 0;
             GameTilesMain[21].YOffset = 0;

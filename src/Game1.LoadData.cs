@@ -87,8 +87,8 @@ namespace MicroTale
                         GameObjects[ObjectNumber].Money = Convert.ToInt32(items[31]);
                         GameObjects[ObjectNumber].Life = Convert.ToInt32(items[32]);
                         GameObjects[ObjectNumber].MaxLife = Convert.ToInt32(items[33]);
-                        GameObjects[ObjectNumber].Tecnika = Convert.ToInt32(items[34]);
-                        GameObjects[ObjectNumber].MaxTecnika = Convert.ToInt32(items[35]);
+                        GameObjects[ObjectNumber].Teknika = Convert.ToInt32(items[34]);
+                        GameObjects[ObjectNumber].MaxTeknika = Convert.ToInt32(items[35]);
                         GameObjects[ObjectNumber].Attack = Convert.ToInt32(items[36]);
                         GameObjects[ObjectNumber].WeaponName = Convert.ToString(items[37]);
                         GameObjects[ObjectNumber].Defense = Convert.ToInt32(items[38]);
@@ -649,8 +649,8 @@ namespace MicroTale
                         AllCharacters[ObjectNumber].Money = Convert.ToInt32(items[31]);
                         AllCharacters[ObjectNumber].Life = Convert.ToInt32(items[32]);
                         AllCharacters[ObjectNumber].MaxLife = Convert.ToInt32(items[33]);
-                        AllCharacters[ObjectNumber].Tecnika = Convert.ToInt32(items[34]);
-                        AllCharacters[ObjectNumber].MaxTecnika = Convert.ToInt32(items[35]);
+                        AllCharacters[ObjectNumber].Teknika = Convert.ToInt32(items[34]);
+                        AllCharacters[ObjectNumber].MaxTeknika = Convert.ToInt32(items[35]);
                         AllCharacters[ObjectNumber].Attack = Convert.ToInt32(items[36]);
                         AllCharacters[ObjectNumber].WeaponName = Convert.ToString(items[37]);
                         AllCharacters[ObjectNumber].Defense = Convert.ToInt32(items[38]);

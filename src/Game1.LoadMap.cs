@@ -30,7 +30,7 @@ namespace MicroTale
             // The reset and array setup must come before the object slots are filled and the tiles
             // are read.
             ResetMap();
-            InitializeArrays2();
+            ReinitializeMapArrays();
 
             // Every object slot gets a fresh GamePlayer first, so the fixed slots 0 to 3 and 101
             // filled below start from a new object.
@@ -221,10 +221,10 @@ namespace MicroTale
                         {
                             if (GameTilesMain[GameMaps.Map1Layer2[I - 3000]].Active == false && GameTiles[GameMaps.Map1Layer1[I - 3000]].Active == false)
                             {
-                                GameObjects[PlayerObjectNumber].Position.X = (I % 3000) * ParallaxRatio;
+                                GameObjects[PlayerObjectNumber].Position.X = (I % 3000) * TileSize;
                                 // The row is taken from the tile above (I - 3000). For example, I
                                 // = 1,503,400 gives column 400 and row 500.
-                                GameObjects[PlayerObjectNumber].Position.Y = ((I - 3000) / 3000) * ParallaxRatio;
+                                GameObjects[PlayerObjectNumber].Position.Y = ((I - 3000) / 3000) * TileSize;
                                 // The camera is centred on the player by taking half the screen
                                 // size off each axis.
                                 GameCamera.X = (int)GameObjects[PlayerObjectNumber].Position.X - ScreenWidth / 2;
@@ -511,7 +511,7 @@ namespace MicroTale
                 }
                 // Time is reused here to hold the player's tile index, which is rebuilt from the
                 // pixel position.
-                Time = (int)GameObjects[PlayerObjectNumber].Position.X / ParallaxRatio + (int)GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio * 3000;
+                Time = (int)GameObjects[PlayerObjectNumber].Position.X / TileSize + (int)GameObjects[PlayerObjectNumber].Position.Y / TileSize * 3000;
                 GameMaps.Map1Layer1[Time + 5] = 0;
                 // The three tiles 5 to 7 columns right of the player are cleared, then given
                 // layer-2 value 99. This is the same value used for the portal row of the hall
@@ -528,8 +528,8 @@ namespace MicroTale
                 //Fairly Normal Wizard Man (intro)
                 GameObjects[0].Created = true;
                 GameObjects[0].Type = 70;
-                GameObjects[0].XBounds = ParallaxRatio;
-                GameObjects[0].YBounds = ParallaxRatio;
+                GameObjects[0].XBounds = TileSize;
+                GameObjects[0].YBounds = TileSize;
                 GameObjects[0].Life = 10;
                 GameObjects[0].MaxLife = 10;
                 GameObjects[0].Monster = false;
@@ -544,9 +544,9 @@ namespace MicroTale
                 // This is integer division, so Direction is 0 unless NumOfGameInstructions is 98
                 // or less.
                 GameObjects[0].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                GameObjects[0].Position.X = (((Time + 6) % 3000)) * ParallaxRatio;
+                GameObjects[0].Position.X = (((Time + 6) % 3000)) * TileSize;
                 // Subtracting 3000 places the wizard one row above tile Time + 6.
-                GameObjects[0].Position.Y = (((Time + 6 - 3000)) / 3000) * ParallaxRatio;
+                GameObjects[0].Position.Y = (((Time + 6 - 3000)) / 3000) * TileSize;
                 GameObjects[0].PreviousPosition = GameObjects[0].Position;
                 GameObjects[0].Speed = 2f;
                 GameObjects[0].VerticalSpeed = 0;
@@ -632,8 +632,8 @@ namespace MicroTale
                 //King of the Undead
                 GameObjects[1].Created = true;
                 GameObjects[1].Type = 71;
-                GameObjects[1].XBounds = ParallaxRatio;
-                GameObjects[1].YBounds = ParallaxRatio;
+                GameObjects[1].XBounds = TileSize;
+                GameObjects[1].YBounds = TileSize;
                 GameObjects[1].Life = 10;
                 GameObjects[1].MaxLife = 10;
                 GameObjects[1].Monster = false;
@@ -648,8 +648,8 @@ namespace MicroTale
                 GameObjects[1].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
                 // The NPCs stand at column offsets 6, 13 and NumOfColors from the hall origin, one
                 // row above row J / 3000.
-                GameObjects[1].Position.X = (((J + 6) % 3000)) * ParallaxRatio;
-                GameObjects[1].Position.Y = (((J + 6 - 3000)) / 3000) * ParallaxRatio;
+                GameObjects[1].Position.X = (((J + 6) % 3000)) * TileSize;
+                GameObjects[1].Position.Y = (((J + 6 - 3000)) / 3000) * TileSize;
                 GameObjects[1].PreviousPosition = GameObjects[1].Position;
                 GameObjects[1].Speed = 2f;
                 GameObjects[1].VerticalSpeed = 0;
@@ -658,8 +658,8 @@ namespace MicroTale
                 //Zombie 1
                 GameObjects[2].Created = true;
                 GameObjects[2].Type = 72;
-                GameObjects[2].XBounds = ParallaxRatio;
-                GameObjects[2].YBounds = ParallaxRatio;
+                GameObjects[2].XBounds = TileSize;
+                GameObjects[2].YBounds = TileSize;
                 GameObjects[2].Life = 10;
                 GameObjects[2].MaxLife = 10;
                 GameObjects[2].Monster = false;
@@ -672,8 +672,8 @@ namespace MicroTale
                 GameObjects[2].CoreStyle = 12;
                 GameObjects[2].ArmorStyle = 0;
                 GameObjects[2].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                GameObjects[2].Position.X = (((J + 13) % 3000)) * ParallaxRatio;
-                GameObjects[2].Position.Y = (((J + 13 - 3000)) / 3000) * ParallaxRatio;
+                GameObjects[2].Position.X = (((J + 13) % 3000)) * TileSize;
+                GameObjects[2].Position.Y = (((J + 13 - 3000)) / 3000) * TileSize;
                 GameObjects[2].PreviousPosition = GameObjects[2].Position;
                 GameObjects[2].Speed = 2f;
                 GameObjects[2].VerticalSpeed = 0;
@@ -682,8 +682,8 @@ namespace MicroTale
                 //Zombie 2
                 GameObjects[3].Created = true;
                 GameObjects[3].Type = 72;
-                GameObjects[3].XBounds = ParallaxRatio;
-                GameObjects[3].YBounds = ParallaxRatio;
+                GameObjects[3].XBounds = TileSize;
+                GameObjects[3].YBounds = TileSize;
                 GameObjects[3].Life = 10;
                 GameObjects[3].MaxLife = 10;
                 GameObjects[3].Monster = false;
@@ -696,8 +696,8 @@ namespace MicroTale
                 GameObjects[3].CoreStyle = 12;
                 GameObjects[3].ArmorStyle = 0;
                 GameObjects[3].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                GameObjects[3].Position.X = (((J + NumOfColors) % 3000)) * ParallaxRatio;
-                GameObjects[3].Position.Y = (((J + NumOfColors - 3000)) / 3000) * ParallaxRatio;
+                GameObjects[3].Position.X = (((J + NumOfColors) % 3000)) * TileSize;
+                GameObjects[3].Position.Y = (((J + NumOfColors - 3000)) / 3000) * TileSize;
                 GameObjects[3].PreviousPosition = GameObjects[3].Position;
                 GameObjects[3].Speed = 2f;
                 GameObjects[3].VerticalSpeed = 0;
@@ -750,7 +750,7 @@ namespace MicroTale
             InitializeGameInterface();
 
             //Grabs Defualt Custimization Color
-            SelectedColor = ColorArray[SelectedColorRefernce];
+            SelectedColor = ColorArray[SelectedColorReference];
             SetupInstructions();
             SetupProjectileClasses();
             GameMenuNumber = 0;
@@ -792,7 +792,7 @@ namespace MicroTale
                 }
                 else
                 {
-                    spriteBatch.Draw(ColorTextures[I], new Rectangle((int)Position.X + (I / 10) * 45, (int)Position.Y + (I % 10) * 45, ParallaxRatio, ParallaxRatio), Color.White * 0.5f);
+                    spriteBatch.Draw(ColorTextures[I], new Rectangle((int)Position.X + (I / 10) * 45, (int)Position.Y + (I % 10) * 45, TileSize, TileSize), Color.White * 0.5f);
                 }
 
             }

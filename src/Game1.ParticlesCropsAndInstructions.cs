@@ -134,19 +134,19 @@ namespace MicroTale
                             else if (GT < 90) GameObjects[i2].Type = 52;
                             else if (GT < 100) GameObjects[i2].Type = 53;
 
-                            // The Tecnika range depends on the rolled type. Types 50 and 51 get
+                            // The Teknika range depends on the rolled type. Types 50 and 51 get
                             // wider ranges, up to 24 and 14. Types 52 and 53 stay below 5.
                             if (GameObjects[i2].Type == 50)
-                                GameObjects[i2].Tecnika = randNum.Next(0, 25);
+                                GameObjects[i2].Teknika = randNum.Next(0, 25);
 
                             if (GameObjects[i2].Type == 51)
-                                GameObjects[i2].Tecnika = randNum.Next(0, 15);
+                                GameObjects[i2].Teknika = randNum.Next(0, 15);
 
                             if (GameObjects[i2].Type == 52)
-                                GameObjects[i2].Tecnika = randNum.Next(0, 5);
+                                GameObjects[i2].Teknika = randNum.Next(0, 5);
 
                             if (GameObjects[i2].Type == 53)
-                                GameObjects[i2].Tecnika = randNum.Next(0, 5);
+                                GameObjects[i2].Teknika = randNum.Next(0, 5);
 
                             GameObjects[i2].XBounds = 32;
                             GameObjects[i2].YBounds = 32;

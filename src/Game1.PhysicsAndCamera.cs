@@ -22,7 +22,7 @@ namespace MicroTale
                 {
                     // Arming repeats every frame while the button is held, and the sound plays
                     // each time.
-                    if ((CurrentMouseState.X > ScreenWidth - 170 + TeknikaCount % 4 * NumOfBackingTypes) && (CurrentMouseState.X < ScreenWidth - 170 + (TeknikaCount % 4) * NumOfBackingTypes + ParallaxRatio) && (CurrentMouseState.Y > ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * NumOfBackingTypes) && (CurrentMouseState.Y < ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * NumOfBackingTypes + ParallaxRatio))
+                    if ((CurrentMouseState.X > ScreenWidth - 170 + TeknikaCount % 4 * NumOfBackingTypes) && (CurrentMouseState.X < ScreenWidth - 170 + (TeknikaCount % 4) * NumOfBackingTypes + TileSize) && (CurrentMouseState.Y > ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * NumOfBackingTypes) && (CurrentMouseState.Y < ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * NumOfBackingTypes + TileSize))
                         if (CurrentMouseState.LeftButton == ButtonState.Pressed)
                         {
                             GameObjects[PlayerObjectNumber].ArmedTeknika = TeknikaCount;
@@ -192,7 +192,7 @@ namespace MicroTale
                 }
             }
             // New clouds only spawn while the player is above row 2500.
-            if (GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio < 2500)
+            if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 2500)
             {
                 Random randNum = new Random();
 
@@ -240,9 +240,9 @@ namespace MicroTale
             Object.VerticalSpeed += GravityStrength;
             if (Object.VerticalSpeed > TerminalVelocity) Object.VerticalSpeed = TerminalVelocity;
 
-            // At Y / ParallaxRatio of 2500 or more, the fall is halved. A speed of 9 moves 4
+            // At Y / TileSize of 2500 or more, the fall is halved. A speed of 9 moves 4
             // pixels there, because the integer division truncates.
-            if (Object.Position.Y / (float)ParallaxRatio - 2500 >= 0)
+            if (Object.Position.Y / (float)TileSize - 2500 >= 0)
             {
                 return new Vector2(Object.Position.X, Object.Position.Y + (int)Object.VerticalSpeed / 2);
             }
@@ -263,14 +263,14 @@ namespace MicroTale
             ReturnVector.Y = Object.Position.Y;
 
             // Clamping comes first so that every probe index below stays inside the 3000-wide map.
-            if (ReturnVector.X + 32 > ParallaxRatio * 3000 - 33)
+            if (ReturnVector.X + 32 > TileSize * 3000 - 33)
             {
-                ReturnVector.X = ParallaxRatio * 3000 - 64;
+                ReturnVector.X = TileSize * 3000 - 64;
             }
             else if (ReturnVector.X < 0) ReturnVector.X = 0;
-            if (ReturnVector.Y + 32 > ParallaxRatio * 3000 - 33)
+            if (ReturnVector.Y + 32 > TileSize * 3000 - 33)
             {
-                ReturnVector.Y = ParallaxRatio * 3000 - 64;
+                ReturnVector.Y = TileSize * 3000 - 64;
             }
             else if (ReturnVector.Y < 0) ReturnVector.Y = 0;
 
@@ -291,11 +291,11 @@ namespace MicroTale
             NewX = (int)Object.PreviousPosition.X;
             NewY = (int)Object.PreviousPosition.Y + 31;
             // The map is a flat array 3000 tiles wide, indexed as column + row * 3000. If
-            // ParallaxRatio were 32, the point (100, 95) would give 3 + 2 * 3000 = 6003.
-            CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+            // TileSize were 32, the point (100, 95) would give 3 + 2 * 3000 = 6003.
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
             // OldSpot uses the previous X but the current row. A difference of exactly 1 therefore
             // means this frame's movement crossed one tile boundary sideways.
-            OldSpot = NewX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
 
             // A layer-2 tile only blocks while its door state is 0.
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
@@ -304,12 +304,12 @@ namespace MicroTale
                 // object came from.
                 if (OldSpot - CheckSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * ParallaxRatio;
+                    ReturnVector.X = (OldSpot % 3000) * TileSize;
                 }
                 OldX = (int)ReturnVector.X;
                 // The tile is re-sampled at the corrected X. A sideways wall alone then does not
                 // also trigger a landing.
-                CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
 
                 // Only a downward move can land on the tile.
                 if (Object.Position.Y > Object.PreviousPosition.Y)
@@ -318,7 +318,7 @@ namespace MicroTale
                     {
                         // (CheckSpot - 3000) / 3000 is the row above the hit tile. Scaling it puts
                         // the box's top there, so its bottom rests on the tile.
-                        ReturnVector.Y = ((CheckSpot - 3000) / 3000) * ParallaxRatio;
+                        ReturnVector.Y = ((CheckSpot - 3000) / 3000) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -328,8 +328,8 @@ namespace MicroTale
             OldY = (int)Object.Position.Y + 31;
             NewX = (int)Object.PreviousPosition.X + 31;
             NewY = (int)Object.PreviousPosition.Y + 31;
-            CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
-            OldSpot = NewX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
 
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
             {
@@ -337,16 +337,16 @@ namespace MicroTale
                 // CheckSpot one greater than OldSpot.
                 if (CheckSpot - OldSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * ParallaxRatio;
+                    ReturnVector.X = (OldSpot % 3000) * TileSize;
                 }
                 OldX = (int)ReturnVector.X + 31;
-                CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
 
                 if (Object.Position.Y > Object.PreviousPosition.Y)
                 {
                     if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
                     {
-                        ReturnVector.Y = ((CheckSpot - 3000) / 3000) * ParallaxRatio;
+                        ReturnVector.Y = ((CheckSpot - 3000) / 3000) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -356,17 +356,17 @@ namespace MicroTale
             OldY = (int)Object.Position.Y;
             NewX = (int)Object.PreviousPosition.X;
             NewY = (int)Object.PreviousPosition.Y;
-            CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
-            OldSpot = NewX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
 
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
             {
                 if (OldSpot - CheckSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * ParallaxRatio;
+                    ReturnVector.X = (OldSpot % 3000) * TileSize;
                 }
                 OldX = (int)ReturnVector.X;
-                CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
 
                 // The top probes only stop upward movement. Y is placed on the row below the hit
                 // tile, against the ceiling.
@@ -374,7 +374,7 @@ namespace MicroTale
                 {
                     if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
                     {
-                        ReturnVector.Y = ((CheckSpot + 3000) / 3000) * ParallaxRatio;
+                        ReturnVector.Y = ((CheckSpot + 3000) / 3000) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -384,23 +384,23 @@ namespace MicroTale
             OldY = (int)Object.Position.Y;
             NewX = (int)Object.PreviousPosition.X + 31;
             NewY = (int)Object.PreviousPosition.Y;
-            CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
-            OldSpot = NewX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
 
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
             {
                 if (CheckSpot - OldSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * ParallaxRatio;
+                    ReturnVector.X = (OldSpot % 3000) * TileSize;
                 }
                 OldX = (int)ReturnVector.X + 31;
-                CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
 
                 if (Object.Position.Y < Object.PreviousPosition.Y)
                 {
                     if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
                     {
-                        ReturnVector.Y = ((CheckSpot + 3000) / 3000) * ParallaxRatio;
+                        ReturnVector.Y = ((CheckSpot + 3000) / 3000) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -425,7 +425,7 @@ namespace MicroTale
 
             OldX = (int)Object.Position.X;
             OldY = (int)Object.Position.Y + 33;
-            CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
 
             if (!TileFailsafe(CheckSpot, 22, 0, 9000000))
             {
@@ -445,7 +445,7 @@ namespace MicroTale
 
                 OldX = (int)Object.Position.X + 31;
                 OldY = (int)Object.Position.Y + 33;
-                CheckSpot = OldX / ParallaxRatio + (OldY / ParallaxRatio) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
                 if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid)
                 {
                     ReturnValue = true;

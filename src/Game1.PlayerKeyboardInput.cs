@@ -57,9 +57,9 @@ namespace MicroTale
 				if (CurrentKeyboardState.IsKeyDown(Keys.Space) != false)
 				{
 					// Tile index into a map 3000 tiles wide: column plus row times 3000. Example:
-					// with ParallaxRatio 16, X+TerminalVelocity 160 and Y+TerminalVelocity 320
+					// with TileSize 16, X+TerminalVelocity 160 and Y+TerminalVelocity 320
 					// give 10 + 20*3000 = 60010.
-					CheckPlayerCollision = ((int)(GameObjects[PlayerObjectNumber].Position.X + TerminalVelocity) / ParallaxRatio) + (((int)(GameObjects[PlayerObjectNumber].Position.Y + TerminalVelocity) / ParallaxRatio) * 3000);
+					CheckPlayerCollision = ((int)(GameObjects[PlayerObjectNumber].Position.X + TerminalVelocity) / TileSize) + (((int)(GameObjects[PlayerObjectNumber].Position.Y + TerminalVelocity) / TileSize) * 3000);
 
 					// Only a zero tile here needs CheckJumpStatus to pass and plays the sound; any
 					// other tile sets the jump speed directly and silently.
@@ -68,7 +68,7 @@ namespace MicroTale
 						if (CheckJumpStatus(GameObjects[PlayerObjectNumber]) != false)
 						{
 							// Rows at or below 2500 get the stronger -8 jump instead of -4.5.
-							if (((float)(GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio) - 2500) >= 0)
+							if (((float)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) - 2500) >= 0)
 							{
 								GameObjects[PlayerObjectNumber].VerticalSpeed = -8f;
 								SoundEffects[8].Play(SFXVolume, 0.0f, 0.0f);
@@ -82,7 +82,7 @@ namespace MicroTale
 					}
 					else
 					{
-						if (((float)(GameObjects[PlayerObjectNumber].Position.Y / ParallaxRatio) - 2500) >= 0)
+						if (((float)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) - 2500) >= 0)
 							GameObjects[PlayerObjectNumber].VerticalSpeed = -8f;
 						else
 							GameObjects[PlayerObjectNumber].VerticalSpeed = -4.5f; //Normal Jump
@@ -228,7 +228,7 @@ namespace MicroTale
 							GameAirshipMode = false;
 
 							// The same column plus row times 3000 tile index as the jump check.
-							ParkAirship(GameAirshipBoarded, (int)Airships[GameAirshipBoarded].X / ParallaxRatio + (int)Airships[GameAirshipBoarded].Y / ParallaxRatio * 3000, RandomVariable, false);
+							ParkAirship(GameAirshipBoarded, (int)Airships[GameAirshipBoarded].X / TileSize + (int)Airships[GameAirshipBoarded].Y / TileSize * 3000, RandomVariable, false);
 						}
 					}
 				}

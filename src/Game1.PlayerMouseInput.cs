@@ -25,10 +25,10 @@ namespace MicroTale
             // + row * 3000.
             int MouseWorldX = GameCamera.X + CurrentMouseState.X;
             int MouseWorldY = GameCamera.Y + CurrentMouseState.Y;
-            if (TileFailsafe(MouseWorldX, MouseWorldY, 0, ParallaxRatio * 3000 - 1))
+            if (TileFailsafe(MouseWorldX, MouseWorldY, 0, TileSize * 3000 - 1))
                 return;
-            int MouseTile = MouseWorldX / ParallaxRatio + MouseWorldY / ParallaxRatio * 3000;
-            bool InRange = Math.Abs(MouseWorldX - (Player.Position.X + ParallaxRatio / 2)) < ParallaxRatio * 8 && Math.Abs(MouseWorldY - (Player.Position.Y + ParallaxRatio / 2)) < ParallaxRatio * 8;
+            int MouseTile = MouseWorldX / TileSize + MouseWorldY / TileSize * 3000;
+            bool InRange = Math.Abs(MouseWorldX - (Player.Position.X + TileSize / 2)) < TileSize * 8 && Math.Abs(MouseWorldY - (Player.Position.Y + TileSize / 2)) < TileSize * 8;
 
             // Mining progress belongs to the tile under a held button and starts again elsewhere.
             if (CurrentMouseState.LeftButton == ButtonState.Released || GameInventoryMode || !InRange)
@@ -52,8 +52,8 @@ namespace MicroTale
             {
                 GameAirshipBoarded = GameMaps.Map1Layer2AirshipReferences[MouseTile];
                 UnparkAirship(GameAirshipBoarded);
-                Airships[GameAirshipBoarded].XObjectPosition = MouseTile % 3000 * ParallaxRatio - Airships[GameAirshipBoarded].X;
-                Airships[GameAirshipBoarded].YObjectPosition = MouseTile / 3000 * ParallaxRatio - Airships[GameAirshipBoarded].Y;
+                Airships[GameAirshipBoarded].XObjectPosition = MouseTile % 3000 * TileSize - Airships[GameAirshipBoarded].X;
+                Airships[GameAirshipBoarded].YObjectPosition = MouseTile / 3000 * TileSize - Airships[GameAirshipBoarded].Y;
                 GameAirshipMode = true;
                 SoundEffects[7].Play(SFXVolume, 0, 0);
                 return;
@@ -80,7 +80,7 @@ namespace MicroTale
                         if (GameObjects[i].Type == NumOfGameInstructions + 2)
                             Player.Life = Player.MaxLife;
                         if (GameObjects[i].Type == NumOfGameInstructions + 3)
-                            Player.Tecnika = Player.MaxTecnika;
+                            Player.Teknika = Player.MaxTeknika;
                         GameMenuNumber = 5;
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                         return;
@@ -159,10 +159,10 @@ namespace MicroTale
             if (GameSelectedTileReference != TileNumber)
             {
                 GameSelectedTileReference = TileNumber;
-                GameSelectedtileLife = Tile.Life;
+                GameSelectedTileLife = Tile.Life;
             }
-            GameSelectedtileLife--;
-            if (GameSelectedtileLife > 0)
+            GameSelectedTileLife--;
+            if (GameSelectedTileLife > 0)
                 return;
 
             GamePlayer Player = GameObjects[PlayerObjectNumber];
@@ -225,7 +225,7 @@ namespace MicroTale
             if (Tile.NeedsGround && (TileFailsafe(TileNumber + 3000, 22) || (!GameTiles[GameMaps.Map1Layer1[TileNumber + 3000]].Solid && !GameTilesMain[GameMaps.Map1Layer2[TileNumber + 3000]].Solid)))
                 return;
             // A solid tile is not built into the player's own 32 by 32 box.
-            if (Tile.Solid && (TileNumber % 3000 + 1) * ParallaxRatio > Player.Position.X && (TileNumber % 3000) * ParallaxRatio < Player.Position.X + Player.XBounds && (TileNumber / 3000 + 1) * ParallaxRatio > Player.Position.Y && (TileNumber / 3000) * ParallaxRatio < Player.Position.Y + Player.YBounds)
+            if (Tile.Solid && (TileNumber % 3000 + 1) * TileSize > Player.Position.X && (TileNumber % 3000) * TileSize < Player.Position.X + Player.XBounds && (TileNumber / 3000 + 1) * TileSize > Player.Position.Y && (TileNumber / 3000) * TileSize < Player.Position.Y + Player.YBounds)
                 return;
             // The Respawn Hourglass needs the player at full health.
             if (GameSelectedTileLayer == 1 && Tile.Type == 10 && Player.Life < Player.MaxLife)
@@ -244,7 +244,7 @@ namespace MicroTale
                 // A new block starts closed, in the colour picked when it takes one.
                 GameMaps.Map1Layer2DoorStates[TileNumber] = 0;
                 if (Tile.ColorChanged)
-                    GameMaps.Map1Layer2Colors[TileNumber] = (byte)SelectedColorRefernce;
+                    GameMaps.Map1Layer2Colors[TileNumber] = (byte)SelectedColorReference;
                 if (Tile.Type == 10)
                     GameRespawnTile = TileNumber;
             }

@@ -614,7 +614,7 @@ namespace MicroTale
         /// Recreates the same arrays except characters, emitters and map names, so those keep their
         /// values.
         /// </summary>
-        private void InitializeArrays2()
+        private void ReinitializeMapArrays()
         {
             //Initialize everything that uses arrays to prevent crashing
             for (int i = 0; i < WaterLevel; i++)

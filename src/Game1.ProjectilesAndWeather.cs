@@ -32,10 +32,10 @@ namespace MicroTale
                     Airships[AirshipReference].Active = false;
                     Airships[AirshipReference].Layer2[TileNumber] = 0;
                     GameAirshipMode = false;
-                    // Tile index is column + row * 3000, where a tile is ParallaxRatio pixels
+                    // Tile index is column + row * 3000, where a tile is TileSize pixels
                     // wide. This uses the boarded ship's position, not AirshipReference's, so the
                     // two only agree when the ship being hit is the boarded one.
-                    int TotalY = (int)Airships[GameAirshipBoarded].X / ParallaxRatio + (int)Airships[GameAirshipBoarded].Y / ParallaxRatio * 3000;
+                    int TotalY = (int)Airships[GameAirshipBoarded].X / TileSize + (int)Airships[GameAirshipBoarded].Y / TileSize * 3000;
                     Random r = new Random();
                     ParkAirship(AirshipReference, TotalY, r,false);
                 }
@@ -72,7 +72,7 @@ namespace MicroTale
         /// Type 2 is stopped by solid tiles and hits monsters, and the player earns rewards for
         /// kills. Type 3 hits the player only. The pool holds WaterLevel slots.
         /// </summary>
-        private void RunProjecttiles()
+        private void RunProjectiles()
         {
             Random r = new Random();
 
@@ -90,11 +90,11 @@ namespace MicroTale
                     Projectiles[i].X += Projectiles[i].DirectionX;
                     Projectiles[i].Y += Projectiles[i].DirectionY;
                     // The tile under the projectile, using the same column + row * 3000 layout,
-                    // checked after the move. Example: with ParallaxRatio 32, X=100 and Y=64 give
+                    // checked after the move. Example: with TileSize 32, X=100 and Y=64 give
                     // tile 3 + 2*3000 = 6003. A projectile off the map meets no tile, as its
                     // index would fall outside the map arrays or wrap to another row.
-                    int TotalY = (int)Projectiles[i].X/ParallaxRatio + (int)Projectiles[i].Y/ParallaxRatio * 3000;
-                    bool OffMap = TileFailsafe((int)Projectiles[i].X / ParallaxRatio, (int)Projectiles[i].Y / ParallaxRatio, 0, 2999);
+                    int TotalY = (int)Projectiles[i].X/TileSize + (int)Projectiles[i].Y/TileSize * 3000;
+                    bool OffMap = TileFailsafe((int)Projectiles[i].X / TileSize, (int)Projectiles[i].Y / TileSize, 0, 2999);
 
                     if (Projectiles[i].Type == 0)
                     {
@@ -306,13 +306,13 @@ namespace MicroTale
                             else
                             {
                                 GameObjects[PlayerObjectNumber].AttackedTimer = 0.85f;
-                                // With a shield up, the hit drains Tecnika instead of life. If
-                                // Tecnika drops below zero it is clamped to 0 and the shield
+                                // With a shield up, the hit drains Teknika instead of life. If
+                                // Teknika drops below zero it is clamped to 0 and the shield
                                 // falls. A hit that leaves exactly 0 keeps the shield.
-                                GameObjects[PlayerObjectNumber].Tecnika -=Projectiles[i].Strength;
-                                if (GameObjects[PlayerObjectNumber].Tecnika < 0)
+                                GameObjects[PlayerObjectNumber].Teknika -=Projectiles[i].Strength;
+                                if (GameObjects[PlayerObjectNumber].Teknika < 0)
                                 {
-                                    GameObjects[PlayerObjectNumber].Tecnika = 0;
+                                    GameObjects[PlayerObjectNumber].Teknika = 0;
                                     GameObjects[PlayerObjectNumber].Shielded = false;
                                 }
                                 SoundEffects[4].Play(SFXVolume, 0.0f, 0.0f);
@@ -348,8 +348,8 @@ namespace MicroTale
                 // The timer is tested with ==, so it must be reset exactly at 0.
                 // ProcessParticleTiles and the seasons also read it.
                 GameGlobalGunTimer -= 1;
-                int X = GameCamera.X / ParallaxRatio;
-                int Y = GameCamera.Y / ParallaxRatio;
+                int X = GameCamera.X / TileSize;
+                int Y = GameCamera.Y / TileSize;
                 int TA = 0;
                 int TB = 0;
 
@@ -360,9 +360,9 @@ namespace MicroTale
 
                     // Covers the visible screen plus 64 pixels, starting two tiles before the
                     // camera's tile.
-                    for (int j = -2; j < (ScreenHeight + 64) / ParallaxRatio; j++)
+                    for (int j = -2; j < (ScreenHeight + 64) / TileSize; j++)
                     {
-                        for (int k = -2; k < (ScreenWidth + 64) / ParallaxRatio; k++)
+                        for (int k = -2; k < (ScreenWidth + 64) / TileSize; k++)
                         {
                             TA = X + k;
                             TB = Y + j;
@@ -378,7 +378,7 @@ namespace MicroTale
                                         {
                                             // The window is 7 tiles either side of the gun, in
                                             // pixels.
-                                            if (GameObjects[l].Position.X > (TA - 7) * ParallaxRatio && GameObjects[l].Position.X < (TA + 7) * ParallaxRatio && GameObjects[l].Position.Y > (TB - 7) * ParallaxRatio && GameObjects[l].Position.Y < (TB + 7) * ParallaxRatio)
+                                            if (GameObjects[l].Position.X > (TA - 7) * TileSize && GameObjects[l].Position.X < (TA + 7) * TileSize && GameObjects[l].Position.Y > (TB - 7) * TileSize && GameObjects[l].Position.Y < (TB + 7) * TileSize)
                                             {
                                                 for (int i = 0; i < WaterLevel; i++)
                                                 {
@@ -395,8 +395,8 @@ namespace MicroTale
                                                         Projectiles[i].PColor = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type - 100].PColor;
 
 
-                                                        Projectiles[i].X = (TA) * ParallaxRatio;
-                                                        Projectiles[i].Y = (TB) * ParallaxRatio;
+                                                        Projectiles[i].X = (TA) * TileSize;
+                                                        Projectiles[i].Y = (TB) * TileSize;
 
                                                         // Dividing the offset by 50 makes the shot reach the
                                                         // target's position after 50 steps. Example: a
@@ -468,8 +468,8 @@ namespace MicroTale
                                             Projectiles[i].PColor = ProjectileClasses[GameTilesMain[Airships[GameAirshipBoarded].Layer2[k]].Type - 100].PColor;
 
 
-                                            Projectiles[i].X = (int)Airships[GameAirshipBoarded].X + (k % 20) * ParallaxRatio;
-                                            Projectiles[i].Y = (int)Airships[GameAirshipBoarded].Y + (k / 20) * ParallaxRatio;
+                                            Projectiles[i].X = (int)Airships[GameAirshipBoarded].X + (k % 20) * TileSize;
+                                            Projectiles[i].Y = (int)Airships[GameAirshipBoarded].Y + (k / 20) * TileSize;
 
                                             // The mouse is in screen space, and adding the camera
                                             // turns it into world space. The shot reaches the
@@ -498,8 +498,8 @@ namespace MicroTale
         /// </summary>
         private void ProcessParticleTiles()
         {
-            int X = GameCamera.X / ParallaxRatio;
-            int Y = GameCamera.Y / ParallaxRatio;
+            int X = GameCamera.X / TileSize;
+            int Y = GameCamera.Y / TileSize;
             int TA = 0;
             int TB = 0;
             Random r = new Random();
@@ -507,9 +507,9 @@ namespace MicroTale
             if (GameGlobalGunTimer % 5 == 0)
             {
 
-                for (int j = -2; j < (ScreenHeight + 64) / ParallaxRatio; j++)
+                for (int j = -2; j < (ScreenHeight + 64) / TileSize; j++)
                 {
-                    for (int k = -2; k < (ScreenWidth + 64) / ParallaxRatio; k++)
+                    for (int k = -2; k < (ScreenWidth + 64) / TileSize; k++)
                     {
                         TA = X + k;
                         TB = Y + j;
@@ -521,7 +521,7 @@ namespace MicroTale
 
                                 // The 16 and 10 pixel offsets place the smoke inside the tile. The
                                 // velocity is 2 pixels per step upward.
-                                PlaceParticle(new Vector2(0, -2), new Vector2(16 + TA * ParallaxRatio, 10 + TB * ParallaxRatio), 150, 0, 2, r, Color.Black);
+                                PlaceParticle(new Vector2(0, -2), new Vector2(16 + TA * TileSize, 10 + TB * TileSize), 150, 0, 2, r, Color.Black);
 
                             }
                         }

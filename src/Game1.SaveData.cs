@@ -44,7 +44,7 @@ namespace MicroTale
                         "*" + Object.ArmorColor.B + "*" + Object.ShoeColor.R + "*" + Object.ShoeColor.G + "*" + Object.ShoeColor.B +
                         "*" + Object.LegColor.R + "*" + Object.LegColor.G + "*" + Object.LegColor.B +
                         "*" + Object.Name + "*" + Object.Monster + "*" + Object.Money + "*" + Object.Life + "*" + Object.MaxLife + "*" +
-                        Object.Tecnika + "*" + Object.MaxTecnika + "*" + Object.Attack + "*" + Object.WeaponName + "*" +
+                        Object.Teknika + "*" + Object.MaxTeknika + "*" + Object.Attack + "*" + Object.WeaponName + "*" +
                         Object.Defense + "*" + Object.DefenseName + "*" + Object.Power + "*" + Object.RechargeRate + "*" +
                         Object.AttackedTimer + "*" + Object.Type + "*" + Object.Experience + "*" + Object.Level +
                         "*");
@@ -52,9 +52,9 @@ namespace MicroTale
                     // Exactly 8 skill entries are written per object. This assumes TeknikaSkills
                     // always holds at least 8 elements, or the loop throws part-way through the
                     // file.
-                    for (int TecnikaCounter = 0; TecnikaCounter < 8; TecnikaCounter++)
+                    for (int TeknikaCounter = 0; TeknikaCounter < 8; TeknikaCounter++)
                     {
-                        OutputFile.Write(Object.TeknikaSkills[TecnikaCounter] + "*");
+                        OutputFile.Write(Object.TeknikaSkills[TeknikaCounter] + "*");
                     }
 
                     // Ends the skill line, since the loop above only uses Write.
@@ -300,14 +300,14 @@ namespace MicroTale
                         "*" + Character.ArmorColor.R + "*" + Character.ArmorColor.G + "*" + Character.ArmorColor.B + "*" +
                         Character.ShoeColor.R + "*" + Character.ShoeColor.G + "*" + Character.ShoeColor.B + "*" + Character.LegColor.R +
                         "*" + Character.LegColor.G + "*" + Character.LegColor.B + "*" + Character.Name + "*" + Character.Monster + "*" +
-                        Character.Money + "*" + Character.Life + "*" + Character.MaxLife + "*" + Character.Tecnika + "*" +
-                        Character.MaxTecnika + "*" + Character.Attack + "*" + Character.WeaponName + "*" + Character.Defense + "*" +
+                        Character.Money + "*" + Character.Life + "*" + Character.MaxLife + "*" + Character.Teknika + "*" +
+                        Character.MaxTeknika + "*" + Character.Attack + "*" + Character.WeaponName + "*" + Character.Defense + "*" +
                         Character.DefenseName + "*" + Character.Power + "*" + Character.RechargeRate + "*" + Character.AttackedTimer +
                         "*" + Character.Type + "*" + Character.Experience + "*" + Character.Level + "*");
 
-                    for (int TecnikaCounter = 0; TecnikaCounter < 8; TecnikaCounter++)
+                    for (int TeknikaCounter = 0; TeknikaCounter < 8; TeknikaCounter++)
                     {
-                        OutputFile.Write(Character.TeknikaSkills[TecnikaCounter] + "*");
+                        OutputFile.Write(Character.TeknikaSkills[TeknikaCounter] + "*");
                     }
 
                     OutputFile.WriteLine("");

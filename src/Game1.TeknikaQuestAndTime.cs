@@ -71,12 +71,12 @@ namespace MicroTale
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
                         // Bolt of Power! Attack! 
-                        if (GameObjects[PlayerObjectNumber].Tecnika >= NameDataBaseSize / 3)
+                        if (GameObjects[PlayerObjectNumber].Teknika >= NameDataBaseSize / 3)
                         {
                             // The bolt ends both rain and the Apocalypse at once.
                             GameRaining = false;
                             GameApocalypse = false;
-                            GameObjects[PlayerObjectNumber].Tecnika -= NameDataBaseSize / 3;
+                            GameObjects[PlayerObjectNumber].Teknika -= NameDataBaseSize / 3;
                             SoundEffects[2].Play(SFXVolume, 0, 0);
                         }
                     }
@@ -86,9 +86,9 @@ namespace MicroTale
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
                         // Fire Blast! Attack!
-                        if (GameObjects[PlayerObjectNumber].Tecnika >= 7)
+                        if (GameObjects[PlayerObjectNumber].Teknika >= 7)
                         {
-                            GameObjects[PlayerObjectNumber].Tecnika -= 7;
+                            GameObjects[PlayerObjectNumber].Teknika -= 7;
                             TekFlashTimer = .8f;
                             TekFlashColor = Color.Firebrick;
                             SoundEffects[5].Play(SFXVolume, 0, 0);
@@ -99,11 +99,11 @@ namespace MicroTale
                                 // example, 30 gives roughly 30 red and 70 orange.
                                 if (RandomGenerator.Next(0, 100) < NumOfGameInstructions)
                                 {
-                                    PlaceParticle(new Vector2(0, -ParallaxRatio  / 4), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Red);
+                                    PlaceParticle(new Vector2(0, -TileSize  / 4), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Red);
                                 }
                                 else
                                 {
-                                    PlaceParticle(new Vector2(0, -ParallaxRatio / 4), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Orange);
+                                    PlaceParticle(new Vector2(0, -TileSize / 4), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Orange);
                                 }
                             }
                             // Fire Blast hits every created monster in GameObjects, not only those
@@ -156,9 +156,9 @@ namespace MicroTale
                 else if (GameObjects[PlayerObjectNumber].ArmedTeknika == 2)
                 {
                     // Jump! Attack!
-                    if (GameObjects[PlayerObjectNumber].Tecnika >= 1)
+                    if (GameObjects[PlayerObjectNumber].Teknika >= 1)
                     {
-                        GameObjects[PlayerObjectNumber].Tecnika -= 1;
+                        GameObjects[PlayerObjectNumber].Teknika -= 1;
                         // A negative VerticalSpeed lifts the player. Holding the button spends 1
                         // Teknika per frame.
                         GameObjects[PlayerObjectNumber].VerticalSpeed = -4;
@@ -169,17 +169,17 @@ namespace MicroTale
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
                         // Rain! Attack!
-                        if (GameObjects[PlayerObjectNumber].Tecnika >= 10)
+                        if (GameObjects[PlayerObjectNumber].Teknika >= 10)
                         {
                             GameRaining = true;
-                            GameObjects[PlayerObjectNumber].Tecnika -= 10;
+                            GameObjects[PlayerObjectNumber].Teknika -= 10;
                         }
                     }
                 }
                 else if (GameObjects[PlayerObjectNumber].ArmedTeknika == 4)
                 {
                     // Shield! Attack!
-                    if (GameObjects[PlayerObjectNumber].Tecnika > 0)
+                    if (GameObjects[PlayerObjectNumber].Teknika > 0)
                     {
                         GameObjects[PlayerObjectNumber].Shielded = true;
                     }
@@ -189,7 +189,7 @@ namespace MicroTale
                     // Heal! Attack!
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
-                        if (GameObjects[PlayerObjectNumber].Tecnika >= 20)
+                        if (GameObjects[PlayerObjectNumber].Teknika >= 20)
                         {
                             // Clamp after healing so Life never ends above MaxLife.
                             GameObjects[PlayerObjectNumber].Life += 20;
@@ -197,16 +197,16 @@ namespace MicroTale
                             {
                                 GameObjects[PlayerObjectNumber].Life = GameObjects[PlayerObjectNumber].MaxLife;
                             }
-                            GameObjects[PlayerObjectNumber].Tecnika -= NumOfBackingTypes;
+                            GameObjects[PlayerObjectNumber].Teknika -= NumOfBackingTypes;
                         }
                     }
                 }
                 else if (GameObjects[PlayerObjectNumber].ArmedTeknika == 6)
                 {
                     // The Stone of Stillness! Attack!
-                    if (GameObjects[PlayerObjectNumber].Tecnika >= 1)
+                    if (GameObjects[PlayerObjectNumber].Teknika >= 1)
                     {
-                        GameObjects[PlayerObjectNumber].Tecnika -= 1;
+                        GameObjects[PlayerObjectNumber].Teknika -= 1;
                         GameFreeze = true;
                     }
                 }
@@ -215,14 +215,14 @@ namespace MicroTale
                     // The CLARIFY! Attack!
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
-                        if (GameObjects[PlayerObjectNumber].Tecnika >=WaterLevel)
+                        if (GameObjects[PlayerObjectNumber].Teknika >=WaterLevel)
                         {
                             // CLARIFY does nothing and costs nothing unless it is raining. When it
                             // succeeds it turns on GameApocalypse, which drives the Global Gun at
                             // the top of this method.
                             if (GameRaining)
                             {
-                                GameObjects[PlayerObjectNumber].Tecnika -= WaterLevel;
+                                GameObjects[PlayerObjectNumber].Teknika -= WaterLevel;
                                 GameApocalypse = true;
                             }
                         }
@@ -243,9 +243,9 @@ namespace MicroTale
                 {
                     GameObjects[PlayerObjectNumber].Life = 0;
                     // Integer division in both factors. For example, with NumOfGameInstructions 50
-                    // and ParallaxRatio 32 this gives 10 * 20 = 200 calls before the player
+                    // and TileSize 32 this gives 10 * 20 = 200 calls before the player
                     // respawns.
-                    GameRespawnTimer = (NumOfGameInstructions  / 5) * ((ParallaxRatio / 2) + 4);
+                    GameRespawnTimer = (NumOfGameInstructions  / 5) * ((TileSize / 2) + 4);
                     // Use the first free notice slot out of 5. If all five are busy, no death
                     // notice is shown.
                     for (t = 0; t < 5; t++)
@@ -275,13 +275,13 @@ namespace MicroTale
                 if (GameRespawnTimer == -1)
                 {
                     GameObjects[PlayerObjectNumber].Life = GameObjects[PlayerObjectNumber].MaxLife;
-                    GameObjects[PlayerObjectNumber].Tecnika = GameObjects[PlayerObjectNumber].MaxTecnika;
+                    GameObjects[PlayerObjectNumber].Teknika = GameObjects[PlayerObjectNumber].MaxTeknika;
                     // The player keeps 75% of their money, truncated. For example, 99 becomes 74.
                     GameObjects[PlayerObjectNumber].Money = (int)(GameObjects[PlayerObjectNumber].Money * .75f);
                     // GameRespawnTile packs a tile as row * 3000 + column. For example, 6005 is
-                    // column 5, row 2, and each is scaled by ParallaxRatio to get pixels.
-                    GameObjects[PlayerObjectNumber].Position.X = (GameRespawnTile % 3000) * ParallaxRatio;
-                    GameObjects[PlayerObjectNumber].Position.Y = (GameRespawnTile / 3000) * ParallaxRatio;
+                    // column 5, row 2, and each is scaled by TileSize to get pixels.
+                    GameObjects[PlayerObjectNumber].Position.X = (GameRespawnTile % 3000) * TileSize;
+                    GameObjects[PlayerObjectNumber].Position.Y = (GameRespawnTile / 3000) * TileSize;
                     GameEnemyTarget = -1;
                     if (GameAirshipMode)
                     {
@@ -319,8 +319,8 @@ namespace MicroTale
                 // gained per call.
                 GameObjects[PlayerObjectNumber].Experience = 0;
                 GameObjects[PlayerObjectNumber].Level += 1;
-                GameObjects[PlayerObjectNumber].MaxLife += ParallaxRatio / 3;
-                GameObjects[PlayerObjectNumber].MaxTecnika += NameDataBaseSize / 3;
+                GameObjects[PlayerObjectNumber].MaxLife += TileSize / 3;
+                GameObjects[PlayerObjectNumber].MaxTeknika += NameDataBaseSize / 3;
                 for (r = 0; r < 5; r++)
                 {
                     if (ScreenNotices[r].Timer == 0)
@@ -345,21 +345,21 @@ namespace MicroTale
                     regain = 1;
                 }
                 GameObjects[PlayerObjectNumber].Life = GameObjects[PlayerObjectNumber].Life + regain;
-                regain = GameObjects[PlayerObjectNumber].MaxTecnika / NumOfGameInstructions;
+                regain = GameObjects[PlayerObjectNumber].MaxTeknika / NumOfGameInstructions;
                 if (regain == 0)
                 {
                     regain = 1;
                 }
-                GameObjects[PlayerObjectNumber].Tecnika = GameObjects[PlayerObjectNumber].Tecnika + regain;
+                GameObjects[PlayerObjectNumber].Teknika = GameObjects[PlayerObjectNumber].Teknika + regain;
                 // Both values are clamped only after both gains are added, so neither goes above
                 // its maximum.
                 if (GameObjects[PlayerObjectNumber].Life > GameObjects[PlayerObjectNumber].MaxLife)
                 {
                     GameObjects[PlayerObjectNumber].Life = GameObjects[PlayerObjectNumber].MaxLife;
                 }
-                if (GameObjects[PlayerObjectNumber].Tecnika > GameObjects[PlayerObjectNumber].MaxTecnika)
+                if (GameObjects[PlayerObjectNumber].Teknika > GameObjects[PlayerObjectNumber].MaxTeknika)
                 {
-                    GameObjects[PlayerObjectNumber].Tecnika = GameObjects[PlayerObjectNumber].MaxTecnika;
+                    GameObjects[PlayerObjectNumber].Teknika = GameObjects[PlayerObjectNumber].MaxTeknika;
                 }
             }
         }
@@ -455,41 +455,41 @@ namespace MicroTale
         // This function chooses a citizen conversation
         private void FindCitizenSpeak(int ObjectReference)
         {
-            // Type selects the conversation table, and the NPC's Tecnika field is used as the line
+            // Type selects the conversation table, and the NPC's Teknika field is used as the line
             // index.
             if (GameObjects[ObjectReference].Type == NumOfGameInstructions)
             {
                 if (!GameRaining)
                 {
-                    GameCitizenSpeak = GameNormalConversations[GameObjects[ObjectReference].Tecnika];
+                    GameCitizenSpeak = GameNormalConversations[GameObjects[ObjectReference].Teknika];
                 }
                 else
                 {
                     // Rainy lines for normal citizens sit 25 entries after their dry ones, so the
-                    // table needs at least Tecnika + 26 entries.
-                    GameCitizenSpeak = GameNormalConversations[GameObjects[ObjectReference].Tecnika + 25];
+                    // table needs at least Teknika + 26 entries.
+                    GameCitizenSpeak = GameNormalConversations[GameObjects[ObjectReference].Teknika + 25];
                 }
             }
             else if (GameObjects[ObjectReference].Type == NumOfGameInstructions + 1)
             {
                 if (!GameRaining)
                 {
-                    GameCitizenSpeak = GameHappyConversations[GameObjects[ObjectReference].Tecnika];
+                    GameCitizenSpeak = GameHappyConversations[GameObjects[ObjectReference].Teknika];
                 }
                 else
                 {
                     // Rainy lines for happy citizens are offset by NameDataBaseSize rather than
                     // 25.
-                    GameCitizenSpeak = GameHappyConversations[GameObjects[ObjectReference].Tecnika + NameDataBaseSize];
+                    GameCitizenSpeak = GameHappyConversations[GameObjects[ObjectReference].Teknika + NameDataBaseSize];
                 }
             }
             else if (GameObjects[ObjectReference].Type == NumOfGameInstructions + 2)
             {
-                GameCitizenSpeak = GameDoctorConversations[GameObjects[ObjectReference].Tecnika];
+                GameCitizenSpeak = GameDoctorConversations[GameObjects[ObjectReference].Teknika];
             }
             else if (GameObjects[ObjectReference].Type == NumOfGameInstructions + 3)
             {
-                GameCitizenSpeak = GameEngineerConversations[GameObjects[ObjectReference].Tecnika];
+                GameCitizenSpeak = GameEngineerConversations[GameObjects[ObjectReference].Teknika];
             }
             // These later checks are not chained with else, so the old man and zombie blocks
             // overwrite whatever was picked above.
@@ -658,8 +658,8 @@ namespace MicroTale
                                 GameObjects[s].HairStyle = NumOfGameInstructions;
                                 GameObjects[s].CoreStyle = 4;
                                 GameObjects[s].Type = 31;
-                                GameObjects[s].XBounds = ParallaxRatio * 4;
-                                GameObjects[s].YBounds = ParallaxRatio * 4;
+                                GameObjects[s].XBounds = TileSize * 4;
+                                GameObjects[s].YBounds = TileSize * 4;
                                 break;
                             }
                         }
@@ -671,10 +671,10 @@ namespace MicroTale
         // This process autosaves the game
         private void RunAutosave()
         {
-            GameAutosavetimer += 1;
+            GameAutosaveTimer += 1;
             // The notice is shown at 15000, and the save runs 15 calls later so the notice is
             // visible before the save.
-            if (GameAutosavetimer == 15000)
+            if (GameAutosaveTimer == 15000)
             {
                 for (int s = 0; s < 5; s++)
                 {
@@ -686,19 +686,19 @@ namespace MicroTale
                     }
                 }
             }
-            if (GameAutosavetimer == 15015)
+            if (GameAutosaveTimer == 15015)
             {
                 SaveMap(CurrentGameMap);
             }
             // Reset after 15200, so one full autosave cycle is 15201 calls.
-            if (GameAutosavetimer > 15200)
+            if (GameAutosaveTimer > 15200)
             {
-                GameAutosavetimer = 0;
+                GameAutosaveTimer = 0;
             }
         }
 
         // Fixes text sizes
-        string parseText(string text, int Length, SpriteFont GameFont)
+        string ParseText(string text, int Length, SpriteFont GameFont)
         {
             string line = string.Empty;
             string returnString = string.Empty;

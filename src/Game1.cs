@@ -43,7 +43,7 @@ namespace MicroTale
             MapWidth = 3000,
             MapHeight = 3000,
             WaterLevel = 500,
-            ParallaxRatio = 32;
+            TileSize = 32;
 
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
@@ -76,12 +76,12 @@ namespace MicroTale
             GameSelectedAirship = 0,
             GameRespawnTimer = -1,
             GameGlobalRechargeTimer = 0,
-            GameAutosavetimer = 0,
+            GameAutosaveTimer = 0,
             GameSelectedTileType = 0,
             GameSelectedTileLayer = 1,
-            GameSelectedtileLife = 0,
+            GameSelectedTileLife = 0,
             GameSelectedTileReference = 0,
-            SelectedColorRefernce = 0,
+            SelectedColorReference = 0,
             GameEnemyTarget = -1,
             GameGlobalGunTimer = 100,
             GameSeason = 0,
@@ -345,7 +345,7 @@ namespace MicroTale
                     SetAttackToFalse();
                     RunGeneralGuns();
                     RunAirshipGuns();
-                    RunProjecttiles();
+                    RunProjectiles();
                     RunQuestUpdatesAndChecks();
                     FindSpawnSettings();
                     MasterAI();

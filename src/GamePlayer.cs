@@ -43,8 +43,8 @@ namespace MicroTale
         /// </summary>
         public int Life = 20;
         public int MaxLife = 20;
-        public int Tecnika = 15;
-        public int MaxTecnika = 15;
+        public int Teknika = 15;
+        public int MaxTeknika = 15;
 
         public int Attack = 1;
         public string WeaponName = "Bare Hands";

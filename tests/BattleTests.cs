@@ -73,7 +73,7 @@ namespace MicroTale.Tests
             player.TeknikaSkills[1] = true;
             player.ArmedTeknika = 1;
             ClickTile(game, tile, right: true);
-            Assert.Equal(15 - 7, player.Tecnika);
+            Assert.Equal(15 - 7, player.Teknika);
             Assert.Equal(20, beast.Life);
             Assert.True(game.Get<bool>("GameInventoryMode"));
         }
@@ -92,7 +92,7 @@ namespace MicroTale.Tests
             game.Set("GameRaining", true);
             player.TeknikaSkills[7] = true;
             player.ArmedTeknika = 7;
-            player.MaxTecnika = player.Tecnika = 500;
+            player.MaxTeknika = player.Teknika = 500;
             game.Press(Keys.Tab);
             ClickTile(game, tile + 2, right: true);
             Assert.True(game.Get<bool>("GameApocalypse"));

@@ -43,7 +43,7 @@ namespace MicroTale.Tests
             Assert.Equal(1, game.Get<int>("GameSelectedTileLayer"));
             Assert.Equal(3, game.Get<int>("GameSelectedTileType"));
             game.Click(75 + 45 + 16, 75 + 3 * 45 + 16);
-            Assert.Equal(13, game.Get<int>("SelectedColorRefernce"));
+            Assert.Equal(13, game.Get<int>("SelectedColorReference"));
             game.Mouse(726, 71, left: true);
             game.Frame();
             Assert.Equal(0, game.Get<int>("GameMenuNumber"));
@@ -153,7 +153,7 @@ namespace MicroTale.Tests
         {
             using var game = InNewWorld();
             game.Set("GameSelectedTileType", 3);
-            game.Set("SelectedColorRefernce", 5);
+            game.Set("SelectedColorReference", 5);
             game.Click(140, 36);
             Assert.Equal(4, game.Get<int>("GameMenuNumber"));
             var prefab = game.Get<Prefab[]>("Prefabs")[0];

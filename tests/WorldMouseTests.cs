@@ -86,7 +86,7 @@ namespace MicroTale.Tests
             ClickTile(game, tile, right: true);
             Assert.True(game.Get<bool>("GameInventoryMode"));
             game.Set("GameSelectedTileType", 3);
-            game.Set("SelectedColorRefernce", 4);
+            game.Set("SelectedColorReference", 4);
             ClickTile(game, tile);
             Assert.Equal(0, Layer(game, "Map1Layer2")[tile]);
             Player(game).Money = 25;
@@ -143,7 +143,7 @@ namespace MicroTale.Tests
             var doctor = game.Get<GamePlayer[]>("GameObjects")[500];
             doctor.Created = true;
             doctor.Type = 52;
-            doctor.Tecnika = 2;
+            doctor.Teknika = 2;
             doctor.Position = Player(game).Position + new Microsoft.Xna.Framework.Vector2(64, 0);
             Player(game).Life = 3;
             ClickTile(game, PlayerTile(game) + 2, right: true);
