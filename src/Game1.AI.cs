@@ -49,14 +49,14 @@ namespace MicroTale
             {
                 // In bands 3 and 4 the spawn chance out of 1000 is the current value of the named
                 // field, not a fixed number.
-                if (randNum.Next(0, 1000) < NameDataBaseSize)
+                if (randNum.Next(0, 1000) < 15)
                 {
                     SpawnMonster = true;
                 }
             }
             else if (GameAISpawnSetting == 4)
             {
-                if (randNum.Next(0, 1000) < NumOfColors)
+                if (randNum.Next(0, 1000) < 23)
                 {
                     SpawnMonster = true;
                 }
@@ -76,10 +76,10 @@ namespace MicroTale
                 // The column and row are picked at random across the visible screen in tiles, with
                 // a margin of 5 tiles on the left and top. Random.Next excludes its upper bound,
                 // so the right and bottom margins are 4 tiles.
-                FinalPosition = (int)(GameObjects[PlayerObjectNumber].Position.X / TileSize) + randNum.Next(-5, (ScreenWidth / TileSize) + 5) + (((int)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) + randNum.Next(-5, (ScreenHeight / TileSize) + 5)) * 3000);
+                FinalPosition = (int)(GameObjects[PlayerObjectNumber].Position.X / TileSize) + randNum.Next(-5, (ScreenWidth / TileSize) + 5) + (((int)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) + randNum.Next(-5, (ScreenHeight / TileSize) + 5)) * MapWidth);
                 // The index is range-checked before it is used to read either map layer. A failed
                 // check silently skips this spawn.
-                if (TileFailsafe(FinalPosition, 22, 0, (8999999)) == false)
+                if (TileFailsafe(FinalPosition, 22, 0, MapWidth * MapHeight - 1) == false)
                 {
                     // Monsters only spawn where both the back layer and the main layer tile are
                     // non-solid, so they never appear inside a wall.
@@ -96,9 +96,9 @@ namespace MicroTale
                                 int MonsterType = randNum.Next(0, 100);
                                 if (GameAISpawnSetting == 1)
                                 {
-                                    // Monsters with Type equal to NumOfArmorTypes take the walking
+                                    // Monsters with Type 30 take the walking
                                     // branch in LocalAI.
-                                    if (MonsterType < NumOfGameInstructions)
+                                    if (MonsterType < 50)
                                     {
                                         GameObjects[X].Monster = true;
                                         GameObjects[X].Money = 1000;
@@ -109,20 +109,20 @@ namespace MicroTale
                                         GameObjects[X].ArmorColor = Color.LightCyan;
                                         GameObjects[X].Attack = 1;
                                         GameObjects[X].Defense = 1;
-                                        GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
+                                        GameObjects[X].Speed = 1f + randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
                                         // The tile index is unpacked back to pixels. For example,
                                         // index 1,800,010 gives column 10 and row 600, each
                                         // multiplied by TileSize.
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                        GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                         // The slot is only marked Created after its fields are
                                         // set, as the other bands do.
                                         GameObjects[X].Created = true;
-                                        GameObjects[X].HairStyle = NumOfGameInstructions;
+                                        GameObjects[X].HairStyle = 50;
                                         GameObjects[X].CoreStyle = 0;
-                                        GameObjects[X].Type = NumOfArmorTypes;
+                                        GameObjects[X].Type = 30;
                                         // The collision box is one tile square.
                                         GameObjects[X].XBounds = TileSize;
                                         GameObjects[X].YBounds = TileSize;
@@ -138,15 +138,15 @@ namespace MicroTale
                                         GameObjects[X].ArmorColor = Color.LightGreen;
                                         GameObjects[X].Attack = 4;
                                         GameObjects[X].Defense = 1;
-                                        GameObjects[X].Speed = 0.5f + (float)randNum.Next(0, 10) / 100f;
+                                        GameObjects[X].Speed = 0.5f + randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                        GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                         GameObjects[X].Created = true;
-                                        GameObjects[X].HairStyle = NumOfGameInstructions;
+                                        GameObjects[X].HairStyle = 50;
                                         GameObjects[X].CoreStyle = 1;
-                                        GameObjects[X].Type = NumOfArmorTypes;
+                                        GameObjects[X].Type = 30;
                                         GameObjects[X].XBounds = TileSize;
                                         GameObjects[X].YBounds = TileSize;
                                     }
@@ -159,22 +159,22 @@ namespace MicroTale
                                     {
                                         GameObjects[X].Monster = true;
                                         GameObjects[X].Money = 1000;
-                                        GameObjects[X].Power = NumOfArmorTypes;
+                                        GameObjects[X].Power = 30;
                                         GameObjects[X].Name = "Purple Beast";
-                                        GameObjects[X].MaxLife = NumOfBackingTypes;
-                                        GameObjects[X].Life = NumOfBackingTypes;
+                                        GameObjects[X].MaxLife = 40;
+                                        GameObjects[X].Life = 40;
                                         GameObjects[X].ArmorColor = Color.Purple;
                                         GameObjects[X].Attack = 20;
                                         GameObjects[X].Defense = 1;
-                                        GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
+                                        GameObjects[X].Speed = 1f + randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                        GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                         GameObjects[X].Created = true;
-                                        GameObjects[X].HairStyle = NumOfGameInstructions;
+                                        GameObjects[X].HairStyle = 50;
                                         GameObjects[X].CoreStyle = 0;
-                                        GameObjects[X].Type = NumOfArmorTypes;
+                                        GameObjects[X].Type = 30;
                                         GameObjects[X].XBounds = TileSize;
                                         GameObjects[X].YBounds = TileSize;
                                     }
@@ -182,22 +182,22 @@ namespace MicroTale
                                     {
                                         GameObjects[X].Monster = true;
                                         GameObjects[X].Money = 1000;
-                                        GameObjects[X].Power = NumOfArmorTypes;
+                                        GameObjects[X].Power = 30;
                                         GameObjects[X].Name = "Terrified Slime";
                                         GameObjects[X].MaxLife = 60;
                                         GameObjects[X].Life = 60;
                                         GameObjects[X].ArmorColor = Color.SkyBlue;
                                         GameObjects[X].Attack = 14;
                                         GameObjects[X].Defense = 1;
-                                        GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
+                                        GameObjects[X].Speed = 1f + randNum.Next(0, 10) / 100f;
                                         GameObjects[X].RechargeRate = 200;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                        GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                         GameObjects[X].Created = true;
-                                        GameObjects[X].HairStyle = NumOfGameInstructions;
+                                        GameObjects[X].HairStyle = 50;
                                         GameObjects[X].CoreStyle = 1;
-                                        GameObjects[X].Type = NumOfArmorTypes;
+                                        GameObjects[X].Type = 30;
                                         GameObjects[X].XBounds = TileSize;
                                         GameObjects[X].YBounds = TileSize;
                                     }
@@ -205,10 +205,10 @@ namespace MicroTale
                                     {
                                         GameObjects[X].Monster = true;
                                         GameObjects[X].Money = 1000;
-                                        GameObjects[X].Power = NumOfArmorTypes;
+                                        GameObjects[X].Power = 30;
                                         GameObjects[X].Name = "Flying Abomination";
-                                        GameObjects[X].MaxLife = NameDataBaseSize;
-                                        GameObjects[X].Life = NameDataBaseSize;
+                                        GameObjects[X].MaxLife = 15;
+                                        GameObjects[X].Life = 15;
                                         GameObjects[X].ArmorColor = Color.White;
                                         GameObjects[X].Attack = 14;
                                         GameObjects[X].Defense = 1;
@@ -218,10 +218,10 @@ namespace MicroTale
                                         GameObjects[X].Speed = 2f;
                                         GameObjects[X].RechargeRate = 150;
                                         GameObjects[X].RechargeTimer = 0;
-                                        GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                        GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                        GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                        GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                         GameObjects[X].Created = true;
-                                        GameObjects[X].HairStyle = NumOfGameInstructions;
+                                        GameObjects[X].HairStyle = 50;
                                         GameObjects[X].LegsStyle = 3;
                                         GameObjects[X].CoreStyle = 2;
                                         // Type 31 with ShoesStyle 0 selects the flying branch in
@@ -237,22 +237,22 @@ namespace MicroTale
                                 {
                                     GameObjects[X].Monster = true;
                                     GameObjects[X].Money = 1500;
-                                    GameObjects[X].Power = NumOfGameInstructions;
+                                    GameObjects[X].Power = 50;
                                     GameObjects[X].Name = "Swamp Beast";
                                     GameObjects[X].MaxLife = 100;
                                     GameObjects[X].Life = 100;
                                     GameObjects[X].ArmorColor = Color.DeepPink;
-                                    GameObjects[X].Attack = NumOfGameInstructions;
+                                    GameObjects[X].Attack = 50;
                                     GameObjects[X].Defense = 1;
-                                    GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
+                                    GameObjects[X].Speed = 1f + randNum.Next(0, 10) / 100f;
                                     GameObjects[X].RechargeRate = 200;
                                     GameObjects[X].RechargeTimer = 0;
-                                    GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                    GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                    GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                    GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                     GameObjects[X].Created = true;
-                                    GameObjects[X].HairStyle = NumOfGameInstructions;
+                                    GameObjects[X].HairStyle = 50;
                                     GameObjects[X].CoreStyle = 0;
-                                    GameObjects[X].Type = NumOfArmorTypes;
+                                    GameObjects[X].Type = 30;
                                     GameObjects[X].XBounds = TileSize;
                                     GameObjects[X].YBounds = TileSize;
                                 }
@@ -267,15 +267,15 @@ namespace MicroTale
                                     GameObjects[X].ArmorColor = Color.SandyBrown;
                                     GameObjects[X].Attack = 85;
                                     GameObjects[X].Defense = 1;
-                                    GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
+                                    GameObjects[X].Speed = 1f + randNum.Next(0, 10) / 100f;
                                     GameObjects[X].RechargeRate = 200;
                                     GameObjects[X].RechargeTimer = 0;
-                                    GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                    GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                    GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                    GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                     GameObjects[X].Created = true;
-                                    GameObjects[X].HairStyle = NumOfGameInstructions;
+                                    GameObjects[X].HairStyle = 50;
                                     GameObjects[X].CoreStyle = 0;
-                                    GameObjects[X].Type = NumOfArmorTypes;
+                                    GameObjects[X].Type = 30;
                                     GameObjects[X].XBounds = TileSize;
                                     GameObjects[X].YBounds = TileSize;
                                 }
@@ -290,15 +290,15 @@ namespace MicroTale
                                     GameObjects[X].ArmorColor = Color.Red;
                                     GameObjects[X].Attack = 125;
                                     GameObjects[X].Defense = 1;
-                                    GameObjects[X].Speed = 1f + (float)randNum.Next(0, 10) / 100f;
+                                    GameObjects[X].Speed = 1f + randNum.Next(0, 10) / 100f;
                                     GameObjects[X].RechargeRate = 200;
                                     GameObjects[X].RechargeTimer = 0;
-                                    GameObjects[X].Position.X = FinalPosition % 3000 * TileSize;
-                                    GameObjects[X].Position.Y = FinalPosition / 3000 * TileSize;
+                                    GameObjects[X].Position.X = FinalPosition % MapWidth * TileSize;
+                                    GameObjects[X].Position.Y = FinalPosition / MapWidth * TileSize;
                                     GameObjects[X].Created = true;
-                                    GameObjects[X].HairStyle = NumOfGameInstructions;
+                                    GameObjects[X].HairStyle = 50;
                                     GameObjects[X].CoreStyle = 0;
-                                    GameObjects[X].Type = NumOfArmorTypes;
+                                    GameObjects[X].Type = 30;
                                     GameObjects[X].XBounds = TileSize;
                                     GameObjects[X].YBounds = TileSize;
                                 }
@@ -306,7 +306,7 @@ namespace MicroTale
                                 // monster appeared.
                                 for (int P = 0; P < 75; P++)
                                 {
-                                    PlaceParticle(new Vector2(0, 0), new Vector2(((FinalPosition % 3000) * TileSize) + randNum.Next(0, TileSize), ((FinalPosition / 3000) * TileSize) + randNum.Next(0, TileSize)), 50, 2, 0.4f, randNum, Color.LightGray);
+                                    PlaceParticle(new Vector2(0, 0), new Vector2(((FinalPosition % MapWidth) * TileSize) + randNum.Next(0, TileSize), ((FinalPosition / MapWidth) * TileSize) + randNum.Next(0, TileSize)), 50, 2, 0.4f, randNum, Color.LightGray);
                                 }
                                 // Only one monster is spawned per call.
                                 break;
@@ -390,7 +390,7 @@ namespace MicroTale
             {
                 GameAISpawnSetting = 4;
             }
-            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 3000f)
+            else if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < MapHeight)
             {
                 GameAISpawnSetting = 5;
             }
@@ -404,8 +404,8 @@ namespace MicroTale
             bool Walked = false;
             // Tile index of the monster's top-left corner, using the same column + row * 3000
             // packing as spawning.
-            int AIReferencePosition = (int)(GameObjects[AIReference].Position.X / TileSize) + (((int)GameObjects[AIReference].Position.Y / TileSize) * 3000);
-            if (GameObjects[AIReference].Type == NumOfArmorTypes)
+            int AIReferencePosition = (int)(GameObjects[AIReference].Position.X / TileSize) + (((int)GameObjects[AIReference].Position.Y / TileSize) * MapWidth);
+            if (GameObjects[AIReference].Type == 30)
             {
                 // Screen Y grows downward, so this means the player is more than 64 pixels above
                 // the monster. The monster then tries to jump up toward the player.
@@ -426,7 +426,7 @@ namespace MicroTale
                 {
                     TilePosition = AIReferencePosition - 1;
                     // Every neighbour index is range-checked before the map arrays are read.
-                    if (TileFailsafe(TilePosition, 22, 0, 8999999) == false)
+                    if (TileFailsafe(TilePosition, 22, 0, MapWidth * MapHeight - 1) == false)
                     {
                         // A solid tile ahead starts the step check.
                         if (GameTiles[GameMaps.Map1Layer1[TilePosition]].Solid == true || GameTilesMain[GameMaps.Map1Layer2[TilePosition]].Solid == true)
@@ -435,15 +435,15 @@ namespace MicroTale
                             // row up. If either tile above the blocked one is open, the monster
                             // jumps.
                             TilePosition = AIReferencePosition - 1 - 6000;
-                            if (TileFailsafe(TilePosition, 22, 0, 8999999) == false)
+                            if (TileFailsafe(TilePosition, 22, 0, MapWidth * MapHeight - 1) == false)
                             {
                                 if (GameTiles[GameMaps.Map1Layer1[TilePosition]].Solid == false && GameTilesMain[GameMaps.Map1Layer2[TilePosition]].Solid == false)
                                 {
                                     Jump = true;
                                 }
                             }
-                            TilePosition = AIReferencePosition - 1 - 3000;
-                            if (TileFailsafe(TilePosition, 22, 0, 8999999) == false)
+                            TilePosition = AIReferencePosition - 1 - MapWidth;
+                            if (TileFailsafe(TilePosition, 22, 0, MapWidth * MapHeight - 1) == false)
                             {
                                 if (GameTiles[GameMaps.Map1Layer1[TilePosition]].Solid == false && GameTilesMain[GameMaps.Map1Layer2[TilePosition]].Solid == false)
                                 {
@@ -456,20 +456,20 @@ namespace MicroTale
                 else
                 {
                     TilePosition = AIReferencePosition + 1;
-                    if (TileFailsafe(TilePosition, 22, 0, 8999999) == false)
+                    if (TileFailsafe(TilePosition, 22, 0, MapWidth * MapHeight - 1) == false)
                     {
                         if (GameTiles[GameMaps.Map1Layer1[TilePosition]].Solid == true || GameTilesMain[GameMaps.Map1Layer2[TilePosition]].Solid == true)
                         {
                             TilePosition = AIReferencePosition + 1 - 6000;
-                            if (TileFailsafe(TilePosition, 22, 0, 8999999) == false)
+                            if (TileFailsafe(TilePosition, 22, 0, MapWidth * MapHeight - 1) == false)
                             {
                                 if (GameTiles[GameMaps.Map1Layer1[TilePosition]].Solid == false && GameTilesMain[GameMaps.Map1Layer2[TilePosition]].Solid == false)
                                 {
                                     Jump = true;
                                 }
                             }
-                            TilePosition = AIReferencePosition + 1 - 3000;
-                            if (TileFailsafe(TilePosition, 22, 0, 8999999) == false)
+                            TilePosition = AIReferencePosition + 1 - MapWidth;
+                            if (TileFailsafe(TilePosition, 22, 0, MapWidth * MapHeight - 1) == false)
                             {
                                 if (GameTiles[GameMaps.Map1Layer1[TilePosition]].Solid == false && GameTilesMain[GameMaps.Map1Layer2[TilePosition]].Solid == false)
                                 {
@@ -486,16 +486,16 @@ namespace MicroTale
                         GameObjects[AIReference].VerticalSpeed = -4.5f;
                     }
                 }
-                // Movement has a dead zone of NumOfGameInstructions pixels either side of the
+                // Movement has a dead zone of 50 pixels either side of the
                 // player. Inside it the monster stands still, keeps its facing and does not
                 // animate.
-                if (GameObjects[AIReference].Position.X < GameObjects[PlayerObjectNumber].Position.X - NumOfGameInstructions)
+                if (GameObjects[AIReference].Position.X < GameObjects[PlayerObjectNumber].Position.X - 50)
                 {
                     GameObjects[AIReference].Direction = 1;
                     GameObjects[AIReference].Position.X += GameObjects[AIReference].Speed;
                     Walked = true;
                 }
-                else if (GameObjects[AIReference].Position.X > GameObjects[PlayerObjectNumber].Position.X + NumOfGameInstructions)
+                else if (GameObjects[AIReference].Position.X > GameObjects[PlayerObjectNumber].Position.X + 50)
                 {
                     GameObjects[AIReference].Direction = 0;
                     GameObjects[AIReference].Position.X -= GameObjects[AIReference].Speed;
@@ -608,10 +608,10 @@ namespace MicroTale
                     {
                         if (GameObjects[AIReference].Name != "Evil Orb")
                         {
-                            // Shots come from the first inactive slot among the first WaterLevel
+                            // Shots come from the first inactive slot among the first 500
                             // projectiles. If none is free, the shot is lost but the timer still
                             // resets.
-                            for (int P = 0; P < WaterLevel; P++)
+                            for (int P = 0; P < 500; P++)
                             {
                                 if (Projectiles[P].Active == false)
                                 {
@@ -635,11 +635,11 @@ namespace MicroTale
                         }
                         else
                         {
-                            // AddY shifts the aim by NumOfGameInstructions pixels. The loop breaks
+                            // AddY shifts the aim by 50 pixels. The loop breaks
                             // once AddY reaches 1, so two shots are fired, aimed at -1 and 0
                             // offsets, when two free slots exist.
                             int AddY = -1;
-                            for (int P = 0; P < WaterLevel; P++)
+                            for (int P = 0; P < 500; P++)
                             {
                                 if (Projectiles[P].Active == false)
                                 {
@@ -651,7 +651,7 @@ namespace MicroTale
                                     Projectiles[P].X = GameObjects[AIReference].Position.X + (GameObjects[AIReference].XBounds / 2);
                                     Projectiles[P].Y = GameObjects[AIReference].Position.Y + (GameObjects[AIReference].YBounds / 2);
                                     Projectiles[P].DirectionX = ((int)(GameObjects[PlayerObjectNumber].Position.X) - Projectiles[P].X) / 50f;
-                                    Projectiles[P].DirectionY = ((int)(GameObjects[PlayerObjectNumber].Position.Y + (AddY * NumOfGameInstructions)) - Projectiles[P].Y) / 50f;
+                                    Projectiles[P].DirectionY = ((int)(GameObjects[PlayerObjectNumber].Position.Y + (AddY * 50)) - Projectiles[P].Y) / 50f;
                                     Projectiles[P].Type = 3;
                                     AddY++;
                                     if (AddY == 1)

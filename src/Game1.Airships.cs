@@ -20,19 +20,19 @@ namespace MicroTale
         /// </summary>
         void ParkAirship(int AirshipReferenceNumber, int TileNumber, Random randNum, bool FirstTime)
         {
-            Airships[AirshipReferenceNumber].X = (TileNumber % 3000) * TileSize;
-            Airships[AirshipReferenceNumber].Y = (TileNumber / 3000) * TileSize;
+            Airships[AirshipReferenceNumber].X = (TileNumber % MapWidth) * TileSize;
+            Airships[AirshipReferenceNumber].Y = (TileNumber / MapWidth) * TileSize;
 
             for (int TileCounter = 0; TileCounter < 300; TileCounter++)
             {
                 // Maps cell index to map index by taking the cell's column plus its row times the
                 // map width. For example, cell 47 is column 7, row 2, giving TileNumber + 7 +
                 // 6000.
-                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * 3000));
+                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * MapWidth));
 
                 // Cells for which TileFailsafe returns true are skipped entirely, on all three
                 // layers. 8999999 is the last index of a 3000 by 3000 map.
-                if (TileFailsafe(MapTileNumber, 22, 0, 8999999) == false)
+                if (TileFailsafe(MapTileNumber, 22, 0, MapWidth * MapHeight - 1) == false)
                 {
                     // Only active tile kinds are written, so an inactive airship cell leaves the
                     // map tile beneath it untouched rather than clearing it.
@@ -42,7 +42,7 @@ namespace MicroTale
 
                         for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                         {
-                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / 3000) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % MapWidth) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / MapWidth) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                         }
                     }
 
@@ -53,7 +53,7 @@ namespace MicroTale
 
                         for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                         {
-                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / 3000) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % MapWidth) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / MapWidth) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                         }
 
                         if (GameTilesMain[Airships[AirshipReferenceNumber].Layer2[TileCounter]].Type == 3)
@@ -68,8 +68,8 @@ namespace MicroTale
                             // exist, the last one in cell order wins.
                             if (FirstTime == false)
                             {
-                                GameObjects[PlayerObjectNumber].Position.X = (MapTileNumber % 3000) * TileSize;
-                                GameObjects[PlayerObjectNumber].Position.Y = (MapTileNumber / 3000) * TileSize;
+                                GameObjects[PlayerObjectNumber].Position.X = (MapTileNumber % MapWidth) * TileSize;
+                                GameObjects[PlayerObjectNumber].Position.Y = (MapTileNumber / MapWidth) * TileSize;
                             }
                         }
                     }
@@ -80,7 +80,7 @@ namespace MicroTale
 
                         for (int ParticleNum = 0; ParticleNum < 5; ParticleNum++)
                         {
-                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % 3000) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / 3000) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
+                            PlaceParticle(new Vector2(0f, 0f), new Vector2(((MapTileNumber % MapWidth) * TileSize) + randNum.Next(0, TileSize), ((MapTileNumber / MapWidth) * TileSize) + randNum.Next(0, TileSize)), 100, 0, 2.0f, randNum, Color.SteelBlue);
                         }
                     }
                 }
@@ -96,11 +96,11 @@ namespace MicroTale
         {
             // X and Y are whole multiples of TileSize when set by ParkAirship, so the
             // division here gives the original top-left tile index.
-            int TileNumber = (int)((Airships[AirshipReferenceNumber].X / TileSize) + ((Airships[AirshipReferenceNumber].Y / TileSize) * 3000));
+            int TileNumber = (int)((Airships[AirshipReferenceNumber].X / TileSize) + ((Airships[AirshipReferenceNumber].Y / TileSize) * MapWidth));
 
             for (int TileCounter = 0; TileCounter < 300; TileCounter++)
             {
-                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * 3000));
+                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * MapWidth));
 
                 if (Airships[AirshipReferenceNumber].TileActive[TileCounter] == true)
                 {
@@ -133,11 +133,11 @@ namespace MicroTale
                 Airships[GameAirshipBoarded].Gas = 0;
 
             // Above 10000 and above 5000, a notice is shown only when Gas is a multiple of
-            // NumOfGameObjects. Between 1000 and 5000 it repeats every 1000 units. Gas of exactly
+            // 2000. Between 1000 and 5000 it repeats every 1000 units. Gas of exactly
             // 1000 falls through to the lower branches.
             if (Airships[GameAirshipBoarded].Gas > 10000)
             {
-                if (Airships[GameAirshipBoarded].Gas % NumOfGameObjects == 0)
+                if (Airships[GameAirshipBoarded].Gas % 2000 == 0)
                 {
                     for (int count = 0; count < 5; count++)
                     {
@@ -156,7 +156,7 @@ namespace MicroTale
             {
                 if (Airships[GameAirshipBoarded].Gas > 5000)
                 {
-                    if (Airships[GameAirshipBoarded].Gas % NumOfGameObjects == 0)
+                    if (Airships[GameAirshipBoarded].Gas % 2000 == 0)
                     {
                         for (int count = 0; count < 5; count++)
                         {
@@ -245,7 +245,7 @@ namespace MicroTale
                     {
                         Random randNum = new Random();
 
-                        PlaceParticle(new Vector2(0f, 4f), new Vector2(Airships[GameAirshipBoarded].X + TerminalVelocity + ((TileCounter % 20) * TileSize), Airships[GameAirshipBoarded].Y + TerminalVelocity + ((TileCounter / 20) * TileSize)), 100, 0, 2.0f, randNum, Color.Red);
+                        PlaceParticle(new Vector2(0f, 4f), new Vector2(Airships[GameAirshipBoarded].X + 16 + ((TileCounter % 20) * TileSize), Airships[GameAirshipBoarded].Y + 16 + ((TileCounter / 20) * TileSize)), 100, 0, 2.0f, randNum, Color.Red);
                     }
                 }
             }
@@ -288,20 +288,20 @@ namespace MicroTale
                 // round down. Unlike ParkAirship, this uses the current pixel position, so an
                 // airship between tile boundaries hits the tile its cell's top-left corner is
                 // over.
-                int MapTileNumber = (((int)Airships[AirshipReference].X + ((TileCounter % 20) * TileSize)) / TileSize) + (((((int)Airships[AirshipReference].Y + ((TileCounter / 20) * TileSize)) / TileSize)) * 3000);
+                int MapTileNumber = (((int)Airships[AirshipReference].X + ((TileCounter % 20) * TileSize)) / TileSize) + (((((int)Airships[AirshipReference].Y + ((TileCounter / 20) * TileSize)) / TileSize)) * MapWidth);
 
                 // Only the first non-empty airship layer in a cell takes part, checked in the
                 // order Layer1, then Layer2, then Layer3. A cell whose three airship layers are
                 // all zero never collides.
-                if (GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Active == true)
+                if (GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Active == true)
                 {
                     if (Airships[AirshipReference].Layer1[TileCounter] > 0)
                     {
-                        // A Layer1 tile of type NumOfBackingTypes rams terrain while the player
+                        // A Layer1 tile of type 40, the drill, rams terrain while the player
                         // has Power above zero. It clears the map tile for 5 Power and its own
                         // life is not reduced. Power can drop below zero on the last hit, because
                         // the check is made before the subtraction.
-                        if (GameTiles[Airships[AirshipReference].Layer1[TileCounter]].Type == NumOfBackingTypes && GameObjects[PlayerObjectNumber].Power > 0)
+                        if (GameTiles[Airships[AirshipReference].Layer1[TileCounter]].Type == 40 && GameObjects[PlayerObjectNumber].Power > 0)
                         {
                             DestroyTile(MapTileNumber, 0);
 
@@ -318,9 +318,9 @@ namespace MicroTale
                             // the terrain tile's. For example, 30 against 10 leaves 20 and removes
                             // the terrain tile. If the two are equal, the airship tile is
                             // destroyed and the terrain stays.
-                            if (Airships[AirshipReference].Layer1Life[TileCounter] > GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Life)
+                            if (Airships[AirshipReference].Layer1Life[TileCounter] > GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Life)
                             {
-                                Airships[AirshipReference].Layer1Life[TileCounter] -= GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Life;
+                                Airships[AirshipReference].Layer1Life[TileCounter] -= GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Life;
 
                                 DestroyTile(MapTileNumber, 0);
 
@@ -346,9 +346,9 @@ namespace MicroTale
                     {
                         if (Airships[AirshipReference].Layer2[TileCounter] > 0)
                         {
-                            if (Airships[AirshipReference].Layer2Life[TileCounter] > GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Life)
+                            if (Airships[AirshipReference].Layer2Life[TileCounter] > GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Life)
                             {
-                                Airships[AirshipReference].Layer2Life[TileCounter] -= GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Life;
+                                Airships[AirshipReference].Layer2Life[TileCounter] -= GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Life;
 
                                 DestroyTile(MapTileNumber, 0);
 
@@ -371,9 +371,9 @@ namespace MicroTale
                         {
                             if (Airships[AirshipReference].Layer3[TileCounter] > 0)
                             {
-                                if (Airships[AirshipReference].Layer3Life[TileCounter] > GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Life)
+                                if (Airships[AirshipReference].Layer3Life[TileCounter] > GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Life)
                                 {
-                                    Airships[AirshipReference].Layer3Life[TileCounter] -= GameTiles[(int)GameMaps.Map1Layer1[MapTileNumber]].Life;
+                                    Airships[AirshipReference].Layer3Life[TileCounter] -= GameTiles[GameMaps.Map1Layer1[MapTileNumber]].Life;
 
                                     DestroyTile(MapTileNumber, 0);
 
@@ -399,11 +399,11 @@ namespace MicroTale
                 // Same rules as the backing-layer check above, but life is compared against the
                 // GameTilesMain entry for the map tile. Removing a type 3 tile here also
                 // deactivates its airship, through DestroyTile.
-                if (GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Active == true)
+                if (GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Active == true)
                 {
                     if (Airships[AirshipReference].Layer1[TileCounter] > 0)
                     {
-                        if (GameTiles[Airships[AirshipReference].Layer1[TileCounter]].Type == NumOfBackingTypes && GameObjects[PlayerObjectNumber].Power > 0)
+                        if (GameTiles[Airships[AirshipReference].Layer1[TileCounter]].Type == 40 && GameObjects[PlayerObjectNumber].Power > 0)
                         {
                             // Map tile 99 in the main layer is never removed by ramming. The
                             // ramming airship tile is destroyed instead, and no Power is spent.
@@ -430,9 +430,9 @@ namespace MicroTale
                         }
                         else
                         {
-                            if (Airships[AirshipReference].Layer1Life[TileCounter] > GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Life)
+                            if (Airships[AirshipReference].Layer1Life[TileCounter] > GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Life)
                             {
-                                Airships[AirshipReference].Layer1Life[TileCounter] -= GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Life;
+                                Airships[AirshipReference].Layer1Life[TileCounter] -= GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Life;
 
                                 DestroyTile(MapTileNumber, 1);
 
@@ -456,9 +456,9 @@ namespace MicroTale
                     {
                         if (Airships[AirshipReference].Layer2[TileCounter] > 0)
                         {
-                            if (Airships[AirshipReference].Layer2Life[TileCounter] > GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Life)
+                            if (Airships[AirshipReference].Layer2Life[TileCounter] > GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Life)
                             {
-                                Airships[AirshipReference].Layer2Life[TileCounter] -= GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Life;
+                                Airships[AirshipReference].Layer2Life[TileCounter] -= GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Life;
 
                                 DestroyTile(MapTileNumber, 1);
 
@@ -481,9 +481,9 @@ namespace MicroTale
                         {
                             if (Airships[AirshipReference].Layer3[TileCounter] > 0)
                             {
-                                if (Airships[AirshipReference].Layer3Life[TileCounter] > GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Life)
+                                if (Airships[AirshipReference].Layer3Life[TileCounter] > GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Life)
                                 {
-                                    Airships[AirshipReference].Layer3Life[TileCounter] -= GameTilesMain[(int)GameMaps.Map1Layer2[MapTileNumber]].Life;
+                                    Airships[AirshipReference].Layer3Life[TileCounter] -= GameTilesMain[GameMaps.Map1Layer2[MapTileNumber]].Life;
 
                                     DestroyTile(MapTileNumber, 1);
 
@@ -512,7 +512,7 @@ namespace MicroTale
                 {
                     if (Airships[AirshipReference].Layer1[TileCounter] > 0)
                     {
-                        if (GameTiles[Airships[AirshipReference].Layer1[TileCounter]].Type == NumOfBackingTypes && GameObjects[PlayerObjectNumber].Power > 0)
+                        if (GameTiles[Airships[AirshipReference].Layer1[TileCounter]].Type == 40 && GameObjects[PlayerObjectNumber].Power > 0)
                         {
                             DestroyTile(MapTileNumber, 2);
 
@@ -615,8 +615,8 @@ namespace MicroTale
             {
                 // The type must be read, and the airship reference looked up, before the tile is
                 // zeroed. Once it is cleared, the link to the owning airship is gone.
-                if (GameTilesMain[(int)GameMaps.Map1Layer2[TileNumber]].Type == 3)
-                    Airships[(int)GameMaps.Map1Layer2AirshipReferences[TileNumber]].Active = false;
+                if (GameTilesMain[GameMaps.Map1Layer2[TileNumber]].Type == 3)
+                    Airships[GameMaps.Map1Layer2AirshipReferences[TileNumber]].Active = false;
 
                 GameMaps.Map1Layer2[TileNumber] = 0;
             }

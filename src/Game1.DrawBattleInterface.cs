@@ -117,8 +117,8 @@ namespace MicroTale
                 //Draw a dotted line to the target
                 bool Clear = false;
                 int LineCount = 0;
-                // The line starts at the player position, offset on both axes by TerminalVelocity.
-                Vector2 LinePoint = GameObjects[PlayerObjectNumber].Position + new Vector2(TerminalVelocity, TerminalVelocity);
+                // The line starts at the player position, offset on both axes by 16.
+                Vector2 LinePoint = GameObjects[PlayerObjectNumber].Position + new Vector2(16, 16);
                 Vector2 AddAmount = new Vector2();
                 // Each step is one twenty-fifth of the way from the start point to the target's
                 // centre, so about 25 steps reach it. For example, a 500 px horizontal gap gives
@@ -183,12 +183,12 @@ namespace MicroTale
                         // Icons form a 4-column grid. For example, k = 5 gives column 1, row 1,
                         // and icon art comes from GameTileArt[k + 18]. The armed skill is drawn at
                         // full strength.
-                        spriteBatch.Draw(GameTileArt[k + 18], new Vector2(ScreenWidth - 170 + ((k % 4) * NumOfBackingTypes), ScreenHeight - GameBattleInfoPosition + 200 + ((k / 4) * NumOfBackingTypes)), Color.White);
+                        spriteBatch.Draw(GameTileArt[k + 18], new Vector2(ScreenWidth - 170 + ((k % 4) * 40), ScreenHeight - GameBattleInfoPosition + 200 + ((k / 4) * 40)), Color.White);
                     }
                     else
                     {
                         // Unlocked but unarmed skills are drawn at half opacity.
-                        spriteBatch.Draw(GameTileArt[k + 18], new Vector2(ScreenWidth - 170 + ((k % 4) * NumOfBackingTypes), ScreenHeight - GameBattleInfoPosition + 200 + ((k / 4) * NumOfBackingTypes)), Color.White * 0.5f);
+                        spriteBatch.Draw(GameTileArt[k + 18], new Vector2(ScreenWidth - 170 + ((k % 4) * 40), ScreenHeight - GameBattleInfoPosition + 200 + ((k / 4) * 40)), Color.White * 0.5f);
                     }
                 }
             }

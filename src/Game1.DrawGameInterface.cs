@@ -103,13 +103,13 @@ namespace MicroTale
                     {
                         spriteBatch.DrawString(GameFont1, "MINING", new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 - 225), Color.Black);
                         spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 37, ScreenHeight / 2 - 225, 4, 35), Color.Black);
-                        spriteBatch.DrawString(GameFont1, "BUILDING", new Vector2(ScreenWidth / 2 - NumOfArmorTypes, ScreenHeight / 2 - 225), Color.Black * 0.4f);
+                        spriteBatch.DrawString(GameFont1, "BUILDING", new Vector2(ScreenWidth / 2 - 30, ScreenHeight / 2 - 225), Color.Black * 0.4f);
                     }
                     else
                     {
                         spriteBatch.DrawString(GameFont1, "MINING", new Vector2(ScreenWidth / 2 - 150, ScreenHeight / 2 - 225), Color.Black * 0.4f);
                         spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 37, ScreenHeight / 2 - 225, 4, 35), Color.Black);
-                        spriteBatch.DrawString(GameFont1, "BUILDING", new Vector2(ScreenWidth / 2 - NumOfArmorTypes, ScreenHeight / 2 - 225), Color.Black);
+                        spriteBatch.DrawString(GameFont1, "BUILDING", new Vector2(ScreenWidth / 2 - 30, ScreenHeight / 2 - 225), Color.Black);
                     }
                     spriteBatch.Draw(PWhite, new Rectangle(ScreenWidth / 2 - 175, ScreenHeight / 2 - 190, 375, 4), Color.Black);
                     spriteBatch.Draw(XButton, new Vector2(ScreenWidth / 2 + 310, ScreenHeight / 2 - 245), Color.White);
@@ -154,7 +154,7 @@ namespace MicroTale
                         {
                             // Pages hold ten tiles and start at the selected type rounded down to
                             // a multiple of ten. For example, type 23 shows ids 20 to 29, and slot
-                            // x = (i - 20) * NumOfBackingTypes, so id 23 lands in the fourth slot.
+                            // x = (i - 20) * 40, so id 23 lands in the fourth slot.
                             // Ids for which TileFailsafe returns true are skipped, which leaves
                             // that slot empty.
                             for (i = GameSelectedTileType / 10 * 10; i < GameSelectedTileType / 10 * 10 + 10; i++)
@@ -165,11 +165,11 @@ namespace MicroTale
                                 {
                                     if (i == GameSelectedTileType)
                                     {
-                                        spriteBatch.Draw(GameBackingArt[GameTiles[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), GameTiles[i].TileColor);
+                                        spriteBatch.Draw(GameBackingArt[GameTiles[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), GameTiles[i].TileColor);
                                     }
                                     else
                                     {
-                                        spriteBatch.Draw(GameBackingArt[GameTiles[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), GameTiles[i].TileColor * 0.5f);
+                                        spriteBatch.Draw(GameBackingArt[GameTiles[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), GameTiles[i].TileColor * 0.5f);
                                     }
                                 }
                             }
@@ -187,22 +187,22 @@ namespace MicroTale
                                         // so the preview follows the colour picker.
                                         if (!GameTilesMain[i].ColorChanged)
                                         {
-                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), GameTilesMain[i].TileColor);
+                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), GameTilesMain[i].TileColor);
                                         }
                                         else
                                         {
-                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), SelectedColor);
+                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), SelectedColor);
                                         }
                                     }
                                     else
                                     {
                                         if (!GameTilesMain[i].ColorChanged)
                                         {
-                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), GameTilesMain[i].TileColor * 0.5f);
+                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), GameTilesMain[i].TileColor * 0.5f);
                                         }
                                         else
                                         {
-                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), SelectedColor * 0.5f);
+                                            spriteBatch.Draw(GameTileArt[GameTilesMain[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), SelectedColor * 0.5f);
                                         }
                                     }
                                 }
@@ -216,11 +216,11 @@ namespace MicroTale
                                 {
                                     if (i == GameSelectedTileType)
                                     {
-                                        spriteBatch.Draw(GameFrontingArt[GameTilesFronting[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), GameTilesFronting[i].TileColor);
+                                        spriteBatch.Draw(GameFrontingArt[GameTilesFronting[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), GameTilesFronting[i].TileColor);
                                     }
                                     else
                                     {
-                                        spriteBatch.Draw(GameFrontingArt[GameTilesFronting[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * NumOfBackingTypes, ScreenHeight / 2 - 110), GameTilesFronting[i].TileColor * 0.5f);
+                                        spriteBatch.Draw(GameFrontingArt[GameTilesFronting[i].ArtNumber], new Vector2(ScreenWidth / 2 - 150 + (i - GameSelectedTileType / 10 * 10) * 40, ScreenHeight / 2 - 110), GameTilesFronting[i].TileColor * 0.5f);
                                     }
                                 }
                             }
@@ -387,7 +387,7 @@ namespace MicroTale
                     }
                     if (MenuMouseSelection != 5 && MenuSelectedCharacterPart != 3)
                     {
-                        spriteBatch.DrawString(GameFont1, "Legs Color", new Vector2(ScreenWidth / 2 + 140, ScreenHeight / 2 - NumOfBackingTypes), Color.Black * 0.5f);
+                        spriteBatch.DrawString(GameFont1, "Legs Color", new Vector2(ScreenWidth / 2 + 140, ScreenHeight / 2 - 40), Color.Black * 0.5f);
                     }
                     else
                     {
@@ -523,7 +523,7 @@ namespace MicroTale
                         spriteBatch.DrawString(GameFont4, "AIRSHIP EDITING", new Vector2(ScreenWidth / 2 + 225, ScreenHeight / 2 - 285), Color.Black * 0.5f);
                         // The displayed number is the selected index plus one, so prefab 0 reads
                         // as "PREFAB #1".
-                        spriteBatch.DrawString(GameFont4, "PREFAB #" + (GameSelectedPrefab + 1), new Vector2(ScreenWidth / 2 - NumOfBackingTypes, ScreenHeight / 2 - 285), Color.Black);
+                        spriteBatch.DrawString(GameFont4, "PREFAB #" + (GameSelectedPrefab + 1), new Vector2(ScreenWidth / 2 - 40, ScreenHeight / 2 - 285), Color.Black);
                         spriteBatch.DrawString(GameFont4, "POWER COST: " + Prefabs[GameSelectedPrefab].Power, new Vector2(ScreenWidth / 2 - 60, ScreenHeight / 2 + 265), Color.Black);
                         spriteBatch.DrawString(GameFont4, "COST: " + Prefabs[GameSelectedPrefab].Cost, new Vector2(ScreenWidth / 2 - 240, ScreenHeight / 2 + 265), Color.Black);
                     }
@@ -531,7 +531,7 @@ namespace MicroTale
                     {
                         spriteBatch.DrawString(GameFont4, "PREFAB EDITING", new Vector2(ScreenWidth / 2 - 345, ScreenHeight / 2 - 285), Color.Black * 0.5f);
                         spriteBatch.DrawString(GameFont4, "AIRSHIP EDITING", new Vector2(ScreenWidth / 2 + 225, ScreenHeight / 2 - 285), Color.Black);
-                        spriteBatch.DrawString(GameFont4, "AIRSHIP #" + (GameSelectedAirship + 1), new Vector2(ScreenWidth / 2 - NumOfBackingTypes, ScreenHeight / 2 - 285), Color.Black);
+                        spriteBatch.DrawString(GameFont4, "AIRSHIP #" + (GameSelectedAirship + 1), new Vector2(ScreenWidth / 2 - 40, ScreenHeight / 2 - 285), Color.Black);
                         spriteBatch.DrawString(GameFont4, "POWER COST: " + AirshipPrefabs[GameSelectedAirship].Power, new Vector2(ScreenWidth / 2 - 60, ScreenHeight / 2 + 265), Color.Black);
                         spriteBatch.DrawString(GameFont4, "COST: " + AirshipPrefabs[GameSelectedAirship].Cost, new Vector2(ScreenWidth / 2 - 240, ScreenHeight / 2 + 265), Color.Black);
                         // Weight and lift are shown only for airships, since prefabs expose Power
@@ -571,11 +571,11 @@ namespace MicroTale
                 // CurrentGameInstruction is expected to stay between 0 and 49.
                 if (CurrentGameInstruction != 0)
                 {
-                    spriteBatch.DrawString(GameFont3, "Previous", new Vector2(ScreenWidth - 395, ScreenHeight - NumOfArmorTypes), Color.Red);
+                    spriteBatch.DrawString(GameFont3, "Previous", new Vector2(ScreenWidth - 395, ScreenHeight - 30), Color.Red);
                 }
                 if (CurrentGameInstruction != 49)
                 {
-                    spriteBatch.DrawString(GameFont3, "Next", new Vector2(ScreenWidth - 70, ScreenHeight - NumOfArmorTypes), Color.Red);
+                    spriteBatch.DrawString(GameFont3, "Next", new Vector2(ScreenWidth - 70, ScreenHeight - 30), Color.Red);
                 }
 
             }

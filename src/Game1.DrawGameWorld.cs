@@ -48,7 +48,7 @@ namespace MicroTale
                     }
                 }
             }
-            for (i = 0; i < NumOfGameInstructions; i++)
+            for (i = 0; i < 50; i++)
             {
                 if (GameMaps.BGItemTiles[i].Active == true)
                 {
@@ -122,16 +122,16 @@ namespace MicroTale
                     TempY = StartY + x;
                     // The bounds are checked before indexing, because cells at -2 or past the edge
                     // would fall outside the map arrays.
-                    if (TileFailsafe(TempX, TempY, 0, 2999) == false)
+                    if (TileFailsafe(TempX, TempY, 0, MapWidth - 1) == false)
                     {
                         // The map is stored row-major, 3000 cells wide. Cell (10, 2) is at index
                         // 10 + 2 * 3000 = 6010.
-                        if (GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].Active == true)
+                        if (GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].Active == true)
                         {
-                            if (GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].Animated == false)
-                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                            if (GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].Animated == false)
+                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].TileColor, Color.Black, GameNightAndDayTime));
                             else
-                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].ArtNumber + GameGlobalAnimation / 10], new Vector2(TempX * TileSize - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                spriteBatch.Draw(GameBackingArt[GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].ArtNumber + GameGlobalAnimation / 10], new Vector2(TempX * TileSize - GameCamera.X + GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].YOffset), Color.Lerp(GameTiles[GameMaps.Map1Layer1[TempX + TempY * MapWidth]].TileColor, Color.Black, GameNightAndDayTime));
                         }
                     }
                 }
@@ -143,28 +143,28 @@ namespace MicroTale
                 {
                     TempX = StartX + y;
                     TempY = StartY + x;
-                    if (TileFailsafe(TempX, TempY, 0, 2999) == false)
+                    if (TileFailsafe(TempX, TempY, 0, MapWidth - 1) == false)
                     {
-                        if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].Active == true)
+                        if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].Active == true)
                         {
                             // Recoloured cells take their tint from the per-cell colour index in
                             // Map1Layer2Colors instead of the tile's default colour.
-                            if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ColorChanged == false)
+                            if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].ColorChanged == false)
                             {
                                 // A door state of 0 draws ArtNumber. Any other state draws the
                                 // next art slot, ArtNumber + 1, so every door tile needs that
                                 // second slot.
-                                if (GameMaps.Map1Layer2DoorStates[TempX + TempY * 3000] == 0)
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                if (GameMaps.Map1Layer2DoorStates[TempX + TempY * MapWidth] == 0)
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].TileColor, Color.Black, GameNightAndDayTime));
                                 else
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber + 1], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].ArtNumber + 1], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].YOffset), Color.Lerp(GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].TileColor, Color.Black, GameNightAndDayTime));
                             }
                             else
                             {
-                                if (GameMaps.Map1Layer2DoorStates[TempX + TempY * 3000] == 0)
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]], Color.Black, GameNightAndDayTime));
+                                if (GameMaps.Map1Layer2DoorStates[TempX + TempY * MapWidth] == 0)
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * MapWidth]], Color.Black, GameNightAndDayTime));
                                 else
-                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].ArtNumber + 1], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]], Color.Black, GameNightAndDayTime));
+                                    spriteBatch.Draw(GameTileArt[GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].ArtNumber + 1], new Vector2(TempX * TileSize - GameCamera.X + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].YOffset), Color.Lerp(ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * MapWidth]], Color.Black, GameNightAndDayTime));
                             }
                         }
                     }
@@ -177,13 +177,13 @@ namespace MicroTale
                 {
                     TempX = StartX + y;
                     TempY = StartY + x;
-                    if (TileFailsafe(TempX, TempY, 0, 2999) == false)
+                    if (TileFailsafe(TempX, TempY, 0, MapWidth - 1) == false)
                     {
-                        if (GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].Active == true)
+                        if (GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * MapWidth]].Active == true)
                         {
                             // The fronting layer is drawn after both other layers, so it covers
                             // them. Its tint still darkens toward black at night.
-                            spriteBatch.Draw(GameFrontingArt[GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].YOffset), Color.Lerp(GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * 3000]].TileColor, Color.Black, GameNightAndDayTime));
+                            spriteBatch.Draw(GameFrontingArt[GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * MapWidth]].ArtNumber], new Vector2(TempX * TileSize - GameCamera.X + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * MapWidth]].XOffset, TempY * TileSize - GameCamera.Y + GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * MapWidth]].YOffset), Color.Lerp(GameTilesFronting[GameMaps.Map1Layer3[TempX + TempY * MapWidth]].TileColor, Color.Black, GameNightAndDayTime));
                         }
                     }
                 }
@@ -234,7 +234,7 @@ namespace MicroTale
                 }
             }
 
-            for (int q = 0; q < WaterLevel;q++ )
+            for (int q = 0; q < 500;q++ )
             {
                 if (Projectiles[q].Active == true)
                 {
@@ -263,19 +263,19 @@ namespace MicroTale
                     {
                         TempX = StartX + y;
                         TempY = StartY + x;
-                        if (TileFailsafe(TempX, TempY, 0, 2999) == false)
+                        if (TileFailsafe(TempX, TempY, 0, MapWidth - 1) == false)
                         {
-                            if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].Active == true)
+                            if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].Active == true)
                             {
-                                // Only Layer 2 tiles whose Type equals WaterLevel emit a light.
+                                // Only Layer 2 tiles of Type 500 emit a light.
                                 // Its colour comes from that cell's entry in ColorArray, at 40%
                                 // strength.
-                                if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].Type == WaterLevel)
+                                if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].Type == 500)
                                 {
                                     // The 234-pixel shift moves the glow's top-left corner up and
                                     // left, so the texture spreads around the tile instead of
                                     // hanging down-right from it.
-                                    spriteBatch.Draw(LightTest, new Vector2(TempX * TileSize - GameCamera.X - 234, TempY * TileSize - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]] * 0.4f);
+                                    spriteBatch.Draw(LightTexture, new Vector2(TempX * TileSize - GameCamera.X - 234, TempY * TileSize - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * MapWidth]] * 0.4f);
                                 }
                             }
                         }
@@ -290,8 +290,8 @@ namespace MicroTale
                         {
                             TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
                             TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
-                            if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Type == WaterLevel)
-                                spriteBatch.Draw(LightTest, new Vector2(TempX - GameCamera.X - 234, TempY - GameCamera.Y - 234), ColorArray[Airships[GameAirshipBoarded].Layer2Colors[i]] * 0.4f);
+                            if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Type == 500)
+                                spriteBatch.Draw(LightTexture, new Vector2(TempX - GameCamera.X - 234, TempY - GameCamera.Y - 234), ColorArray[Airships[GameAirshipBoarded].Layer2Colors[i]] * 0.4f);
                         }
                     }
                 }
@@ -310,13 +310,13 @@ namespace MicroTale
                     {
                         TempX = StartX + y;
                         TempY = StartY + x;
-                        if (TileFailsafe(TempX, TempY, 0, 2999) == false)
+                        if (TileFailsafe(TempX, TempY, 0, MapWidth - 1) == false)
                         {
-                            if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].Active == true)
+                            if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].Active == true)
                             {
-                                if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * 3000]].Type == WaterLevel)
+                                if (GameTilesMain[GameMaps.Map1Layer2[TempX + TempY * MapWidth]].Type == 500)
                                 {
-                                    spriteBatch.Draw(LightTest, new Vector2(TempX * TileSize - GameCamera.X - 234, TempY * TileSize - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * 3000]] * 0.4f);
+                                    spriteBatch.Draw(LightTexture, new Vector2(TempX * TileSize - GameCamera.X - 234, TempY * TileSize - GameCamera.Y - 234), ColorArray[GameMaps.Map1Layer2Colors[TempX + TempY * MapWidth]] * 0.4f);
                                 }
                             }
                         }
@@ -331,8 +331,8 @@ namespace MicroTale
                         {
                             TempX = (int)Airships[GameAirshipBoarded].X + (i % 20) * TileSize;
                             TempY = (int)Airships[GameAirshipBoarded].Y + (i / 20) * TileSize;
-                            if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Type == WaterLevel)
-                                spriteBatch.Draw(LightTest, new Vector2(TempX - GameCamera.X - 234, TempY - GameCamera.Y - 234), ColorArray[Airships[GameAirshipBoarded].Layer2Colors[i]] * 0.4f);
+                            if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[i]].Type == 500)
+                                spriteBatch.Draw(LightTexture, new Vector2(TempX - GameCamera.X - 234, TempY - GameCamera.Y - 234), ColorArray[Airships[GameAirshipBoarded].Layer2Colors[i]] * 0.4f);
                         }
                     }
                 }
@@ -396,15 +396,15 @@ namespace MicroTale
                     // mouse. Unpacking it with % 3000 and / 3000 snaps the preview to the tile
                     // grid. For example, with TileSize 32 and the mouse at world (100, 70),
                     // the cell is (3, 2), the index is 6003, and the origin is (96, 64).
-                    TempY = (GameCamera.X + CurrentMouseState.X) / TileSize + ((GameCamera.Y + CurrentMouseState.Y) / TileSize) * 3000;
+                    TempY = (GameCamera.X + CurrentMouseState.X) / TileSize + ((GameCamera.Y + CurrentMouseState.Y) / TileSize) * MapWidth;
                     for (i = 0; i < 300; i++)
                     {
                         if (GameTiles[AirshipPrefabs[GameSelectedAirship].Layer1[i]].Active == true)
                         {
                             // The prefab is a 20-wide grid of 300 cells, which makes 15 rows. Cell
                             // i = 45 sits in column 5, row 2.
-                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
-                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
+                            TempX = (TempY % MapWidth) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / MapWidth) * TileSize + (i / 20) * TileSize;
                             // The Layer 1 preview colour is looked up in ColorArray by the tile id
                             // itself, not by a separate colour table. The preview skips the night
                             // lerp, so it stays at full brightness.
@@ -416,8 +416,8 @@ namespace MicroTale
                     {
                         if (GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
-                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
+                            TempX = (TempY % MapWidth) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / MapWidth) * TileSize + (i / 20) * TileSize;
                             if (GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ColorChanged == false)
                                 spriteBatch.Draw(GameTileArt[GameTilesMain[AirshipPrefabs[GameSelectedAirship].Layer2[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                             else
@@ -429,8 +429,8 @@ namespace MicroTale
                     {
                         if (GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
-                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
+                            TempX = (TempY % MapWidth) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / MapWidth) * TileSize + (i / 20) * TileSize;
                             spriteBatch.Draw(GameFrontingArt[GameTilesFronting[AirshipPrefabs[GameSelectedAirship].Layer3[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                         }
                     }
@@ -442,13 +442,13 @@ namespace MicroTale
                 {
                     // Uses the same mouse-to-tile snapping as the airship preview above, applied
                     // to the selected ordinary prefab.
-                    TempY = (GameCamera.X + CurrentMouseState.X) / TileSize + ((GameCamera.Y + CurrentMouseState.Y) / TileSize) * 3000;
+                    TempY = (GameCamera.X + CurrentMouseState.X) / TileSize + ((GameCamera.Y + CurrentMouseState.Y) / TileSize) * MapWidth;
                     for (i = 0; i < 300; i++)
                     {
                         if (GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
-                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
+                            TempX = (TempY % MapWidth) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / MapWidth) * TileSize + (i / 20) * TileSize;
                             spriteBatch.Draw(GameBackingArt[GameTiles[Prefabs[GameSelectedPrefab].Layer1[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), ColorArray[Prefabs[GameSelectedPrefab].Layer1[i]]);
                         }
                     }
@@ -457,8 +457,8 @@ namespace MicroTale
                     {
                         if (GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
-                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
+                            TempX = (TempY % MapWidth) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / MapWidth) * TileSize + (i / 20) * TileSize;
                             if (GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ColorChanged == false)
                                 spriteBatch.Draw(GameTileArt[GameTilesMain[Prefabs[GameSelectedPrefab].Layer2[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                             else
@@ -470,8 +470,8 @@ namespace MicroTale
                     {
                         if (GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].Active == true)
                         {
-                            TempX = (TempY % 3000) * TileSize + (i % 20) * TileSize;
-                            TempY2 = (TempY / 3000) * TileSize + (i / 20) * TileSize;
+                            TempX = (TempY % MapWidth) * TileSize + (i % 20) * TileSize;
+                            TempY2 = (TempY / MapWidth) * TileSize + (i / 20) * TileSize;
                             spriteBatch.Draw(GameFrontingArt[GameTilesFronting[Prefabs[GameSelectedPrefab].Layer3[i]].ArtNumber], new Vector2(TempX - GameCamera.X, TempY2 - GameCamera.Y), Color.White);
                         }
                     }

@@ -34,9 +34,7 @@ namespace MicroTale
                 // The background is anchored to the bottom edge, so on screens taller than 600 px
                 // the extra space is at the top.
                 spriteBatch.Draw(MainMenuBG, new Vector2(0f, ScreenHeight - 600), Color.White);
-                // The chimney's height is tied to TileSize, so it moves relative to the
-                // background as that value changes.
-                spriteBatch.Draw(Chimney, new Vector2(ScreenWidth - 270, ScreenHeight - TileSize), Color.White);
+                spriteBatch.Draw(Chimney, new Vector2(ScreenWidth - 270, ScreenHeight - 32), Color.White);
                 // Scans a fixed 1000 slots, so Particles must hold at least that many. Only active
                 // ones are drawn, tinted with the current menu colour and faded by each particle's
                 // own transparency.
@@ -101,7 +99,7 @@ namespace MicroTale
             {
                 if (MenuMouseSelection != 1)
                 {
-                    spriteBatch.DrawString(GameFont1, "BACK", new Vector2(40, ScreenHeight - NumOfBackingTypes), Color.Black * 0.5f);
+                    spriteBatch.DrawString(GameFont1, "BACK", new Vector2(40, ScreenHeight - 40), Color.Black * 0.5f);
                 }
                 else
                 {
@@ -151,12 +149,12 @@ namespace MicroTale
                 // The bar width is the volume, in the range 0 to 1, scaled to 600 px. For example,
                 // 0.5 gives a 300 px bar. It starts 1 px inside the OptionBox frame drawn just
                 // above it.
-                spriteBatch.Draw(PBlack, new Rectangle(41, 141, (int)(BGMVolume * 100f * 6f), NumOfArmorTypes), Color.Black * 0.5f);
+                spriteBatch.Draw(PBlack, new Rectangle(41, 141, (int)(BGMVolume * 100f * 6f), 30), Color.Black * 0.5f);
 
                 spriteBatch.DrawString(GameFont1, "SFX Volume:", new Vector2(60f, 190), Color.Black * 0.5f);
                 spriteBatch.Draw(OptionBox, new Vector2(40f, 230), Color.White);
                 // Same 600 px scale as the BGM bar, one row lower.
-                spriteBatch.Draw(PBlack, new Rectangle(41, 231, (int)(SFXVolume * 100f * 6f), NumOfArmorTypes), Color.Black * 0.5f);
+                spriteBatch.Draw(PBlack, new Rectangle(41, 231, (int)(SFXVolume * 100f * 6f), 30), Color.Black * 0.5f);
 
                 if (MenuMouseSelection != 2)
                 {
@@ -194,7 +192,7 @@ namespace MicroTale
 
                 if (MenuMouseSelection != 1)
                 {
-                    spriteBatch.DrawString(GameFont1, "BACK & SAVE", new Vector2(40, ScreenHeight - NumOfBackingTypes), Color.Black * 0.5f);
+                    spriteBatch.DrawString(GameFont1, "BACK & SAVE", new Vector2(40, ScreenHeight - 40), Color.Black * 0.5f);
                 }
                 else
                 {
@@ -209,7 +207,7 @@ namespace MicroTale
 
                 if (MenuMouseSelection != 1)
                 {
-                    spriteBatch.DrawString(GameFont1, "BACK", new Vector2(40, ScreenHeight - NumOfBackingTypes), Color.Black * 0.5f);
+                    spriteBatch.DrawString(GameFont1, "BACK", new Vector2(40, ScreenHeight - 40), Color.Black * 0.5f);
                 }
                 else
                 {
@@ -231,12 +229,11 @@ namespace MicroTale
                 {
                     spriteBatch.DrawString(GameFont3, "Choose Character to Delete", new Vector2(ScreenWidth / 2 + 90, ScreenHeight / 2 + 250), Color.Black * 0.5f);
                 }
-                for (int i = 0; i < 20; i++)
+                for (int i = 0; i < NumOfMakeableCharacters; i++)
                 {
                    
                     // Same 5-column grid as the achievements, pushed down one extra row (+90) to
-                    // leave room for the "Choose Character" heading. The 20 slots fill 4 rows;
-                    // AllCharacters needs at least 20 entries.
+                    // leave room for the "Choose Character" heading. The 20 slots fill 4 rows.
                     if (CurrentMouseState.X > ScreenWidth / 2 - 400 + 16 + (i % 5) * 160 && CurrentMouseState.X < ScreenWidth / 2 - 400 + 16 + (i % 5) * 160 + 128 && CurrentMouseState.Y > ScreenHeight / 2 - 300 + 16 + 90 + (i / 5) * 90 && CurrentMouseState.Y < ScreenHeight / 2 - 300 + 16 + 90 + (i / 5) * 90 + 64)
                     {
                         spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 400 + 16  - 5 + (i % 5) * 160, ScreenHeight / 2 - 300 + 16 + 90 - 5 + (i / 5) * 90, 138, 74), Color.Black * 0.5f);
@@ -265,7 +262,7 @@ namespace MicroTale
             {
                 if (MenuMouseSelection != 1)
                 {
-                    spriteBatch.DrawString(GameFont1, "SAVE & NAME", new Vector2(40, ScreenHeight - NumOfBackingTypes), Color.Black * 0.5f);
+                    spriteBatch.DrawString(GameFont1, "SAVE & NAME", new Vector2(40, ScreenHeight - 40), Color.Black * 0.5f);
                 }
                 else
                 {
@@ -362,7 +359,7 @@ namespace MicroTale
 
                 if (MenuMouseSelection != 1)
                 {
-                    spriteBatch.DrawString(GameFont1, "BACK", new Vector2(40, ScreenHeight - NumOfBackingTypes), Color.Black * 0.5f);
+                    spriteBatch.DrawString(GameFont1, "BACK", new Vector2(40, ScreenHeight - 40), Color.Black * 0.5f);
                 }
                 else
                 {
@@ -384,7 +381,7 @@ namespace MicroTale
                 {
                     spriteBatch.DrawString(GameFont3, "Choose World to Delete", new Vector2(ScreenWidth / 2 + 90, ScreenHeight / 2 + 250), Color.Black * 0.5f);
                 }
-                for (int i = 0; i < 20; i++)
+                for (int i = 0; i < NumOfMakeableWorlds; i++)
                 {
 
                     // Same hover grid as the character list, including the extra 90 px row offset
@@ -399,8 +396,7 @@ namespace MicroTale
                         spriteBatch.Draw(PBlack, new Rectangle(ScreenWidth / 2 - 400 + 16 + (i % 5) * 160, ScreenHeight / 2 - 300 + 16 + 90 + (i / 5) * 90, 128, 64), Color.Black * 0.5f);
 
                     }
-                    // World names sit 20 px below the top of their cell. MapNames needs at least
-                    // 20 entries.
+                    // World names sit 20 px below the top of their cell.
                     spriteBatch.DrawString(GameFont3, MapNames[i], new Vector2(ScreenWidth / 2 - 400 + 16 + 5 + (i % 5) * 160, ScreenHeight / 2 - 300 + 16 + 90 + 20 + (i / 5) * 90), Color.White);
                 }
             }

@@ -58,7 +58,7 @@ namespace MicroTale
             #endregion
 
             #region Instruction Box
-            if (GameInstructionMode && CurrentMouseState.Y > ScreenHeight - NumOfArmorTypes)
+            if (GameInstructionMode && CurrentMouseState.Y > ScreenHeight - 30)
             {
                 // Previous and Next are only drawn, and only act, inside pages 0 to 49.
                 if (CurrentGameInstruction != 0 && CurrentMouseState.X > ScreenWidth - 395 && CurrentMouseState.X < ScreenWidth - 300)
@@ -109,7 +109,7 @@ namespace MicroTale
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                     }
                 }
-                if (CurrentMouseState.X > ScreenWidth / 2 - NumOfArmorTypes && CurrentMouseState.X < ScreenWidth / 2 + 90 && CurrentMouseState.Y > ScreenHeight / 2 - 225 && CurrentMouseState.Y < ScreenHeight / 2 - 195)
+                if (CurrentMouseState.X > ScreenWidth / 2 - 30 && CurrentMouseState.X < ScreenWidth / 2 + 90 && CurrentMouseState.Y > ScreenHeight / 2 - 225 && CurrentMouseState.Y < ScreenHeight / 2 - 195)
                 {
                     if (LeftClicked)
                     {
@@ -151,7 +151,7 @@ namespace MicroTale
                     // 150, as in DrawGameInterface.
                     for (int i = 0; i < 10; i++)
                     {
-                        if (CurrentMouseState.X > ScreenWidth / 2 - 150 + i * NumOfBackingTypes && CurrentMouseState.X < ScreenWidth / 2 - 150 + i * NumOfBackingTypes + TileSize && CurrentMouseState.Y > ScreenHeight / 2 - 110 && CurrentMouseState.Y < ScreenHeight / 2 - 110 + TileSize)
+                        if (CurrentMouseState.X > ScreenWidth / 2 - 150 + i * 40 && CurrentMouseState.X < ScreenWidth / 2 - 150 + i * 40 + TileSize && CurrentMouseState.Y > ScreenHeight / 2 - 110 && CurrentMouseState.Y < ScreenHeight / 2 - 110 + TileSize)
                         {
                             if (LeftClicked && !TileFailsafe(GameSelectedTileType / 10 * 10 + i, 1, 0, LayerSize - 1))
                             {
@@ -211,7 +211,7 @@ namespace MicroTale
                 // Hair, Armor, Legs and Shoes Color sit 40 pixels apart and choose parts 1 to 4.
                 for (int i = 0; i < 4; i++)
                 {
-                    if (CurrentMouseState.X > ScreenWidth / 2 + 120 && CurrentMouseState.X < ScreenWidth / 2 + 300 && CurrentMouseState.Y > ScreenHeight / 2 - 127 + i * NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight / 2 - 95 + i * NumOfBackingTypes)
+                    if (CurrentMouseState.X > ScreenWidth / 2 + 120 && CurrentMouseState.X < ScreenWidth / 2 + 300 && CurrentMouseState.Y > ScreenHeight / 2 - 127 + i * 40 && CurrentMouseState.Y < ScreenHeight / 2 - 95 + i * 40)
                     {
                         MenuMouseSelection = 3 + i;
                         if (LeftClicked)
@@ -322,7 +322,7 @@ namespace MicroTale
             // The red X of the inventory, weapons and dialogue menus.
             if (GameMenuNumber == 1 || GameMenuNumber == 3 || GameMenuNumber == 5)
             {
-                if (CurrentMouseState.X > ScreenWidth / 2 + 310 && CurrentMouseState.X < ScreenWidth / 2 + 310 + TileSize && CurrentMouseState.Y > ScreenHeight / 2 - 245 && CurrentMouseState.Y < ScreenHeight / 2 - 245 + TileSize)
+                if (CurrentMouseState.X > ScreenWidth / 2 + 310 && CurrentMouseState.X < ScreenWidth / 2 + 310 + 32 && CurrentMouseState.Y > ScreenHeight / 2 - 245 && CurrentMouseState.Y < ScreenHeight / 2 - 245 + 32)
                 {
                     if (LeftClicked)
                     {

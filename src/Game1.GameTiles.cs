@@ -29,7 +29,7 @@ namespace MicroTale
             // GameTilesMain must be allocated with at least 100 slots, because index 99 is set
             // below. Slots 23 to 79 and 85 to 98 keep only this default: ArtNumber 5 and no other
             // field set.
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < NumOfTileTypes; i++)
             {
                 GameTilesMain[i] = new GameTile();
                 GameTilesMain[i].ArtNumber = 5;
@@ -37,14 +37,14 @@ namespace MicroTale
 
             // GameTilesFronting needs at least 10 slots. Only 0 and 1 get settings below; 2 to 9
             // stay at ArtNumber 1.
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < NumOfFrontingTypes; i++)
             {
                 GameTilesFronting[i] = new GameTile();
                 GameTilesFronting[i].ArtNumber = 1;
             }
 
             //Block particle lists
-            for (int i = 0; i < NumOfGameInstructions; i++) GameMaps.BGItemTiles[i] = new BGItem();
+            for (int i = 0; i < 50; i++) GameMaps.BGItemTiles[i] = new BGItem();
             // No elements are created here, so Particles must already hold at least 1000 entries
             // before this runs.
             for (int i = 0; i < 1000; i++) Particles[i].Active = false;
@@ -72,8 +72,7 @@ namespace MicroTale
             GameTiles[1].Solid = true;
             GameTiles[1].XOffset = -1;
             GameTiles[1].YOffset = -1;
-            // Life comes from NumOfArmorTypes, so dirt has 30 durability.
-            GameTiles[1].Life = NumOfArmorTypes;
+            GameTiles[1].Life = 30;
             GameTiles[1].Value = 10;
             GameTiles[1].Cost = 10;
             GameTiles[1].Data = "DIRT: As basic as it gets. A solid tile that's found in abundance.";
@@ -95,8 +94,7 @@ namespace MicroTale
             GameTiles[3].Solid = false;
             GameTiles[3].XOffset = 0;
             GameTiles[3].YOffset = 0;
-            // Life comes from NameDataBaseSize, so the wood wall has 15 durability.
-            GameTiles[3].Life = NameDataBaseSize;
+            GameTiles[3].Life = 15;
             GameTiles[3].Value = 3;
             GameTiles[3].Cost = 3;
             GameTiles[3].Data = "WOOD WALL: A non-solid tile that can line the back of your buildings and structures. Very useful!";
@@ -107,8 +105,7 @@ namespace MicroTale
             GameTiles[4].Solid = false;
             GameTiles[4].XOffset = 0;
             GameTiles[4].YOffset = 0;
-            // Life comes from NumOfBackingTypes, so the crop has 40 durability.
-            GameTiles[4].Life = NumOfBackingTypes;
+            GameTiles[4].Life = 40;
             GameTiles[4].Value = 100;
             GameTiles[4].Cost = 100;
             // ColorArray must be filled before this method runs. A tile's colour is read from it
@@ -141,9 +138,8 @@ namespace MicroTale
             GameTiles[6].XOffset = 0;
             GameTiles[6].YOffset = 0;
             GameTiles[6].Life = 100;
-            // Value and Cost come from NumOfGameObjects, so the windmill costs 2000.
-            GameTiles[6].Value = NumOfGameObjects;
-            GameTiles[6].Cost = NumOfGameObjects;
+            GameTiles[6].Value = 2000;
+            GameTiles[6].Cost = 2000;
             // The windmill needs 20 coal as a resource to build. Power is what it produces.
             GameTiles[6].Coal = 20;
             GameTiles[6].Power = 10;
@@ -179,12 +175,10 @@ namespace MicroTale
             GameTiles[9].Solid = true;
             GameTiles[9].XOffset = -1;
             GameTiles[9].YOffset = -1;
-            // Life comes from WaterLevel, so this tile has 500 durability.
-            GameTiles[9].Life = WaterLevel;
+            GameTiles[9].Life = 500;
             GameTiles[9].Value = 800;
             GameTiles[9].Cost = 800;
-            // Weight comes from NameDataBaseSize, which is 15.
-            GameTiles[9].Weight = NameDataBaseSize;
+            GameTiles[9].Weight = 15;
             GameTiles[9].TileColor = Color.Blue;
 
             //Tree trunk!
@@ -195,11 +189,10 @@ namespace MicroTale
             // the solid ground tiles.
             GameTiles[10].XOffset = -2;
             GameTiles[10].YOffset = 0;
-            // Life and Value come from NumOfGameInstructions, both 50.
-            GameTiles[10].Life = NumOfGameInstructions;
-            GameTiles[10].Value = NumOfGameInstructions;
+            GameTiles[10].Life = 50;
+            GameTiles[10].Value = 50;
             GameTiles[10].Cost = 10;
-            GameTiles[10].Weight = NameDataBaseSize;
+            GameTiles[10].Weight = 15;
             GameTiles[10].TileColor = Color.White;
             GameTiles[10].Data = "TREE TRUNK: Basic tree trunk! Great for building the trunk of trees, unbelievably.";
 
@@ -209,10 +202,10 @@ namespace MicroTale
             GameTiles[11].Solid = false;
             GameTiles[11].XOffset = 0;
             GameTiles[11].YOffset = 0;
-            GameTiles[11].Life = NumOfGameInstructions;
-            GameTiles[11].Value = NumOfGameInstructions;
+            GameTiles[11].Life = 50;
+            GameTiles[11].Value = 50;
             GameTiles[11].Cost = 10;
-            GameTiles[11].Weight = NameDataBaseSize;
+            GameTiles[11].Weight = 15;
             GameTiles[11].TileColor = Color.White;
             GameTiles[11].Data = "TREE CORE: Trunks do not trees make. Use this to add on to your tree trunks!";
 
@@ -225,7 +218,7 @@ namespace MicroTale
             GameTiles[12].Life = 10;
             GameTiles[12].Value = 10;
             GameTiles[12].Cost = 1;
-            GameTiles[12].Weight = NameDataBaseSize;
+            GameTiles[12].Weight = 15;
             GameTiles[12].TileColor = Color.White;
             GameTiles[12].Data = "LEAVES: Changes color with the season! Beautiful on trees or as shrubbery.";
 
@@ -238,46 +231,43 @@ namespace MicroTale
             GameTiles[13].Life = 10;
             GameTiles[13].Value = 10;
             GameTiles[13].Cost = 1;
-            GameTiles[13].Weight = NameDataBaseSize;
+            GameTiles[13].Weight = 15;
             GameTiles[13].TileColor = Color.White;
             GameTiles[13].Data = "PURPLE LEAVES: What's this? Leaves that are purple? What meaneth this portent!";
 
             //Stone Backing!
             GameTiles[14].Active = true;
-            // ArtNumber comes from NameDataBaseSize, so this tile uses art 15.
-            GameTiles[14].ArtNumber = NameDataBaseSize;
+            GameTiles[14].ArtNumber = 15;
             GameTiles[14].Solid = false;
             GameTiles[14].XOffset = 0;
             GameTiles[14].YOffset = 0;
-            GameTiles[14].Life = NumOfArmorTypes;
+            GameTiles[14].Life = 30;
             GameTiles[14].Value = 20;
             GameTiles[14].Cost = 20;
-            GameTiles[14].Weight = NameDataBaseSize;
+            GameTiles[14].Weight = 15;
             GameTiles[14].TileColor = Color.White;
             GameTiles[14].Data = "STONE BACKING: A pleasant backing in homes and caves.";
 
             //Drill!
-            GameTiles[NameDataBaseSize].Active = true;
-            // The drill is slot 15 (NameDataBaseSize). Its Type is NumOfBackingTypes, which is 40.
-            GameTiles[NameDataBaseSize].Type = NumOfBackingTypes;
-            GameTiles[NameDataBaseSize].ArtNumber = 16;
-            GameTiles[NameDataBaseSize].Solid = true;
-            GameTiles[NameDataBaseSize].XOffset = 0;
-            GameTiles[NameDataBaseSize].YOffset = 0;
-            // Life is WaterLevel (500). Coal below is NumOfBackingTypes (40).
-            GameTiles[NameDataBaseSize].Life = WaterLevel;
-            GameTiles[NameDataBaseSize].Weight = 10;
-            GameTiles[NameDataBaseSize].Value = 5000;
-            GameTiles[NameDataBaseSize].Cost = 5000;
-            GameTiles[NameDataBaseSize].Coal = NumOfBackingTypes;
+            GameTiles[15].Active = true;
+            GameTiles[15].Type = 40;
+            GameTiles[15].ArtNumber = 16;
+            GameTiles[15].Solid = true;
+            GameTiles[15].XOffset = 0;
+            GameTiles[15].YOffset = 0;
+            GameTiles[15].Life = 500;
+            GameTiles[15].Weight = 10;
+            GameTiles[15].Value = 5000;
+            GameTiles[15].Cost = 5000;
+            GameTiles[15].Coal = 40;
             // The drill needs 10 power. It is not animated unless Animated is set, as it is on the
             // next lines.
-            GameTiles[NameDataBaseSize].PowerNeeded = 10;
-            GameTiles[NameDataBaseSize].Animated = true;
+            GameTiles[15].PowerNeeded = 10;
+            GameTiles[15].Animated = true;
             // The drill can be placed without ground beneath it, unlike the crop, bush and
             // windmill.
-            GameTiles[NameDataBaseSize].NeedsGround = false;
-            GameTiles[NameDataBaseSize].Data = "DRILL: Place it on an airship to drill through the ground without damage! Be careful. Consumes " +
+            GameTiles[15].NeedsGround = false;
+            GameTiles[15].Data = "DRILL: Place it on an airship to drill through the ground without damage! Be careful. Consumes " +
                 "5 power point for each tile destroyed!";
             #endregion
 
@@ -352,11 +342,9 @@ namespace MicroTale
             // Door makes right click open and close the tile, as its shop text says.
             GameTilesMain[4].Door = true;
             GameTilesMain[4].ColorChanged = true;
-            // Value, Cost and Life all come from NumOfGameInstructions, so the door has 50 of
-            // each.
-            GameTilesMain[4].Value = NumOfGameInstructions;
-            GameTilesMain[4].Cost = NumOfGameInstructions;
-            GameTilesMain[4].Life = NumOfGameInstructions;
+            GameTilesMain[4].Value = 50;
+            GameTilesMain[4].Cost = 50;
+            GameTilesMain[4].Life = 50;
             GameTilesMain[4].Data = "BASIC DOOR: Choose your color, place it, and right click to open and close!";
 
             //Treasure Chest!
@@ -370,7 +358,7 @@ namespace MicroTale
             GameTilesMain[5].Value = 0;
             // The chest has a Value of 0 but a Cost of 100000.
             GameTilesMain[5].Cost = 100000;
-            GameTilesMain[5].Life = NumOfGameInstructions;
+            GameTilesMain[5].Life = 50;
             GameTilesMain[5].Data = "TREASURE CHEST: Filled with wonderful goodies!";
 
             //Cannon!
@@ -382,9 +370,9 @@ namespace MicroTale
             GameTilesMain[6].Value = 5000;
             GameTilesMain[6].Cost = 5000;
             GameTilesMain[6].Life = 150;
-            // The cannon has Type 100 and needs NumOfGameInstructions (50) puregel.
+            // The cannon has Type 100 and needs 50 puregel.
             GameTilesMain[6].Type = 100;
-            GameTilesMain[6].PureGel = NumOfGameInstructions;
+            GameTilesMain[6].PureGel = 50;
             GameTilesMain[6].Data = "SIMPLE CANNON: A mighty weapon! Autmoatically fires at incoming enemies when placed as a tile. " +
                 "If placed on an airship fires when you left click while flying (automatic fire when parked).";
 
@@ -397,10 +385,8 @@ namespace MicroTale
             GameTilesMain[7].Value = 1000;
             GameTilesMain[7].Cost = 100000;
             GameTilesMain[7].Life = 350;
-            // The geyser's Type and its Terracite requirement both come from
-            // NumOfGameInstructions, so both are 50.
-            GameTilesMain[7].Type = NumOfGameInstructions;
-            GameTilesMain[7].Terracite = NumOfGameInstructions;
+            GameTilesMain[7].Type = 50;
+            GameTilesMain[7].Terracite = 50;
             GameTilesMain[7].Data = "OIL GEYSER: Right click on one while flying and airship to refuel. Very valuable!";
 
             //Invisibility Tile!
@@ -416,8 +402,7 @@ namespace MicroTale
 
             //Dynamite!
             GameTilesMain[9].Active = true;
-            // ArtNumber comes from NameDataBaseSize, so dynamite uses art 15.
-            GameTilesMain[9].ArtNumber = NameDataBaseSize;
+            GameTilesMain[9].ArtNumber = 15;
             GameTilesMain[9].Solid = true;
             GameTilesMain[9].XOffset = 0;
             GameTilesMain[9].YOffset = 0;
@@ -490,9 +475,8 @@ namespace MicroTale
             GameTilesMain[14].XOffset = 0;
             GameTilesMain[14].YOffset = 0;
             GameTilesMain[14].Life = 190;
-            // Value and Cost come from WaterLevel, so puregel costs 500.
-            GameTilesMain[14].Value = WaterLevel;
-            GameTilesMain[14].Cost = WaterLevel;
+            GameTilesMain[14].Value = 500;
+            GameTilesMain[14].Cost = 500;
             GameTilesMain[14].Weight = 8;
             GameTilesMain[14].TileColor = Color.Green;
             GameTilesMain[14].PureGel = 10;
@@ -500,18 +484,18 @@ namespace MicroTale
 
 
             //Morite Tile!
-            GameTilesMain[NameDataBaseSize].Active = true;
-            GameTilesMain[NameDataBaseSize].ArtNumber = 17;
-            GameTilesMain[NameDataBaseSize].Solid = true;
-            GameTilesMain[NameDataBaseSize].XOffset = 0;
-            GameTilesMain[NameDataBaseSize].YOffset = 0;
-            GameTilesMain[NameDataBaseSize].Life = 210;
-            GameTilesMain[NameDataBaseSize].Value = 600;
-            GameTilesMain[NameDataBaseSize].Cost = 600;
-            GameTilesMain[NameDataBaseSize].Weight = 9;
-            GameTilesMain[NameDataBaseSize].TileColor = Color.Blue;
-            GameTilesMain[NameDataBaseSize].Morite = 10;
-            GameTilesMain[NameDataBaseSize].Data = "MORITE: Useful for building strong airships needed when going under the sea.";
+            GameTilesMain[15].Active = true;
+            GameTilesMain[15].ArtNumber = 17;
+            GameTilesMain[15].Solid = true;
+            GameTilesMain[15].XOffset = 0;
+            GameTilesMain[15].YOffset = 0;
+            GameTilesMain[15].Life = 210;
+            GameTilesMain[15].Value = 600;
+            GameTilesMain[15].Cost = 600;
+            GameTilesMain[15].Weight = 9;
+            GameTilesMain[15].TileColor = Color.Blue;
+            GameTilesMain[15].Morite = 10;
+            GameTilesMain[15].Data = "MORITE: Useful for building strong airships needed when going under the sea.";
 
             //Terracite Tile!
             GameTilesMain[16].Active = true;
@@ -540,9 +524,8 @@ namespace MicroTale
             // main tile.
             GameTilesMain[17].Weight = 1000;
             GameTilesMain[17].TileColor = Color.White;
-            // The hourglass needs NumOfGameInstructions (50) coal. Its Type is 10 and the summons
-            // post's is 11.
-            GameTilesMain[17].Coal = NumOfGameInstructions;
+            // The hourglass needs 50 coal. Its Type is 10 and the summons post's is 11.
+            GameTilesMain[17].Coal = 50;
             GameTilesMain[17].Type = 10;
             GameTilesMain[17].Data = "RESPAWN HOURGLASS: Changes where you appear when you die. Must have maximum health in order to build one!";
 
@@ -560,19 +543,16 @@ namespace MicroTale
             GameTilesMain[18].TileColor = Color.White;
             GameTilesMain[18].ColorChanged = true;
             GameTilesMain[18].Coal = 0;
-            // The light's Type is WaterLevel, which is 500.
-            GameTilesMain[18].Type = WaterLevel;
+            GameTilesMain[18].Type = 500;
             GameTilesMain[18].Data = "LIGHT: Build a light of any color!";
 
             //Bone Pillar
             GameTilesMain[19].Active = true;
-            // ArtNumber comes from NumOfArmorTypes, so the bone pillar uses art 30. Its Life is
-            // NumOfGameInstructions, which is 50.
-            GameTilesMain[19].ArtNumber = NumOfArmorTypes;
+            GameTilesMain[19].ArtNumber = 30;
             GameTilesMain[19].Solid = true;
             GameTilesMain[19].XOffset = 0;
             GameTilesMain[19].YOffset = 0;
-            GameTilesMain[19].Life = NumOfGameInstructions;
+            GameTilesMain[19].Life = 50;
             GameTilesMain[19].Value = 100;
             GameTilesMain[19].Cost = 100;
             GameTilesMain[19].Weight = 3;
@@ -597,8 +577,7 @@ namespace MicroTale
 
             //Striped Stone
             GameTilesMain[21].Active = true;
-            // ArtNumber comes from TileSize, so striped stone uses art 32.
-            GameTilesMain[21].ArtNumber = TileSize;
+            GameTilesMain[21].ArtNumber = 32;
             GameTilesMain[21].Solid = true;
             GameTilesMain[21].XOffset = 0;
             GameTilesMain[21].YOffset = 0;
@@ -638,8 +617,7 @@ namespace MicroTale
             GameTilesMain[80].Life = 100;
             GameTilesMain[80].Solid = true;
             GameTilesMain[80].Value = 1000;
-            // PowerNeeded comes from NumOfGameInstructions, so the basic hull needs 50.
-            GameTilesMain[80].PowerNeeded = NumOfGameInstructions;
+            GameTilesMain[80].PowerNeeded = 50;
             GameTilesMain[80].Data = "AIRSHIP HULL: Used to put a protective casing around key components of your airship!";
 
             GameTilesMain[81].ArtNumber = 8;
@@ -650,8 +628,7 @@ namespace MicroTale
             GameTilesMain[81].Solid = true;
             GameTilesMain[81].Value = 1500;
             GameTilesMain[81].PowerNeeded = 70;
-            // Steel comes from NumOfArmorTypes, so the camo hull needs 30 steel.
-            GameTilesMain[81].Steel = NumOfArmorTypes;
+            GameTilesMain[81].Steel = 30;
             GameTilesMain[81].Data = "CAMO HULL: Slightly stronger and makes a bold, strong statement!";
 
             GameTilesMain[82].ArtNumber = 9;

@@ -257,7 +257,7 @@ namespace MicroTale
             #region FrontingArt
             // Ten fronting slots default to the vine texture. Only slot 1 is replaced, so slots 0
             // and 2 to 9 all draw as vine.
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < NumOfFrontingTypes; i++)
             {
                 GameFrontingArt[i] = Content.Load<Texture2D>("Art/Tiles/Ladders/vine");
             }
@@ -268,7 +268,7 @@ namespace MicroTale
             WaterTexture = Content.Load<Texture2D>("Art/Tiles/Landscape/water");
             // Twenty landscape slots default to hill1. Slots 1 to 4 are replaced below, and slot 0
             // and slots 5 to 19 stay hill1.
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < NumOfLandscapeTypes; i++)
             {
                 GameLandscapeArt[i] = Content.Load<Texture2D>("Art/Tiles/Landscape/hill1");
             }

@@ -511,16 +511,16 @@ namespace MicroTale
             /// </summary>
             public BGItem[] BGItemTiles = new BGItem[50];
             //Maps
-            public byte[] Map1Layer1 = new byte[9000000];
+            public byte[] Map1Layer1 = new byte[MapWidth * MapHeight];
             /// <summary>
             /// Each layer is allocated at 9,000,000 bytes when the object is built. That is about
             /// 54 MB for the six arrays, even before LoadMapFile replaces them.
             /// </summary>
-            public byte[] Map1Layer2 = new byte[9000000];
-            public byte[] Map1Layer3 = new byte[9000000];
-            public byte[] Map1Layer2Colors = new byte[9000000];
-            public byte[] Map1Layer2DoorStates = new byte[9000000];
-            public byte[] Map1Layer2AirshipReferences = new byte[9000000];
+            public byte[] Map1Layer2 = new byte[MapWidth * MapHeight];
+            public byte[] Map1Layer3 = new byte[MapWidth * MapHeight];
+            public byte[] Map1Layer2Colors = new byte[MapWidth * MapHeight];
+            public byte[] Map1Layer2DoorStates = new byte[MapWidth * MapHeight];
+            public byte[] Map1Layer2AirshipReferences = new byte[MapWidth * MapHeight];
             public string Name = "NEW";
 
         }
@@ -562,7 +562,7 @@ namespace MicroTale
                     {
                         //Load Overall Stats
 
-                        for (int i = 0; i < 20; i++)
+                        for (int i = 0; i < NumOfMakeableWorlds; i++)
                         {
                             // Each of the first two lines needs at least 20 fields. Index i in
                             // MapNames and MapCreated refers to the same map slot.
@@ -571,7 +571,7 @@ namespace MicroTale
                     }
                     else if (ItemNumber == 1)
                     {
-                        for (int i = 0; i < 20; i++)
+                        for (int i = 0; i < NumOfMakeableWorlds; i++)
                         {
                             // A short or malformed second line throws after MapNames has already
                             // been filled.

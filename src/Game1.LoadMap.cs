@@ -47,24 +47,23 @@ namespace MicroTale
             if (!MapCreated[CurrentGameMap])
             {
                 Random TheRandomness = new Random();
-                int Time = 0, J, K, L, L1, L2, L3, L4, TreeChance, TempVar;
+                int TileCursor = 0, J, K, L, L1, L2, L3, L4, TreeChance, TempVar;
 
                 // Stamps ground along the whole map, each stamp a random 0 to 799 tiles after the
-                // last, until the Time cap ends the loop past the last tile.
-                for (I = 0; I < 9000000; I++)
+                // last, until the cursor passes the last tile.
+                for (I = 0; I < MapWidth * MapHeight; I++)
                 {
-                    //Random Time Select
+                    //Random step to the next stamp
                     J = TheRandomness.Next(0, 800);
 
-                    Time += J;
-                    if (Time > 9000000)
+                    TileCursor += J;
+                    if (TileCursor > MapWidth * MapHeight)
                     {
                         break;
                     }
-                    // The width and height of the stamp come from the armour type count. A draw of
-                    // 0 stamps nothing.
-                    L1 = TheRandomness.Next(0, NumOfArmorTypes); 
-                    L2 = TheRandomness.Next(0, NumOfArmorTypes); 
+                    // A width or height of 0 stamps nothing.
+                    L1 = TheRandomness.Next(0, 30); 
+                    L2 = TheRandomness.Next(0, 30); 
 
                     //Determines Shape
                     TreeChance = TheRandomness.Next(0, 100);
@@ -73,12 +72,12 @@ namespace MicroTale
                     if (TreeChance < 49)
                     {
                         // The normal shape is a plain block of L1 columns by L2 rows, starting at
-                        // tile index Time and going down one row (3000 tiles) per K.
+                        // tile index TileCursor and going down one row (3000 tiles) per K.
                         for (K = 0; K < L2; K++)
                         {
                             for (L = 0; L < L1; L++)
                             {
-                                TempVar = Time + L + K * 3000;
+                                TempVar = TileCursor + L + K * MapWidth;
                                 // TileFailsafe returns true when the index is out of range. The
                                 // second argument is a constant within range, so only the index
                                 // decides the result.
@@ -96,7 +95,7 @@ namespace MicroTale
                             TempVar = TheRandomness.Next(-4, 4);
                             for (K = 0; K < L1; K++)
                             {
-                                J = Time + L + (K + TempVar) * 3000;
+                                J = TileCursor + L + (K + TempVar) * MapWidth;
                                 if (!TileFailsafe(J, 22))
                                     GameMaps.Map1Layer1[J] = 1;
                             }
@@ -112,7 +111,7 @@ namespace MicroTale
                     GameMaps.Map1Layer1[I] = 0;
                 }
                 //Sets Up Leafage
-                for (I = 0; I < 8999999; I++)
+                for (I = 0; I < MapWidth * MapHeight - 1; I++)
                 {
                     // Every empty tile directly above, below, left or right of a layer-1 value of
                     // 1 gets layer-2 value 1. This surface layer is what the grass, banding and
@@ -121,10 +120,10 @@ namespace MicroTale
                     {
                         // Index I - 1 and I + 1 wrap to the next or previous row at the map edges.
                         // Only the flat-array bounds are checked here.
-                        if (!TileFailsafe(I - 3000, 2))
-                            if (GameMaps.Map1Layer1[I - 3000] == 0)
+                        if (!TileFailsafe(I - MapWidth, 2))
+                            if (GameMaps.Map1Layer1[I - MapWidth] == 0)
                             {
-                                GameMaps.Map1Layer2[I - 3000] = 1;
+                                GameMaps.Map1Layer2[I - MapWidth] = 1;
                             }
                         if (!TileFailsafe(I - 1, 2))
                             if (GameMaps.Map1Layer1[I - 1] == 0)
@@ -136,24 +135,24 @@ namespace MicroTale
                             {
                                 GameMaps.Map1Layer2[I + 1] = 1;
                             }
-                        if (!TileFailsafe(I + 3000, 2))
-                            if (GameMaps.Map1Layer1[I + 3000] == 0)
+                        if (!TileFailsafe(I + MapWidth, 2))
+                            if (GameMaps.Map1Layer1[I + MapWidth] == 0)
                             {
-                                GameMaps.Map1Layer2[I + 3000] = 1;
+                                GameMaps.Map1Layer2[I + MapWidth] = 1;
                             }
                     }
                 }
 
-                // Time is reset so that this second stamp uses the same random-offset scheme as
+                // TileCursor is reset so that this second stamp uses the same random-offset scheme as
                 // the first one.
-                Time = 0;
-                for (I = 0; I < 9000000; I++)
+                TileCursor = 0;
+                for (I = 0; I < MapWidth * MapHeight; I++)
                 {
-                    //Random Time Select
+                    //Random step to the next stamp
                     J = TheRandomness.Next(0, 800);
 
-                    Time += J;
-                    if (Time > 9000000)
+                    TileCursor += J;
+                    if (TileCursor > MapWidth * MapHeight)
                     {
                         break;
                     }
@@ -170,7 +169,7 @@ namespace MicroTale
                         {
                             for (L = 0; L < L1; L++)
                             {
-                                TempVar = Time + L + K * 3000;
+                                TempVar = TileCursor + L + K * MapWidth;
                                 if (!TileFailsafe(TempVar, 22))
                                 {
                                     // This stamp only turns tiles that are already 1 into 2; it
@@ -191,7 +190,7 @@ namespace MicroTale
                             TempVar = TheRandomness.Next(-4, 4);
                             for (K = 0; K < L1; K++)
                             {
-                                J = Time + L + (K + TempVar) * 3000;
+                                J = TileCursor + L + (K + TempVar) * MapWidth;
                                 if (!TileFailsafe(J, 22))
                                 {
                                     if (GameMaps.Map1Layer1[J] == 1)
@@ -210,26 +209,26 @@ namespace MicroTale
                 PlayerObjectNumber = NumOfGameObjects - 1;
                 // The search starts at row 500, column 1000 (1,501,000 = 1000 + 500 * 3000). This
                 // is below the cleared sky band.
-                for (I = 1501000; I < 9000000; I++)
+                for (I = 1501000; I < MapWidth * MapHeight; I++)
                 {
                     // The player is placed on the first active surface tile with art number 0
                     // whose tile above is inactive on both layers. The player stands in that upper
                     // tile. If no tile matches, the position and respawn tile are left unchanged.
                     if (GameTilesMain[GameMaps.Map1Layer2[I]].Active == true && GameTilesMain[GameMaps.Map1Layer2[I]].ArtNumber == 0)
                     {
-                        if (!TileFailsafe(I - 3000, 22))
+                        if (!TileFailsafe(I - MapWidth, 22))
                         {
-                            if (GameTilesMain[GameMaps.Map1Layer2[I - 3000]].Active == false && GameTiles[GameMaps.Map1Layer1[I - 3000]].Active == false)
+                            if (GameTilesMain[GameMaps.Map1Layer2[I - MapWidth]].Active == false && GameTiles[GameMaps.Map1Layer1[I - MapWidth]].Active == false)
                             {
-                                GameObjects[PlayerObjectNumber].Position.X = (I % 3000) * TileSize;
+                                GameObjects[PlayerObjectNumber].Position.X = (I % MapWidth) * TileSize;
                                 // The row is taken from the tile above (I - 3000). For example, I
                                 // = 1,503,400 gives column 400 and row 500.
-                                GameObjects[PlayerObjectNumber].Position.Y = ((I - 3000) / 3000) * TileSize;
+                                GameObjects[PlayerObjectNumber].Position.Y = ((I - MapWidth) / MapWidth) * TileSize;
                                 // The camera is centred on the player by taking half the screen
                                 // size off each axis.
                                 GameCamera.X = (int)GameObjects[PlayerObjectNumber].Position.X - ScreenWidth / 2;
                                 GameCamera.Y = (int)GameObjects[PlayerObjectNumber].Position.Y - ScreenHeight / 2;
-                                GameRespawnTile = I - 3000;
+                                GameRespawnTile = I - MapWidth;
                                 break;
                             }
                         }
@@ -240,12 +239,12 @@ namespace MicroTale
                 // The three passes below all pick a tile that sits directly above surface layer-2
                 // value 1 and is empty on both layers. The chances come from Next(0,100): > 90
                 // gives 9 values in 100, > 95 gives 4, > 98 gives 1.
-                for (I = 0; I < 8999999; I++)
+                for (I = 0; I < MapWidth * MapHeight - 1; I++)
                 {
-                    if (!TileFailsafe(I + 3000, 22))
+                    if (!TileFailsafe(I + MapWidth, 22))
                     { //Grassify
 
-                        if (GameMaps.Map1Layer2[I + 3000] == 1)
+                        if (GameMaps.Map1Layer2[I + MapWidth] == 1)
                         {
                             if (GameMaps.Map1Layer1[I] == 0 && GameMaps.Map1Layer2[I] == 0)
                             {
@@ -262,12 +261,12 @@ namespace MicroTale
                 // This pass runs after the plain grass pass, so a tile that already got grass
                 // fails the emptiness check. Red grass can therefore only land on tiles that are
                 // still empty.
-                for (I = 0; I < 8999999; I++)
+                for (I = 0; I < MapWidth * MapHeight - 1; I++)
                 {
-                    if (!TileFailsafe(I + 3000, 22))
+                    if (!TileFailsafe(I + MapWidth, 22))
                     { //Red Grassify
 
-                        if (GameMaps.Map1Layer2[I + 3000] == 1)
+                        if (GameMaps.Map1Layer2[I + MapWidth] == 1)
                         {
                             if (GameMaps.Map1Layer1[I] == 0 && GameMaps.Map1Layer2[I] == 0)
                             {
@@ -282,12 +281,12 @@ namespace MicroTale
                 }
 
                 // Holes are placed last, so they only take tiles left empty by both grass passes.
-                for (I = 0; I < 8999999; I++)
+                for (I = 0; I < MapWidth * MapHeight - 1; I++)
                 {
-                    if (!TileFailsafe(I + 3000, 22))
+                    if (!TileFailsafe(I + MapWidth, 22))
                     { //Hole
 
-                        if (GameMaps.Map1Layer2[I + 3000] == 1)
+                        if (GameMaps.Map1Layer2[I + MapWidth] == 1)
                         {
                             if (GameMaps.Map1Layer1[I] == 0 && GameMaps.Map1Layer2[I] == 0)
                             {
@@ -356,38 +355,36 @@ namespace MicroTale
 
                 // This pass must come after the banding. Tiles still equal to 2 are read here, and
                 // the layer-2 value written depends on the depth band of row K.
-                for (K = 0; K < 3000; K++)
+                for (K = 0; K < MapHeight; K++)
                 {
-                    for (I = 0; I < 3000; I++)
+                    for (I = 0; I < MapWidth; I++)
                     {
-                        if (GameMaps.Map1Layer1[I + K * 3000] == 2)
+                        if (GameMaps.Map1Layer1[I + K * MapWidth] == 2)
                         { //Main Trees
-                            // A larger NumOfGameInstructions makes main trees rarer. If it is 99
-                            // or more, none are placed.
-                            if (TheRandomness.Next(0, 100) > NumOfGameInstructions)
+                            if (TheRandomness.Next(0, 100) > 50)
                             {
 
                                 if (K < 1000)
                                 {
-                                    GameMaps.Map1Layer2[I + K * 3000] = 12;
+                                    GameMaps.Map1Layer2[I + K * MapWidth] = 12;
                                 }
                                 else
                                 {
                                     if (K < 1500)
                                     {
-                                        GameMaps.Map1Layer2[I + K * 3000] = 13;
+                                        GameMaps.Map1Layer2[I + K * MapWidth] = 13;
 
                                     }
                                     else if (K < 2000)
                                     {
-                                        GameMaps.Map1Layer2[I + K * 3000] = 14;
+                                        GameMaps.Map1Layer2[I + K * MapWidth] = 14;
 
                                     }
                                     else
                                     {
                                         if (K < 2500)
                                         {
-                                            GameMaps.Map1Layer2[I + K * 3000] = 15;
+                                            GameMaps.Map1Layer2[I + K * MapWidth] = 15;
 
                                         }
                                         else
@@ -395,15 +392,15 @@ namespace MicroTale
                                             if (K < 2700)
                                             {
                                                 // Next(12, 15) gives 12, 13 or 14 only.
-                                                GameMaps.Map1Layer2[I + K * 3000] = (byte)TheRandomness.Next(12, 15);
+                                                GameMaps.Map1Layer2[I + K * MapWidth] = (byte)TheRandomness.Next(12, 15);
 
                                             }
                                             else
                                             {
                                                 // Rows 2700 to 2900 match no branch and get no tree.
-                                                if (K < 3000 && K > 2900)
+                                                if (K < MapHeight && K > 2900)
                                                 {
-                                                    GameMaps.Map1Layer2[I + K * 3000] = 16;
+                                                    GameMaps.Map1Layer2[I + K * MapWidth] = 16;
 
                                                 }
                                             }
@@ -418,13 +415,13 @@ namespace MicroTale
 
                 // Branches grow from about 25% of the tiles whose layer-2 value is 1, 8 or 10.
                 // These are the surface values that remain after banding.
-                for (K = 0; K < 3000; K++)
+                for (K = 0; K < MapHeight; K++)
                 {
-                    for (I = 0; I < 3000; I++)
+                    for (I = 0; I < MapWidth; I++)
                     {
                         if (TheRandomness.Next(0, 100) > 75)
                         {
-                            if (GameMaps.Map1Layer2[I + K * 3000] == 1 || GameMaps.Map1Layer2[I + K * 3000] == 8 || GameMaps.Map1Layer2[I + K * 3000] == 10)
+                            if (GameMaps.Map1Layer2[I + K * MapWidth] == 1 || GameMaps.Map1Layer2[I + K * MapWidth] == 8 || GameMaps.Map1Layer2[I + K * MapWidth] == 10)
                             {//Branches
                                 // J is the trunk height, from 1 to 13. L1 is the canopy
                                 // half-width, 1 or 2. L2 is the canopy height, 2 * L1 + 1, so 3 or
@@ -447,11 +444,11 @@ namespace MicroTale
 
                                 // The base goes on the tile directly above. Without an empty base
                                 // tile, the whole tree is skipped.
-                                if (!TileFailsafe(I + (K - 1) * 3000, 22))
+                                if (!TileFailsafe(I + (K - 1) * MapWidth, 22))
                                 {
-                                    if (GameMaps.Map1Layer1[I + (K - 1) * 3000] == 0 && GameMaps.Map1Layer2[I + (K - 1) * 3000] == 0)
+                                    if (GameMaps.Map1Layer1[I + (K - 1) * MapWidth] == 0 && GameMaps.Map1Layer2[I + (K - 1) * MapWidth] == 0)
                                     {
-                                        GameMaps.Map1Layer1[I + (K - 1) * 3000] = 10;
+                                        GameMaps.Map1Layer1[I + (K - 1) * MapWidth] = 10;
 
                                         TreeFinished = true;
                                     }
@@ -463,15 +460,15 @@ namespace MicroTale
                                     for (TempVar = 0; TempVar < J; TempVar++)
                                     {
 
-                                        if (!TileFailsafe(I + (K - 1 - TempVar) * 3000, 22))
+                                        if (!TileFailsafe(I + (K - 1 - TempVar) * MapWidth, 22))
                                         {
-                                            if (GameMaps.Map1Layer1[I + (K - 1 - TempVar) * 3000] == 0 && GameMaps.Map1Layer2[I + (K - 1 - TempVar) * 3000] == 0)
+                                            if (GameMaps.Map1Layer1[I + (K - 1 - TempVar) * MapWidth] == 0 && GameMaps.Map1Layer2[I + (K - 1 - TempVar) * MapWidth] == 0)
                                             {
-                                                GameMaps.Map1Layer1[I + (K - 1 - TempVar) * 3000] = 11;
+                                                GameMaps.Map1Layer1[I + (K - 1 - TempVar) * MapWidth] = 11;
                                             }
-                                            else if (GameMaps.Map1Layer1[I + (K - 1 - TempVar) * 3000] == 5 && GameMaps.Map1Layer2[I + (K - 1 - TempVar) * 3000] == 0)
+                                            else if (GameMaps.Map1Layer1[I + (K - 1 - TempVar) * MapWidth] == 5 && GameMaps.Map1Layer2[I + (K - 1 - TempVar) * MapWidth] == 0)
                                             {
-                                                GameMaps.Map1Layer1[I + (K - 1 - TempVar) * 3000] = 11;
+                                                GameMaps.Map1Layer1[I + (K - 1 - TempVar) * MapWidth] = 11;
                                             }
                                         }
                                     }
@@ -483,19 +480,19 @@ namespace MicroTale
                                     {
                                         for (L4 = I - L1; L4 < I + L1 + 1; L4++)
                                         {
-                                            if (!TileFailsafe(L4 + L3 * 3000, 22))
+                                            if (!TileFailsafe(L4 + L3 * MapWidth, 22))
                                             {
-                                                if ((GameMaps.Map1Layer1[L4 + L3 * 3000] == 0 && GameMaps.Map1Layer2[L4 + L3 * 3000] == 0) ||
-                                                    (GameMaps.Map1Layer1[L4 + L3 * 3000] == 11 && GameMaps.Map1Layer2[L4 + L3 * 3000] == 0))
+                                                if ((GameMaps.Map1Layer1[L4 + L3 * MapWidth] == 0 && GameMaps.Map1Layer2[L4 + L3 * MapWidth] == 0) ||
+                                                    (GameMaps.Map1Layer1[L4 + L3 * MapWidth] == 11 && GameMaps.Map1Layer2[L4 + L3 * MapWidth] == 0))
                                                 {
                                                     if (TreeType == 0)
                                                     {
-                                                        GameMaps.Map1Layer1[L4 + L3 * 3000] = 12;
+                                                        GameMaps.Map1Layer1[L4 + L3 * MapWidth] = 12;
 
                                                     }
                                                     else
                                                     {
-                                                        GameMaps.Map1Layer1[L4 + L3 * 3000] = 13;
+                                                        GameMaps.Map1Layer1[L4 + L3 * MapWidth] = 13;
                                                     }
                                                 }
                                             }
@@ -509,21 +506,21 @@ namespace MicroTale
 
                     }
                 }
-                // Time is reused here to hold the player's tile index, which is rebuilt from the
+                // TileCursor is reused here to hold the player's tile index, which is rebuilt from the
                 // pixel position.
-                Time = (int)GameObjects[PlayerObjectNumber].Position.X / TileSize + (int)GameObjects[PlayerObjectNumber].Position.Y / TileSize * 3000;
-                GameMaps.Map1Layer1[Time + 5] = 0;
+                TileCursor = (int)GameObjects[PlayerObjectNumber].Position.X / TileSize + (int)GameObjects[PlayerObjectNumber].Position.Y / TileSize * MapWidth;
+                GameMaps.Map1Layer1[TileCursor + 5] = 0;
                 // The three tiles 5 to 7 columns right of the player are cleared, then given
                 // layer-2 value 99. This is the same value used for the portal row of the hall
                 // below.
-                GameMaps.Map1Layer2[Time + 5] = 99;
-                GameMaps.Map1Layer3[Time + 5] = 0;
-                GameMaps.Map1Layer1[Time + 6] = 0;
-                GameMaps.Map1Layer2[Time + 6] = 99;
-                GameMaps.Map1Layer3[Time + 6] = 0;
-                GameMaps.Map1Layer1[Time + 7] = 0;
-                GameMaps.Map1Layer2[Time + 7] = 99;
-                GameMaps.Map1Layer3[Time + 7] = 0;
+                GameMaps.Map1Layer2[TileCursor + 5] = 99;
+                GameMaps.Map1Layer3[TileCursor + 5] = 0;
+                GameMaps.Map1Layer1[TileCursor + 6] = 0;
+                GameMaps.Map1Layer2[TileCursor + 6] = 99;
+                GameMaps.Map1Layer3[TileCursor + 6] = 0;
+                GameMaps.Map1Layer1[TileCursor + 7] = 0;
+                GameMaps.Map1Layer2[TileCursor + 7] = 99;
+                GameMaps.Map1Layer3[TileCursor + 7] = 0;
 
                 //Fairly Normal Wizard Man (intro)
                 GameObjects[0].Created = true;
@@ -541,12 +538,11 @@ namespace MicroTale
                 GameObjects[0].LegsStyle = 0;
                 GameObjects[0].CoreStyle = 6;
                 GameObjects[0].ArmorStyle = 0;
-                // This is integer division, so Direction is 0 unless NumOfGameInstructions is 98
-                // or less.
-                GameObjects[0].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                GameObjects[0].Position.X = (((Time + 6) % 3000)) * TileSize;
-                // Subtracting 3000 places the wizard one row above tile Time + 6.
-                GameObjects[0].Position.Y = (((Time + 6 - 3000)) / 3000) * TileSize;
+                // This is integer division, so Direction is 0 or 1.
+                GameObjects[0].Direction = TheRandomness.Next(0, 99) / 50;
+                GameObjects[0].Position.X = ((TileCursor + 6) % MapWidth) * TileSize;
+                // Subtracting MapWidth places the wizard one row above tile TileCursor + 6.
+                GameObjects[0].Position.Y = ((TileCursor + 6 - MapWidth) / MapWidth) * TileSize;
                 GameObjects[0].PreviousPosition = GameObjects[0].Position;
                 GameObjects[0].Speed = 2f;
                 GameObjects[0].VerticalSpeed = 0;
@@ -554,78 +550,78 @@ namespace MicroTale
 
                 //Basic Undead King
                 J = TheRandomness.Next(1950000, 2700000);
-                J = J + TheRandomness.Next(WaterLevel, 2500);
-                for (K = J / 3000; K < (J / 3000) + 20; K++)
+                J = J + TheRandomness.Next(500, 2500);
+                for (K = J / MapWidth; K < (J / MapWidth) + 20; K++)
                 {
-                    for (I = J % 3000; I < (J % 3000) + NumOfGameInstructions; I++)
+                    for (I = J % MapWidth; I < (J % MapWidth) + 50; I++)
                     { // Room
                         //clear
-                        GameMaps.Map1Layer1[I + K * 3000] = 0;
+                        GameMaps.Map1Layer1[I + K * MapWidth] = 0;
                         // The whole room is cleared on all three layers before any features are
                         // placed, so it becomes a hollow in the rock.
-                        GameMaps.Map1Layer2[I + K * 3000] = 0;
-                        GameMaps.Map1Layer3[I + K * 3000] = 0;
+                        GameMaps.Map1Layer2[I + K * MapWidth] = 0;
+                        GameMaps.Map1Layer3[I + K * MapWidth] = 0;
                         // Every 8th row and column in the lower half (more than 10 rows down) gets
                         // a tile of value 18. The colour is 19 or 14 depending on the same draw
                         // used for the tree threshold.
                         if (K % 8 == 0 && I % 8 == 0)
                         {
                             L1 = TheRandomness.Next(0, 100);
-                            if (L1 > NumOfGameInstructions && K > (J / 3000) + 10)
+                            if (L1 > 50 && K > (J / MapWidth) + 10)
                             {
-                                GameMaps.Map1Layer2[I + K * 3000] = 18;
-                                GameMaps.Map1Layer2Colors[I + K * 3000] = 19;
+                                GameMaps.Map1Layer2[I + K * MapWidth] = 18;
+                                GameMaps.Map1Layer2Colors[I + K * MapWidth] = 19;
 
                             }
-                            if (L1 <= NumOfGameInstructions && K > (J / 3000) + 10)
+                            if (L1 <= 50 && K > (J / MapWidth) + 10)
                             {
-                                GameMaps.Map1Layer2[I + K * 3000] = 18;
-                                GameMaps.Map1Layer2Colors[I + K * 3000] = 14;
+                                GameMaps.Map1Layer2[I + K * MapWidth] = 18;
+                                GameMaps.Map1Layer2Colors[I + K * MapWidth] = 14;
 
                             }
                         }
 
-                        if (I == (J % 3000) + 25 && K < (J / 3000) + 17 && K > (J / 3000) + 10)
+                        if (I == (J % MapWidth) + 25 && K < (J / MapWidth) + 17 && K > (J / MapWidth) + 10)
                         { //FLOOR
-                            GameMaps.Map1Layer2[I + K * 3000] = 21;
-                            GameMaps.Map1Layer2Colors[I + K * 3000] = 19;
+                            GameMaps.Map1Layer2[I + K * MapWidth] = 21;
+                            GameMaps.Map1Layer2Colors[I + K * MapWidth] = 19;
 
                         }
-                        if (I == (J % 3000) + 35 && K < (J / 3000) + 17 && K > (J / 3000) + 10)
+                        if (I == (J % MapWidth) + 35 && K < (J / MapWidth) + 17 && K > (J / MapWidth) + 10)
                         { //FLOOR
-                            GameMaps.Map1Layer2[I + K * 3000] = 21;
-                            GameMaps.Map1Layer2Colors[I + K * 3000] = 19;
+                            GameMaps.Map1Layer2[I + K * MapWidth] = 21;
+                            GameMaps.Map1Layer2Colors[I + K * MapWidth] = 19;
 
                         }
                         // The block from columns +25 to +35 and rows +11 to +17 is filled on layer
                         // 1. Its top row and side columns also get layer-2 value 21.
-                        if (I >= (J % 3000) + 25 && I <= (J % 3000) + 35 && K <= (J / 3000) + 17 && K > (J / 3000) + 10)
+                        if (I >= (J % MapWidth) + 25 && I <= (J % MapWidth) + 35 && K <= (J / MapWidth) + 17 && K > (J / MapWidth) + 10)
                         { //Wall
-                            GameMaps.Map1Layer1[I + K * 3000] = 14;
-                            if (K == (J / 3000) + 11)
+                            GameMaps.Map1Layer1[I + K * MapWidth] = 14;
+                            if (K == (J / MapWidth) + 11)
                             {
-                                GameMaps.Map1Layer2[I + K * 3000] = 21;
-                                GameMaps.Map1Layer2Colors[I + K * 3000] = 19;
+                                GameMaps.Map1Layer2[I + K * MapWidth] = 21;
+                                GameMaps.Map1Layer2Colors[I + K * MapWidth] = 19;
 
                             }
                         }
-                        if (I == (J % 3000) + 1 && K == (J / 3000) + 17)
+                        if (I == (J % MapWidth) + 1 && K == (J / MapWidth) + 17)
                         { //Beam
-                            GameMaps.Map1Layer2[I + K * 3000] = 19;
+                            GameMaps.Map1Layer2[I + K * MapWidth] = 19;
                         }
-                        if (I == (J % 3000) + 48 && K == (J / 3000) + 17)
+                        if (I == (J % MapWidth) + 48 && K == (J / MapWidth) + 17)
                         { //Beam
-                            GameMaps.Map1Layer2[I + K * 3000] = 19;
+                            GameMaps.Map1Layer2[I + K * MapWidth] = 19;
                         }
                         // The last two rows span the full room width: a row of value 20, then a
                         // row of value 99 below it.
-                        if (K == (J / 3000) + 18)
+                        if (K == (J / MapWidth) + 18)
                         {//White Beam
-                            GameMaps.Map1Layer2[I + K * 3000] = 20;
+                            GameMaps.Map1Layer2[I + K * MapWidth] = 20;
                         }
-                        if (K == (J / 3000) + 19)
+                        if (K == (J / MapWidth) + 19)
                         {//Portal
-                            GameMaps.Map1Layer2[I + K * 3000] = 99;
+                            GameMaps.Map1Layer2[I + K * MapWidth] = 99;
                         }
                     }
                 }
@@ -645,11 +641,11 @@ namespace MicroTale
                 GameObjects[1].LegsStyle = 0;
                 GameObjects[1].CoreStyle = 12;
                 GameObjects[1].ArmorStyle = 0;
-                GameObjects[1].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                // The NPCs stand at column offsets 6, 13 and NumOfColors from the hall origin, one
+                GameObjects[1].Direction = TheRandomness.Next(0, 99) / 50;
+                // The NPCs stand at column offsets 6, 13 and 23 from the hall origin, one
                 // row above row J / 3000.
-                GameObjects[1].Position.X = (((J + 6) % 3000)) * TileSize;
-                GameObjects[1].Position.Y = (((J + 6 - 3000)) / 3000) * TileSize;
+                GameObjects[1].Position.X = ((J + 6) % MapWidth) * TileSize;
+                GameObjects[1].Position.Y = ((J + 6 - MapWidth) / MapWidth) * TileSize;
                 GameObjects[1].PreviousPosition = GameObjects[1].Position;
                 GameObjects[1].Speed = 2f;
                 GameObjects[1].VerticalSpeed = 0;
@@ -671,9 +667,9 @@ namespace MicroTale
                 GameObjects[2].LegsStyle = 0;
                 GameObjects[2].CoreStyle = 12;
                 GameObjects[2].ArmorStyle = 0;
-                GameObjects[2].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                GameObjects[2].Position.X = (((J + 13) % 3000)) * TileSize;
-                GameObjects[2].Position.Y = (((J + 13 - 3000)) / 3000) * TileSize;
+                GameObjects[2].Direction = TheRandomness.Next(0, 99) / 50;
+                GameObjects[2].Position.X = ((J + 13) % MapWidth) * TileSize;
+                GameObjects[2].Position.Y = ((J + 13 - MapWidth) / MapWidth) * TileSize;
                 GameObjects[2].PreviousPosition = GameObjects[2].Position;
                 GameObjects[2].Speed = 2f;
                 GameObjects[2].VerticalSpeed = 0;
@@ -695,9 +691,9 @@ namespace MicroTale
                 GameObjects[3].LegsStyle = 0;
                 GameObjects[3].CoreStyle = 12;
                 GameObjects[3].ArmorStyle = 0;
-                GameObjects[3].Direction = TheRandomness.Next(0, 99) / NumOfGameInstructions;
-                GameObjects[3].Position.X = (((J + NumOfColors) % 3000)) * TileSize;
-                GameObjects[3].Position.Y = (((J + NumOfColors - 3000)) / 3000) * TileSize;
+                GameObjects[3].Direction = TheRandomness.Next(0, 99) / 50;
+                GameObjects[3].Position.X = ((J + 23) % MapWidth) * TileSize;
+                GameObjects[3].Position.Y = ((J + 23 - MapWidth) / MapWidth) * TileSize;
                 GameObjects[3].PreviousPosition = GameObjects[3].Position;
                 GameObjects[3].Speed = 2f;
                 GameObjects[3].VerticalSpeed = 0;
@@ -705,7 +701,7 @@ namespace MicroTale
 
                 //Monster - Wickedness
                 GameObjects[101].Monster = true;
-                GameObjects[101].Money = NumOfGameObjects * 25;
+                GameObjects[101].Money = 50000;
                 GameObjects[101].Power = 7000;
 
                 GameObjects[101].Name = "Wickedness";
@@ -722,7 +718,7 @@ namespace MicroTale
                 GameObjects[101].Position.X = GameObjects[PlayerObjectNumber].Position.X + TheRandomness.Next(-800, 800);
                 GameObjects[101].Position.Y = 47360;
                 GameObjects[101].Created = true;
-                GameObjects[101].HairStyle = NumOfGameInstructions;
+                GameObjects[101].HairStyle = 50;
                 GameObjects[101].CoreStyle = 5;
                 GameObjects[101].Type = 31;
                 GameObjects[101].XBounds = 256;
@@ -787,12 +783,12 @@ namespace MicroTale
                 {
                     // Swatches are laid out in columns of 10, spaced 45 pixels apart. For example,
                     // I = 23 is drawn in column 2, row 3. A hovered swatch is shifted up-left by 4
-                    // pixels and drawn at NumOfBackingTypes size, at full opacity.
-                    spriteBatch.Draw(ColorTextures[I], new Rectangle((int)Position.X - 4 + (I / 10) * 45, (int)Position.Y - 4 + (I % 10) * 45, NumOfBackingTypes, NumOfBackingTypes), Color.White);
+                    // pixels and drawn at 40 pixels square, at full opacity.
+                    spriteBatch.Draw(ColorTextures[I], new Rectangle((int)Position.X - 4 + (I / 10) * 45, (int)Position.Y - 4 + (I % 10) * 45, 40, 40), Color.White);
                 }
                 else
                 {
-                    spriteBatch.Draw(ColorTextures[I], new Rectangle((int)Position.X + (I / 10) * 45, (int)Position.Y + (I % 10) * 45, TileSize, TileSize), Color.White * 0.5f);
+                    spriteBatch.Draw(ColorTextures[I], new Rectangle((int)Position.X + (I / 10) * 45, (int)Position.Y + (I % 10) * 45, 32, 32), Color.White * 0.5f);
                 }
 
             }
@@ -806,7 +802,7 @@ namespace MicroTale
         * out of bounds</param>
         * <param name="Most">Greatest number before a point is determined
         * out of bounds</param>*/
-        bool TileFailsafe(int X, int Y, int Least = 0, int Most = 8999999)
+        bool TileFailsafe(int X, int Y, int Least = 0, int Most = MapWidth * MapHeight - 1)
         {
             // Returns true when the value is out of range. Both arguments are checked against the
             // same Least and Most bounds.

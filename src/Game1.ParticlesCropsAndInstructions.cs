@@ -86,30 +86,28 @@ namespace MicroTale
                 // The cursor survives between calls. A full sweep of the 9,000,000 tiles takes
                 // 4500 calls.
                 CropCheckIndex++;
-                // The wrap at 8999999 matches a 3000 by 3000 tile map. That is the same width of
-                // 3000 used below to turn the index back into a position.
-                if (CropCheckIndex > 8999999) CropCheckIndex = 0;
+                if (CropCheckIndex > MapWidth * MapHeight - 1) CropCheckIndex = 0;
 
                 // A layer 1 crop tile earns a quarter of its Value each time the sweep passes it.
                 // Income therefore depends on how many crops exist, not on how fast frames run.
-                if (GameTiles[(int)GameMaps.Map1Layer1[CropCheckIndex]].Crop)
+                if (GameTiles[GameMaps.Map1Layer1[CropCheckIndex]].Crop)
                     GameObjects[PlayerObjectNumber].Money +=
-                        GameTiles[(int)GameMaps.Map1Layer1[CropCheckIndex]].Value / 4;
+                        GameTiles[GameMaps.Map1Layer1[CropCheckIndex]].Value / 4;
 
                 // Crops on layer 2 are looked up in GameTilesMain, not GameTiles. The two layers
                 // use separate tile tables.
-                if (GameTilesMain[(int)GameMaps.Map1Layer2[CropCheckIndex]].Crop)
+                if (GameTilesMain[GameMaps.Map1Layer2[CropCheckIndex]].Crop)
                     GameObjects[PlayerObjectNumber].Money +=
-                        GameTilesMain[(int)GameMaps.Map1Layer2[CropCheckIndex]].Value / 4;
+                        GameTilesMain[GameMaps.Map1Layer2[CropCheckIndex]].Value / 4;
 
                 // Power income comes only from layer 1 tiles with a positive Power value.
-                if (GameTiles[(int)GameMaps.Map1Layer1[CropCheckIndex]].Power > 0)
+                if (GameTiles[GameMaps.Map1Layer1[CropCheckIndex]].Power > 0)
                     GameObjects[PlayerObjectNumber].Power +=
-                        GameTiles[(int)GameMaps.Map1Layer1[CropCheckIndex]].Power;
+                        GameTiles[GameMaps.Map1Layer1[CropCheckIndex]].Power;
 
                 // A layer 2 tile of type 11 is used up as soon as the sweep reaches it. The tile
                 // is destroyed before the free object slot is searched for.
-                if (GameTilesMain[(int)GameMaps.Map1Layer2[CropCheckIndex]].Type == 11)
+                if (GameTilesMain[GameMaps.Map1Layer2[CropCheckIndex]].Type == 11)
                 {
                     // The tile is removed even when no citizen can be made. If all 2000 object
                     // slots are in use, the post is gone and no citizen appears.
@@ -117,7 +115,7 @@ namespace MicroTale
 
                     // Takes the first object slot not yet created. The break below makes sure one
                     // post yields at most one citizen.
-                    for (int i2 = 0; i2 < 2000; i2++)
+                    for (int i2 = 0; i2 < NumOfGameObjects; i2++)
                     {
                         if (GameObjects[i2].Created == false)
                         {
@@ -148,8 +146,8 @@ namespace MicroTale
                             if (GameObjects[i2].Type == 53)
                                 GameObjects[i2].Teknika = randNum.Next(0, 5);
 
-                            GameObjects[i2].XBounds = 32;
-                            GameObjects[i2].YBounds = 32;
+                            GameObjects[i2].XBounds = TileSize;
+                            GameObjects[i2].YBounds = TileSize;
 
                             GameObjects[i2].Life = 10;
                             GameObjects[i2].MaxLife = 10;
@@ -183,8 +181,8 @@ namespace MicroTale
                             // Converts the tile index back to pixels on the 3000-wide map at 32
                             // pixels per tile. For example, index 6005 gives column 5 and row 2,
                             // so the position is (160, 64).
-                            GameObjects[i2].Position.X = (CropCheckIndex % 3000) * 32;
-                            GameObjects[i2].Position.Y = (CropCheckIndex / 3000) * 32;
+                            GameObjects[i2].Position.X = (CropCheckIndex % MapWidth) * TileSize;
+                            GameObjects[i2].Position.Y = (CropCheckIndex / MapWidth) * TileSize;
                             // PreviousPosition is set equal to Position so the first movement step
                             // does not see a jump from the origin.
                             GameObjects[i2].PreviousPosition = GameObjects[i2].Position;
@@ -516,7 +514,7 @@ namespace MicroTale
         /// </summary>
         private void SetAttackToFalse()
         {
-            for (int i = 0; i < 2000; i++)
+            for (int i = 0; i < NumOfGameObjects; i++)
             {
                 if (GameObjects[i].RechargeTimer > 0) GameObjects[i].RechargeTimer--;
             }

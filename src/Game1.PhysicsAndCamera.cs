@@ -22,7 +22,7 @@ namespace MicroTale
                 {
                     // Arming repeats every frame while the button is held, and the sound plays
                     // each time.
-                    if ((CurrentMouseState.X > ScreenWidth - 170 + TeknikaCount % 4 * NumOfBackingTypes) && (CurrentMouseState.X < ScreenWidth - 170 + (TeknikaCount % 4) * NumOfBackingTypes + TileSize) && (CurrentMouseState.Y > ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * NumOfBackingTypes) && (CurrentMouseState.Y < ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * NumOfBackingTypes + TileSize))
+                    if ((CurrentMouseState.X > ScreenWidth - 170 + TeknikaCount % 4 * 40) && (CurrentMouseState.X < ScreenWidth - 170 + (TeknikaCount % 4) * 40 + TileSize) && (CurrentMouseState.Y > ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * 40) && (CurrentMouseState.Y < ScreenHeight - GameBattleInfoPosition + 200 + (TeknikaCount / 4) * 40 + TileSize))
                         if (CurrentMouseState.LeftButton == ButtonState.Pressed)
                         {
                             GameObjects[PlayerObjectNumber].ArmedTeknika = TeknikaCount;
@@ -70,7 +70,7 @@ namespace MicroTale
                     // centre on each axis. This is a square, not a circle.
                     if ((GameObjects[PlayerObjectNumber].Position.X > GameObjects[GameEnemyTarget].Position.X + GameObjects[GameEnemyTarget].XBounds / 2 - 250) && (GameObjects[PlayerObjectNumber].Position.X < GameObjects[GameEnemyTarget].Position.X + GameObjects[GameEnemyTarget].XBounds / 2 + 250) && (GameObjects[PlayerObjectNumber].Position.Y > GameObjects[GameEnemyTarget].Position.Y + GameObjects[GameEnemyTarget].YBounds / 2 - 250) && (GameObjects[PlayerObjectNumber].Position.Y < GameObjects[GameEnemyTarget].Position.Y + GameObjects[GameEnemyTarget].YBounds / 2 + 250))
                     {
-                        for (int LookCount = 0; LookCount < WaterLevel; LookCount++)
+                        for (int LookCount = 0; LookCount < 500; LookCount++)
                         {
                             if (Projectiles[LookCount].Active == false)
                             {
@@ -80,8 +80,8 @@ namespace MicroTale
                                 Projectiles[LookCount].Strength = GameObjects[PlayerObjectNumber].Attack;
                                 Projectiles[LookCount].PColor = Color.White;
 
-                                Projectiles[LookCount].X = GameObjects[PlayerObjectNumber].Position.X + TerminalVelocity;
-                                Projectiles[LookCount].Y = GameObjects[PlayerObjectNumber].Position.Y + TerminalVelocity;
+                                Projectiles[LookCount].X = GameObjects[PlayerObjectNumber].Position.X + 16;
+                                Projectiles[LookCount].Y = GameObjects[PlayerObjectNumber].Position.Y + 16;
 
                                 // Dividing by 25 makes the projectile reach the target's centre
                                 // after 25 steps. For example, a gap of 500 gives 20 per step.
@@ -184,7 +184,7 @@ namespace MicroTale
 
         void RunClouds()
         {
-            for (int Counter = 0; Counter < NumOfGameInstructions; Counter++)
+            for (int Counter = 0; Counter < 50; Counter++)
             {
                 if (GameMaps.BGItemTiles[Counter].Active == true)
                 {
@@ -200,7 +200,7 @@ namespace MicroTale
                 // cloud is spawned per success.
                 if (randNum.Next(0, 1000) > 995)
                 {
-                    for (int Counter = 0; Counter < NumOfGameInstructions; Counter++)
+                    for (int Counter = 0; Counter < 50; Counter++)
                     {
                         if (GameMaps.BGItemTiles[Counter].Active == false)
                         {
@@ -211,7 +211,7 @@ namespace MicroTale
                             // Clouds use coordinates scaled by 4 relative to the camera. They
                             // start off-screen on the left and drift right, or start on the right
                             // with the speed negated.
-                            if (randNum.Next(0, 100) < NumOfGameInstructions)
+                            if (randNum.Next(0, 100) < 50)
                                 GameMaps.BGItemTiles[Counter].Position.X = GameCamera.X * 4 - 4000;
                             else
                             {
@@ -219,8 +219,8 @@ namespace MicroTale
                                 GameMaps.BGItemTiles[Counter].Speed = -GameMaps.BGItemTiles[Counter].Speed;
                             }
 
-                            GameMaps.BGItemTiles[Counter].Position.Y = GameCamera.Y * 4 + randNum.Next(-2000, ScreenHeight * 4 + NumOfGameObjects);
-                            if (randNum.Next(0, 100) < NumOfGameInstructions)
+                            GameMaps.BGItemTiles[Counter].Position.Y = GameCamera.Y * 4 + randNum.Next(-2000, ScreenHeight * 4 + 2000);
+                            if (randNum.Next(0, 100) < 50)
                                 GameMaps.BGItemTiles[Counter].ArtNumber = 2;
                             else
                                 GameMaps.BGItemTiles[Counter].ArtNumber = 3;
@@ -242,7 +242,7 @@ namespace MicroTale
 
             // At Y / TileSize of 2500 or more, the fall is halved. A speed of 9 moves 4
             // pixels there, because the integer division truncates.
-            if (Object.Position.Y / (float)TileSize - 2500 >= 0)
+            if (Object.Position.Y / TileSize - 2500 >= 0)
             {
                 return new Vector2(Object.Position.X, Object.Position.Y + (int)Object.VerticalSpeed / 2);
             }
@@ -262,15 +262,15 @@ namespace MicroTale
             ReturnVector.X = Object.Position.X;
             ReturnVector.Y = Object.Position.Y;
 
-            // Clamping comes first so that every probe index below stays inside the 3000-wide map.
-            if (ReturnVector.X + 32 > TileSize * 3000 - 33)
+            // Clamping comes first so that every probe index below stays inside the map.
+            if (ReturnVector.X + 32 > TileSize * MapWidth - 33)
             {
-                ReturnVector.X = TileSize * 3000 - 64;
+                ReturnVector.X = TileSize * MapWidth - 64;
             }
             else if (ReturnVector.X < 0) ReturnVector.X = 0;
-            if (ReturnVector.Y + 32 > TileSize * 3000 - 33)
+            if (ReturnVector.Y + 32 > TileSize * MapHeight - 33)
             {
-                ReturnVector.Y = TileSize * 3000 - 64;
+                ReturnVector.Y = TileSize * MapHeight - 64;
             }
             else if (ReturnVector.Y < 0) ReturnVector.Y = 0;
 
@@ -292,10 +292,10 @@ namespace MicroTale
             NewY = (int)Object.PreviousPosition.Y + 31;
             // The map is a flat array 3000 tiles wide, indexed as column + row * 3000. If
             // TileSize were 32, the point (100, 95) would give 3 + 2 * 3000 = 6003.
-            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
             // OldSpot uses the previous X but the current row. A difference of exactly 1 therefore
             // means this frame's movement crossed one tile boundary sideways.
-            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * MapWidth;
 
             // A layer-2 tile only blocks while its door state is 0.
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
@@ -304,12 +304,12 @@ namespace MicroTale
                 // object came from.
                 if (OldSpot - CheckSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * TileSize;
+                    ReturnVector.X = (OldSpot % MapWidth) * TileSize;
                 }
                 OldX = (int)ReturnVector.X;
                 // The tile is re-sampled at the corrected X. A sideways wall alone then does not
                 // also trigger a landing.
-                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
 
                 // Only a downward move can land on the tile.
                 if (Object.Position.Y > Object.PreviousPosition.Y)
@@ -318,7 +318,7 @@ namespace MicroTale
                     {
                         // (CheckSpot - 3000) / 3000 is the row above the hit tile. Scaling it puts
                         // the box's top there, so its bottom rests on the tile.
-                        ReturnVector.Y = ((CheckSpot - 3000) / 3000) * TileSize;
+                        ReturnVector.Y = ((CheckSpot - MapWidth) / MapWidth) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -328,8 +328,8 @@ namespace MicroTale
             OldY = (int)Object.Position.Y + 31;
             NewX = (int)Object.PreviousPosition.X + 31;
             NewY = (int)Object.PreviousPosition.Y + 31;
-            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
-            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * MapWidth;
 
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
             {
@@ -337,16 +337,16 @@ namespace MicroTale
                 // CheckSpot one greater than OldSpot.
                 if (CheckSpot - OldSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * TileSize;
+                    ReturnVector.X = (OldSpot % MapWidth) * TileSize;
                 }
                 OldX = (int)ReturnVector.X + 31;
-                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
 
                 if (Object.Position.Y > Object.PreviousPosition.Y)
                 {
                     if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
                     {
-                        ReturnVector.Y = ((CheckSpot - 3000) / 3000) * TileSize;
+                        ReturnVector.Y = ((CheckSpot - MapWidth) / MapWidth) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -356,17 +356,17 @@ namespace MicroTale
             OldY = (int)Object.Position.Y;
             NewX = (int)Object.PreviousPosition.X;
             NewY = (int)Object.PreviousPosition.Y;
-            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
-            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * MapWidth;
 
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
             {
                 if (OldSpot - CheckSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * TileSize;
+                    ReturnVector.X = (OldSpot % MapWidth) * TileSize;
                 }
                 OldX = (int)ReturnVector.X;
-                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
 
                 // The top probes only stop upward movement. Y is placed on the row below the hit
                 // tile, against the ceiling.
@@ -374,7 +374,7 @@ namespace MicroTale
                 {
                     if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
                     {
-                        ReturnVector.Y = ((CheckSpot + 3000) / 3000) * TileSize;
+                        ReturnVector.Y = ((CheckSpot + MapWidth) / MapWidth) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -384,23 +384,23 @@ namespace MicroTale
             OldY = (int)Object.Position.Y;
             NewX = (int)Object.PreviousPosition.X + 31;
             NewY = (int)Object.PreviousPosition.Y;
-            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
-            OldSpot = NewX / TileSize + (OldY / TileSize) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
+            OldSpot = NewX / TileSize + (OldY / TileSize) * MapWidth;
 
             if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
             {
                 if (CheckSpot - OldSpot == 1)
                 {
-                    ReturnVector.X = (OldSpot % 3000) * TileSize;
+                    ReturnVector.X = (OldSpot % MapWidth) * TileSize;
                 }
                 OldX = (int)ReturnVector.X + 31;
-                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
 
                 if (Object.Position.Y < Object.PreviousPosition.Y)
                 {
                     if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || (GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid && GameMaps.Map1Layer2DoorStates[CheckSpot] == 0))
                     {
-                        ReturnVector.Y = ((CheckSpot + 3000) / 3000) * TileSize;
+                        ReturnVector.Y = ((CheckSpot + MapWidth) / MapWidth) * TileSize;
                         ReturnVector.Z = 0;
                     }
                 }
@@ -425,18 +425,18 @@ namespace MicroTale
 
             OldX = (int)Object.Position.X;
             OldY = (int)Object.Position.Y + 33;
-            CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+            CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
 
-            if (!TileFailsafe(CheckSpot, 22, 0, 9000000))
+            if (!TileFailsafe(CheckSpot, 22, 0, MapWidth * MapHeight))
             {
                 // Unlike the collision pass, door state is not consulted here, so any solid
                 // layer-2 tile counts.
                 if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid)
                 {
                     ReturnValue = true;
-                    if (!TileFailsafe(CheckSpot - 3000, 22, 0, 9000000))
+                    if (!TileFailsafe(CheckSpot - MapWidth, 22, 0, MapWidth * MapHeight))
                     {
-                        if (GameTiles[GameMaps.Map1Layer1[CheckSpot - 3000]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot - 3000]].Solid)
+                        if (GameTiles[GameMaps.Map1Layer1[CheckSpot - MapWidth]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot - MapWidth]].Solid)
                         {
                             FalseValue = true;
                         }
@@ -445,13 +445,13 @@ namespace MicroTale
 
                 OldX = (int)Object.Position.X + 31;
                 OldY = (int)Object.Position.Y + 33;
-                CheckSpot = OldX / TileSize + (OldY / TileSize) * 3000;
+                CheckSpot = OldX / TileSize + (OldY / TileSize) * MapWidth;
                 if (GameTiles[GameMaps.Map1Layer1[CheckSpot]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot]].Solid)
                 {
                     ReturnValue = true;
-                    if (!TileFailsafe(CheckSpot - 3000, 22, 0, 9000000))
+                    if (!TileFailsafe(CheckSpot - MapWidth, 22, 0, MapWidth * MapHeight))
                     {
-                        if (GameTiles[GameMaps.Map1Layer1[CheckSpot - 3000]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot - 3000]].Solid)
+                        if (GameTiles[GameMaps.Map1Layer1[CheckSpot - MapWidth]].Solid || GameTilesMain[GameMaps.Map1Layer2[CheckSpot - MapWidth]].Solid)
                         {
                             FalseValue = true;
                         }

@@ -23,12 +23,12 @@ namespace MicroTale
 
 			if (GameAirshipMode == false)
 			{
-				if (CurrentKeyboardState.IsKeyDown(Keys.W) != false)
+				if (CurrentKeyboardState.IsKeyDown(Keys.W))
 					GameObjects[PlayerObjectNumber].Speed = 4;
 				else
 					GameObjects[PlayerObjectNumber].Speed = 2; //Walk
 
-				if (CurrentKeyboardState.IsKeyDown(Keys.A) != false || CurrentKeyboardState.IsKeyDown(Keys.Left) != false)
+				if (CurrentKeyboardState.IsKeyDown(Keys.A) || CurrentKeyboardState.IsKeyDown(Keys.Left))
 				{
 					GameObjects[PlayerObjectNumber].Position.X -= GameObjects[PlayerObjectNumber].Speed;
 
@@ -38,7 +38,7 @@ namespace MicroTale
 					if (GameObjects[PlayerObjectNumber].AnimationTimer > 39)
 						GameObjects[PlayerObjectNumber].AnimationTimer = 0;
 				}
-				else if (CurrentKeyboardState.IsKeyDown(Keys.D) != false || CurrentKeyboardState.IsKeyDown(Keys.Right) != false)
+				else if (CurrentKeyboardState.IsKeyDown(Keys.D) || CurrentKeyboardState.IsKeyDown(Keys.Right))
 				{
 					GameObjects[PlayerObjectNumber].Position.X += GameObjects[PlayerObjectNumber].Speed;
 
@@ -54,21 +54,19 @@ namespace MicroTale
 					GameObjects[PlayerObjectNumber].AnimationTimer = 0;
 				}
 
-				if (CurrentKeyboardState.IsKeyDown(Keys.Space) != false)
+				if (CurrentKeyboardState.IsKeyDown(Keys.Space))
 				{
-					// Tile index into a map 3000 tiles wide: column plus row times 3000. Example:
-					// with TileSize 16, X+TerminalVelocity 160 and Y+TerminalVelocity 320
-					// give 10 + 20*3000 = 60010.
-					CheckPlayerCollision = ((int)(GameObjects[PlayerObjectNumber].Position.X + TerminalVelocity) / TileSize) + (((int)(GameObjects[PlayerObjectNumber].Position.Y + TerminalVelocity) / TileSize) * 3000);
+					// The tile under the player's centre: column plus row times the map width.
+					CheckPlayerCollision = ((int)(GameObjects[PlayerObjectNumber].Position.X + 16) / TileSize) + (((int)(GameObjects[PlayerObjectNumber].Position.Y + 16) / TileSize) * MapWidth);
 
 					// Only a zero tile here needs CheckJumpStatus to pass and plays the sound; any
 					// other tile sets the jump speed directly and silently.
 					if (GameMaps.Map1Layer3[CheckPlayerCollision] == 0)
 					{
-						if (CheckJumpStatus(GameObjects[PlayerObjectNumber]) != false)
+						if (CheckJumpStatus(GameObjects[PlayerObjectNumber]))
 						{
 							// Rows at or below 2500 get the stronger -8 jump instead of -4.5.
-							if (((float)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) - 2500) >= 0)
+							if (GameObjects[PlayerObjectNumber].Position.Y / TileSize - 2500 >= 0)
 							{
 								GameObjects[PlayerObjectNumber].VerticalSpeed = -8f;
 								SoundEffects[8].Play(SFXVolume, 0.0f, 0.0f);
@@ -82,7 +80,7 @@ namespace MicroTale
 					}
 					else
 					{
-						if (((float)(GameObjects[PlayerObjectNumber].Position.Y / TileSize) - 2500) >= 0)
+						if (GameObjects[PlayerObjectNumber].Position.Y / TileSize - 2500 >= 0)
 							GameObjects[PlayerObjectNumber].VerticalSpeed = -8f;
 						else
 							GameObjects[PlayerObjectNumber].VerticalSpeed = -4.5f; //Normal Jump
@@ -90,7 +88,7 @@ namespace MicroTale
 				}
 
 				// Compares with the previous frame so a held key toggles only once.
-				if (CurrentKeyboardState.IsKeyDown(Keys.Tab) != false && PreviousKeyboardState.IsKeyUp(Keys.Tab) != false)
+				if (CurrentKeyboardState.IsKeyDown(Keys.Tab) && PreviousKeyboardState.IsKeyUp(Keys.Tab))
 				{
 					if (GameBattleMode == false)
 						GameBattleMode = true;
@@ -102,7 +100,7 @@ namespace MicroTale
 					}
 				}
 
-				if (CurrentKeyboardState.IsKeyDown(Keys.LeftShift) != false && PreviousKeyboardState.IsKeyUp(Keys.LeftShift) != false)
+				if (CurrentKeyboardState.IsKeyDown(Keys.LeftShift) && PreviousKeyboardState.IsKeyUp(Keys.LeftShift))
 				{
 					if (GamePrefabBuildMode == false)
 						GamePrefabBuildMode = true;
@@ -132,7 +130,7 @@ namespace MicroTale
 				// Without gas or with no top speed the ship takes no steering input.
 				if (Airships[GameAirshipBoarded].Gas > 0 && AirshipMaxSpeed > 0)
 				{
-					if (CurrentKeyboardState.IsKeyDown(Keys.A) != false)
+					if (CurrentKeyboardState.IsKeyDown(Keys.A))
 					{
 						Airships[GameAirshipBoarded].HorizontalSpeed -= 0.09f;
 					}
@@ -149,7 +147,7 @@ namespace MicroTale
 						}
 					}
 
-					if (CurrentKeyboardState.IsKeyDown(Keys.D) != false)
+					if (CurrentKeyboardState.IsKeyDown(Keys.D))
 					{
 						Airships[GameAirshipBoarded].HorizontalSpeed += 0.09f;
 					}
@@ -163,7 +161,7 @@ namespace MicroTale
 								Airships[GameAirshipBoarded].HorizontalSpeed = 0;
 						}
 					}
-					if (CurrentKeyboardState.IsKeyDown(Keys.W) != false)
+					if (CurrentKeyboardState.IsKeyDown(Keys.W))
 					{
 						Airships[GameAirshipBoarded].VerticalSpeed -= 0.09f;
 					}
@@ -178,7 +176,7 @@ namespace MicroTale
 						}
 					}
 
-					if (CurrentKeyboardState.IsKeyDown(Keys.S) != false)
+					if (CurrentKeyboardState.IsKeyDown(Keys.S))
 					{
 						Airships[GameAirshipBoarded].VerticalSpeed += 0.09f;
 					}
@@ -217,9 +215,9 @@ namespace MicroTale
 				// Collision runs after the move so it sees the new position.
 				AirshipCollisionDetection(GameAirshipBoarded, RandomVariable);
 
-				if (Airships[GameAirshipBoarded].Active != false)
+				if (Airships[GameAirshipBoarded].Active)
 				{
-					if (CurrentKeyboardState.IsKeyDown(Keys.LeftShift) != false)
+					if (CurrentKeyboardState.IsKeyDown(Keys.LeftShift))
 					{
 						// Parking needs the ship fully stopped, which the snap to zero makes
 						// reachable.
@@ -228,13 +226,13 @@ namespace MicroTale
 							GameAirshipMode = false;
 
 							// The same column plus row times 3000 tile index as the jump check.
-							ParkAirship(GameAirshipBoarded, (int)Airships[GameAirshipBoarded].X / TileSize + (int)Airships[GameAirshipBoarded].Y / TileSize * 3000, RandomVariable, false);
+							ParkAirship(GameAirshipBoarded, (int)Airships[GameAirshipBoarded].X / TileSize + (int)Airships[GameAirshipBoarded].Y / TileSize * MapWidth, RandomVariable, false);
 						}
 					}
 				}
 			}
 
-			if (CurrentKeyboardState.IsKeyDown(Keys.LeftAlt) != false && PreviousKeyboardState.IsKeyUp(Keys.LeftAlt) != false)
+			if (CurrentKeyboardState.IsKeyDown(Keys.LeftAlt) && PreviousKeyboardState.IsKeyUp(Keys.LeftAlt))
 				MediaPlayer.Stop();
 		}
 	}

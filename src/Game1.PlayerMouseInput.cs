@@ -25,9 +25,9 @@ namespace MicroTale
             // + row * 3000.
             int MouseWorldX = GameCamera.X + CurrentMouseState.X;
             int MouseWorldY = GameCamera.Y + CurrentMouseState.Y;
-            if (TileFailsafe(MouseWorldX, MouseWorldY, 0, TileSize * 3000 - 1))
+            if (TileFailsafe(MouseWorldX, MouseWorldY, 0, TileSize * MapWidth - 1))
                 return;
-            int MouseTile = MouseWorldX / TileSize + MouseWorldY / TileSize * 3000;
+            int MouseTile = MouseWorldX / TileSize + MouseWorldY / TileSize * MapWidth;
             bool InRange = Math.Abs(MouseWorldX - (Player.Position.X + TileSize / 2)) < TileSize * 8 && Math.Abs(MouseWorldY - (Player.Position.Y + TileSize / 2)) < TileSize * 8;
 
             // Mining progress belongs to the tile under a held button and starts again elsewhere.
@@ -38,7 +38,7 @@ namespace MicroTale
             // an oil geyser refuels the ship.
             if (GameAirshipMode)
             {
-                if (RightClicked && GameTilesMain[GameMaps.Map1Layer2[MouseTile]].Type == NumOfGameInstructions)
+                if (RightClicked && GameTilesMain[GameMaps.Map1Layer2[MouseTile]].Type == 50)
                 {
                     Airships[GameAirshipBoarded].Gas = GetAirshipFuelCapacity(Airships[GameAirshipBoarded]);
                     SoundEffects[7].Play(SFXVolume, 0, 0);
@@ -52,8 +52,8 @@ namespace MicroTale
             {
                 GameAirshipBoarded = GameMaps.Map1Layer2AirshipReferences[MouseTile];
                 UnparkAirship(GameAirshipBoarded);
-                Airships[GameAirshipBoarded].XObjectPosition = MouseTile % 3000 * TileSize - Airships[GameAirshipBoarded].X;
-                Airships[GameAirshipBoarded].YObjectPosition = MouseTile / 3000 * TileSize - Airships[GameAirshipBoarded].Y;
+                Airships[GameAirshipBoarded].XObjectPosition = MouseTile % MapWidth * TileSize - Airships[GameAirshipBoarded].X;
+                Airships[GameAirshipBoarded].YObjectPosition = MouseTile / MapWidth * TileSize - Airships[GameAirshipBoarded].Y;
                 GameAirshipMode = true;
                 SoundEffects[7].Play(SFXVolume, 0, 0);
                 return;
@@ -73,13 +73,13 @@ namespace MicroTale
                 for (int i = 0; i < NumOfGameObjects; i++)
                 {
                     // Citizens are the created, non-monster objects of Type 50 and up.
-                    if (GameObjects[i].Created && !GameObjects[i].Monster && GameObjects[i].Type >= NumOfGameInstructions && MouseWorldX > GameObjects[i].Position.X && MouseWorldX < GameObjects[i].Position.X + GameObjects[i].XBounds && MouseWorldY > GameObjects[i].Position.Y && MouseWorldY < GameObjects[i].Position.Y + GameObjects[i].YBounds)
+                    if (GameObjects[i].Created && !GameObjects[i].Monster && GameObjects[i].Type >= 50 && MouseWorldX > GameObjects[i].Position.X && MouseWorldX < GameObjects[i].Position.X + GameObjects[i].XBounds && MouseWorldY > GameObjects[i].Position.Y && MouseWorldY < GameObjects[i].Position.Y + GameObjects[i].YBounds)
                     {
                         FindCitizenSpeak(i);
                         // Doctors heal and engineers restore Teknika, as their lines say.
-                        if (GameObjects[i].Type == NumOfGameInstructions + 2)
+                        if (GameObjects[i].Type == 52)
                             Player.Life = Player.MaxLife;
-                        if (GameObjects[i].Type == NumOfGameInstructions + 3)
+                        if (GameObjects[i].Type == 53)
                             Player.Teknika = Player.MaxTeknika;
                         GameMenuNumber = 5;
                         SoundEffects[7].Play(SFXVolume, 0, 0);
@@ -222,10 +222,10 @@ namespace MicroTale
             if (Player.Money < Tile.Cost || Player.Power < Tile.PowerNeeded || Player.Coal < Tile.Coal || Player.Steel < Tile.Steel || Player.PureGel < Tile.PureGel || Player.Morite < Tile.Morite || Player.Terracite < Tile.Terracite)
                 return;
             // Crops, bushes and windmills stand on a solid tile.
-            if (Tile.NeedsGround && (TileFailsafe(TileNumber + 3000, 22) || (!GameTiles[GameMaps.Map1Layer1[TileNumber + 3000]].Solid && !GameTilesMain[GameMaps.Map1Layer2[TileNumber + 3000]].Solid)))
+            if (Tile.NeedsGround && (TileFailsafe(TileNumber + MapWidth, 22) || (!GameTiles[GameMaps.Map1Layer1[TileNumber + MapWidth]].Solid && !GameTilesMain[GameMaps.Map1Layer2[TileNumber + MapWidth]].Solid)))
                 return;
             // A solid tile is not built into the player's own 32 by 32 box.
-            if (Tile.Solid && (TileNumber % 3000 + 1) * TileSize > Player.Position.X && (TileNumber % 3000) * TileSize < Player.Position.X + Player.XBounds && (TileNumber / 3000 + 1) * TileSize > Player.Position.Y && (TileNumber / 3000) * TileSize < Player.Position.Y + Player.YBounds)
+            if (Tile.Solid && (TileNumber % MapWidth + 1) * TileSize > Player.Position.X && (TileNumber % MapWidth) * TileSize < Player.Position.X + Player.XBounds && (TileNumber / MapWidth + 1) * TileSize > Player.Position.Y && (TileNumber / MapWidth) * TileSize < Player.Position.Y + Player.YBounds)
                 return;
             // The Respawn Hourglass needs the player at full health.
             if (GameSelectedTileLayer == 1 && Tile.Type == 10 && Player.Life < Player.MaxLife)
@@ -266,8 +266,8 @@ namespace MicroTale
             Player.Power -= Pref.Power;
             for (int TileCounter = 0; TileCounter < 300; TileCounter++)
             {
-                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * 3000));
-                if (TileFailsafe(MapTileNumber, 22, 0, 8999999))
+                int MapTileNumber = TileNumber + ((TileCounter % 20) + ((TileCounter / 20) * MapWidth));
+                if (TileFailsafe(MapTileNumber, 22, 0, MapWidth * MapHeight - 1))
                     continue;
                 if (GameTiles[Pref.Layer1[TileCounter]].Active)
                 {

@@ -140,7 +140,7 @@ namespace MicroTale
             }
             if (GameMode == 2)
             {
-                if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
+                if (CurrentMouseState.X > 40 && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - 40 && CurrentMouseState.Y < ScreenHeight - 10)
                 {
                     MenuMouseSelection = 1;
                     if (CurrentMouseState.LeftButton == ButtonState.Pressed)
@@ -154,7 +154,7 @@ namespace MicroTale
             //Options Menu
             if (GameMode == 3)
             {
-                if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 230 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
+                if (CurrentMouseState.X > 40 && CurrentMouseState.X < 230 && CurrentMouseState.Y > ScreenHeight - 40 && CurrentMouseState.Y < ScreenHeight - 10)
                 {
                     MenuMouseSelection = 1;
                     if (CurrentMouseState.LeftButton == ButtonState.Pressed)
@@ -255,7 +255,7 @@ namespace MicroTale
                 // faded in before a slot can be picked.
                 if (GeneralFade <= 0.7f)
                 {
-                    if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
+                    if (CurrentMouseState.X > 40 && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - 40 && CurrentMouseState.Y < ScreenHeight - 10)
                     {
                         MenuMouseSelection = 1;
                         if (CurrentMouseState.LeftButton == ButtonState.Pressed && PreviousMouseState.LeftButton == ButtonState.Released)
@@ -281,7 +281,7 @@ namespace MicroTale
                             SoundEffects[7].Play(SFXVolume, 0, 0);
                         }
                     }
-                    for (int j = 0; j < 20; j++)
+                    for (int j = 0; j < NumOfMakeableCharacters; j++)
                     {
                         // Slot j sits in a 5-column by 4-row grid centred on the screen: column j
                         // % 5 steps 160 px, row j / 5 steps 90 px, each box 128 by 64. For example
@@ -330,7 +330,7 @@ namespace MicroTale
             //Character Creation
             if (GameMode == 5 && EditSlot == false)
             {
-                if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 230 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
+                if (CurrentMouseState.X > 40 && CurrentMouseState.X < 230 && CurrentMouseState.Y > ScreenHeight - 40 && CurrentMouseState.Y < ScreenHeight - 10)
                 {
                     MenuMouseSelection = 1;
                     if (CurrentMouseState.LeftButton == ButtonState.Pressed && PreviousMouseState.LeftButton == ButtonState.Released)
@@ -408,7 +408,7 @@ namespace MicroTale
             }
             if (GameMode == 6)
             {
-                if (CurrentMouseState.X > NumOfBackingTypes && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - NumOfBackingTypes && CurrentMouseState.Y < ScreenHeight - 10)
+                if (CurrentMouseState.X > 40 && CurrentMouseState.X < 100 && CurrentMouseState.Y > ScreenHeight - 40 && CurrentMouseState.Y < ScreenHeight - 10)
                 {
                     MenuMouseSelection = 1;
                     if (CurrentMouseState.LeftButton == ButtonState.Pressed && PreviousMouseState.LeftButton == ButtonState.Released)
@@ -434,7 +434,7 @@ namespace MicroTale
                         SoundEffects[7].Play(SFXVolume, 0, 0);
                     }
                 }
-                for (int j = 0; j < 20; j++)
+                for (int j = 0; j < NumOfMakeableWorlds; j++)
                 {
                     // Same 5 by 4 grid as the character slots, so both screens share one layout.
                     if (CurrentMouseState.X > ScreenWidth / 2 - 400 + 16 + (j % 5) * 160 && CurrentMouseState.X < ScreenWidth / 2 - 400 + 16 + (j % 5) * 160 + 128 && CurrentMouseState.Y > ScreenHeight / 2 - 300 + 106 + (j / 5) * 90 && CurrentMouseState.Y < ScreenHeight / 2 - 300 + 106 + (j / 5) * 90 + 64)
@@ -556,7 +556,7 @@ namespace MicroTale
         private void InitializeArrays()
         {
             //Initialize everything that uses arrays to prevent crashing
-            for (int i = 0; i < WaterLevel; i++)
+            for (int i = 0; i < 500; i++)
             {
                 Projectiles[i] = new Projectile();
             }
@@ -565,7 +565,7 @@ namespace MicroTale
                 ProjectileClasses[i] = new Projectile();
             }
             //Characters
-            for (int j = 0; j < 20; j++)
+            for (int j = 0; j < NumOfMakeableCharacters; j++)
             {
                 AllCharacters[j] = new GamePlayer();
             }
@@ -581,7 +581,7 @@ namespace MicroTale
             {
                 MenuBoxes[j] = new MenuBox();
             }
-            for (int j = 0; j < 20; j++)
+            for (int j = 0; j < NumOfMakeableWorlds; j++)
             {
                 MapNames[j] = "NEW";
                 MapCreated[j] = false;
@@ -590,12 +590,12 @@ namespace MicroTale
             {
                 ScreenNotices[j] = new ScreenNotice();
             }
-            for (int j = 0; j < 20; j++)
+            for (int j = 0; j < NumOfPrefabs; j++)
             {
                 Prefabs[j] = new Prefab();
                 AirshipPrefabs[j] = new Airship();
             }
-            for (int j = 0; j < 100; j++)
+            for (int j = 0; j < NumOfAirships; j++)
             {
                 Airships[j] = new Airship();
             }
@@ -606,7 +606,7 @@ namespace MicroTale
             // particles alive out of 1000.
             ParticleEmitters[0].Direction = new Vector2(-0.2f, -0.3f);
             ParticleEmitters[0].Life = 200;
-            ParticleEmitters[0].Position = new Vector2(ScreenWidth - 255, ScreenHeight - NumOfArmorTypes);
+            ParticleEmitters[0].Position = new Vector2(ScreenWidth - 255, ScreenHeight - 30);
             ParticleEmitters[0].Variance = 0.2f;
             ParticleEmitters[0].ResetTime = 3;
         }
@@ -617,7 +617,7 @@ namespace MicroTale
         private void ReinitializeMapArrays()
         {
             //Initialize everything that uses arrays to prevent crashing
-            for (int i = 0; i < WaterLevel; i++)
+            for (int i = 0; i < 500; i++)
             {
                 Projectiles[i] = new Projectile();
             }
@@ -637,12 +637,12 @@ namespace MicroTale
             {
                 ScreenNotices[j] = new ScreenNotice();
             }
-            for (int j = 0; j < 20; j++)
+            for (int j = 0; j < NumOfPrefabs; j++)
             {
                 Prefabs[j] = new Prefab();
                 AirshipPrefabs[j] = new Airship();
             }
-            for (int j = 0; j < 100; j++)
+            for (int j = 0; j < NumOfAirships; j++)
             {
                 Airships[j] = new Airship();
             }

@@ -35,9 +35,9 @@ namespace MicroTale
                     // Tile index is column + row * 3000, where a tile is TileSize pixels
                     // wide. This uses the boarded ship's position, not AirshipReference's, so the
                     // two only agree when the ship being hit is the boarded one.
-                    int TotalY = (int)Airships[GameAirshipBoarded].X / TileSize + (int)Airships[GameAirshipBoarded].Y / TileSize * 3000;
+                    int TileIndex = (int)Airships[GameAirshipBoarded].X / TileSize + (int)Airships[GameAirshipBoarded].Y / TileSize * MapWidth;
                     Random r = new Random();
-                    ParkAirship(AirshipReference, TotalY, r,false);
+                    ParkAirship(AirshipReference, TileIndex, r,false);
                 }
                 // A Type 2 tile costs the ship 5000 gas. This is checked after the Type 3 branch,
                 // which has already zeroed the slot, so a Type 3 tile never also costs gas.
@@ -70,13 +70,13 @@ namespace MicroTale
         /// Moves every active projectile one step and resolves its hit for its Type. Type 0 hits
         /// fronting, main and back tiles in that order, then monsters. Type 1 hits monsters only.
         /// Type 2 is stopped by solid tiles and hits monsters, and the player earns rewards for
-        /// kills. Type 3 hits the player only. The pool holds WaterLevel slots.
+        /// kills. Type 3 hits the player only. The pool holds 500 slots.
         /// </summary>
         private void RunProjectiles()
         {
             Random r = new Random();
 
-            for (int i = 0; i < WaterLevel;i++ )
+            for (int i = 0; i < 500;i++ )
             {
                 if (Projectiles[i].Active)
                 {
@@ -93,8 +93,8 @@ namespace MicroTale
                     // checked after the move. Example: with TileSize 32, X=100 and Y=64 give
                     // tile 3 + 2*3000 = 6003. A projectile off the map meets no tile, as its
                     // index would fall outside the map arrays or wrap to another row.
-                    int TotalY = (int)Projectiles[i].X/TileSize + (int)Projectiles[i].Y/TileSize * 3000;
-                    bool OffMap = TileFailsafe((int)Projectiles[i].X / TileSize, (int)Projectiles[i].Y / TileSize, 0, 2999);
+                    int TileIndex = (int)Projectiles[i].X/TileSize + (int)Projectiles[i].Y/TileSize * MapWidth;
+                    bool OffMap = TileFailsafe((int)Projectiles[i].X / TileSize, (int)Projectiles[i].Y / TileSize, 0, MapWidth - 1);
 
                     if (Projectiles[i].Type == 0)
                     {
@@ -102,33 +102,33 @@ namespace MicroTale
                         // The front layer wins. The projectile stops on any active tile, even if
                         // it is too weak to break it. Only Strength >= tile Life destroys the
                         // tile.
-                        if (!OffMap && GameTilesFronting[GameMaps.Map1Layer3[TotalY]].Active)
+                        if (!OffMap && GameTilesFronting[GameMaps.Map1Layer3[TileIndex]].Active)
                         {
-                            if (Projectiles[i].Strength >= GameTilesFronting[GameMaps.Map1Layer3[TotalY]].Life)
+                            if (Projectiles[i].Strength >= GameTilesFronting[GameMaps.Map1Layer3[TileIndex]].Life)
                             {
-                                DestroyTile(TotalY, 2);
+                                DestroyTile(TileIndex, 2);
                             }
 
                             Projectiles[i].Active = false;
                         }
                         else
                         {
-                            if (!OffMap && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Active)
+                            if (!OffMap && GameTilesMain[GameMaps.Map1Layer2[TileIndex]].Active)
                             {
-                                if (Projectiles[i].Strength >= GameTilesMain[GameMaps.Map1Layer2[TotalY]].Life)
+                                if (Projectiles[i].Strength >= GameTilesMain[GameMaps.Map1Layer2[TileIndex]].Life)
                                 {
-                                    DestroyTile(TotalY, 1);
+                                    DestroyTile(TileIndex, 1);
                                 }
 
                                 Projectiles[i].Active = false;
                             }
                             else
                             {
-                                if (!OffMap && GameTiles[GameMaps.Map1Layer1[TotalY]].Active)
+                                if (!OffMap && GameTiles[GameMaps.Map1Layer1[TileIndex]].Active)
                                 {
-                                    if (Projectiles[i].Strength >= GameTiles[GameMaps.Map1Layer1[TotalY]].Life)
+                                    if (Projectiles[i].Strength >= GameTiles[GameMaps.Map1Layer1[TileIndex]].Life)
                                     {
-                                        DestroyTile(TotalY, 0);
+                                        DestroyTile(TileIndex, 0);
                                     }
 
                                     Projectiles[i].Active = false;
@@ -153,9 +153,9 @@ namespace MicroTale
                                                     {
                                                         GameObjects[l].Created = false;
                                                         SoundEffects[3].Play(SFXVolume, 0.0f, 0.0f);
-                                                        // The death burst places NumOfGameInstructions
-                                                        // particles at the monster's centre.
-                                                        for (int j = 0; j < NumOfGameInstructions; j++)
+                                                        // The death burst places 50 particles at
+                                                        // the monster's centre.
+                                                        for (int j = 0; j < 50; j++)
                                                         {
                                                             PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[l].Position.X + GameObjects[l].XBounds / 2, GameObjects[l].Position.Y + GameObjects[l].YBounds / 2), 100, 1, 3, r, Color.Purple);
                                                         }
@@ -192,7 +192,7 @@ namespace MicroTale
                                         {
                                             GameObjects[l].Created = false;
                                             SoundEffects[3].Play(SFXVolume, 0.0f, 0.0f);
-                                            for (int j = 0; j < NumOfGameInstructions; j++)
+                                            for (int j = 0; j < 50; j++)
                                             {
                                                 PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[l].Position.X + GameObjects[l].XBounds/2, GameObjects[l].Position.Y + GameObjects[l].YBounds/2), 100, 1, 3, r, Color.Purple);
                                             }
@@ -212,13 +212,13 @@ namespace MicroTale
                     else if (Projectiles[i].Type == 2)
                     {
 
-                        if (!OffMap && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Active && GameTilesMain[GameMaps.Map1Layer2[TotalY]].Solid)
+                        if (!OffMap && GameTilesMain[GameMaps.Map1Layer2[TileIndex]].Active && GameTilesMain[GameMaps.Map1Layer2[TileIndex]].Solid)
                         {
                             Projectiles[i].Active = false;
                         }
                         else
                         {
-                            if (!OffMap && GameTiles[GameMaps.Map1Layer1[TotalY]].Active && GameTiles[GameMaps.Map1Layer1[TotalY]].Solid)
+                            if (!OffMap && GameTiles[GameMaps.Map1Layer1[TileIndex]].Active && GameTiles[GameMaps.Map1Layer1[TileIndex]].Solid)
                             {
                                 Projectiles[i].Active = false;
                             }
@@ -265,7 +265,7 @@ namespace MicroTale
                                                         }
                                                     }
 
-                                                    for (int j = 0; j < NumOfGameInstructions; j++)
+                                                    for (int j = 0; j < 50; j++)
                                                     {
                                                         PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[l].Position.X + GameObjects[l].XBounds / 2, GameObjects[l].Position.Y + GameObjects[l].YBounds / 2), 100, 1, 3, r, Color.Purple);
                                                     }
@@ -327,11 +327,11 @@ namespace MicroTale
 
                         if (Projectiles[i].Type != 2)
                         {
-                            PlaceParticle(new Vector2(0, 0), new Vector2(Projectiles[i].X, Projectiles[i].Y), NumOfArmorTypes, 0, 4, r, Color.Black);
+                            PlaceParticle(new Vector2(0, 0), new Vector2(Projectiles[i].X, Projectiles[i].Y), 30, 0, 4, r, Color.Black);
                         }
                         else
                         {
-                            PlaceParticle(new Vector2(0, 0), new Vector2(Projectiles[i].X, Projectiles[i].Y), NumOfArmorTypes, 3, 4, r, ColorArray[r.Next(0, 22)]);
+                            PlaceParticle(new Vector2(0, 0), new Vector2(Projectiles[i].X, Projectiles[i].Y), 30, 3, 4, r, ColorArray[r.Next(0, 22)]);
                         }
                     }
                 }
@@ -368,9 +368,9 @@ namespace MicroTale
                             TB = Y + j;
                             
                             // Skips tiles outside the 0-2999 square before indexing the map.
-                            if (!TileFailsafe(TA, TB, 0, 2999))
+                            if (!TileFailsafe(TA, TB, 0, MapWidth - 1))
                             {
-                                if (GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type >= 100 && GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type < 450)
+                                if (GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type >= 100 && GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type < 450)
                                 {
                                     for (int l = 0; l < NumOfGameObjects; l++)
                                     {
@@ -380,7 +380,7 @@ namespace MicroTale
                                             // pixels.
                                             if (GameObjects[l].Position.X > (TA - 7) * TileSize && GameObjects[l].Position.X < (TA + 7) * TileSize && GameObjects[l].Position.Y > (TB - 7) * TileSize && GameObjects[l].Position.Y < (TB + 7) * TileSize)
                                             {
-                                                for (int i = 0; i < WaterLevel; i++)
+                                                for (int i = 0; i < 500; i++)
                                                 {
 
                                                     if (!Projectiles[i].Active)
@@ -389,10 +389,10 @@ namespace MicroTale
 
                                                         // Type - 100 indexes ProjectileClasses, so every gun
                                                         // Type in use needs a matching class entry.
-                                                        Projectiles[i].ArtNumber = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type - 100].ArtNumber;
-                                                        Projectiles[i].Life = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type - 100].Life;
-                                                        Projectiles[i].Strength = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type - 100].Strength;
-                                                        Projectiles[i].PColor = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type - 100].PColor;
+                                                        Projectiles[i].ArtNumber = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type - 100].ArtNumber;
+                                                        Projectiles[i].Life = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type - 100].Life;
+                                                        Projectiles[i].Strength = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type - 100].Strength;
+                                                        Projectiles[i].PColor = ProjectileClasses[GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type - 100].PColor;
 
 
                                                         Projectiles[i].X = (TA) * TileSize;
@@ -455,7 +455,7 @@ namespace MicroTale
                             {
                                 if (GameTilesMain[Airships[GameAirshipBoarded].Layer2[k]].Type >= 100)
                                 {
-                                    for (int i = 0; i < WaterLevel; i++)
+                                    for (int i = 0; i < 500; i++)
                                     {
                                         
                                         if (!Projectiles[i].Active)
@@ -494,7 +494,7 @@ namespace MicroTale
 
         /// <summary>
         /// Every fifth value of the gun timer, on-screen main tiles with Types from
-        /// NumOfGameInstructions to 59 give off a rising black smoke particle.
+        /// 50 to 59 give off a rising black smoke particle.
         /// </summary>
         private void ProcessParticleTiles()
         {
@@ -514,9 +514,9 @@ namespace MicroTale
                         TA = X + k;
                         TB = Y + j;
 
-                        if (!TileFailsafe(TA, TB, 0, 2999))
+                        if (!TileFailsafe(TA, TB, 0, MapWidth - 1))
                         {
-                            if (GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type >= NumOfGameInstructions && GameTilesMain[GameMaps.Map1Layer2[TA + TB * 3000]].Type <= 59)
+                            if (GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type >= 50 && GameTilesMain[GameMaps.Map1Layer2[TA + TB * MapWidth]].Type <= 59)
                             {
 
                                 // The 16 and 10 pixel offsets place the smoke inside the tile. The
@@ -577,7 +577,7 @@ namespace MicroTale
 
             // Depth bands in tile rows, with 32 pixels per row: below 1000, 1500, 2000, 2500, 2700
             // and 3000. At row 3000 or more, no target or fade is set.
-            if (GameObjects[PlayerObjectNumber].Position.Y / 32 < 1000)
+            if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 1000)
             {
                 GameBGTarget = Color.SkyBlue;
                 BGFades[0] += 0.06f;
@@ -587,7 +587,7 @@ namespace MicroTale
                 }
             }
             else
-                if (GameObjects[PlayerObjectNumber].Position.Y / 32 < 1500)
+                if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 1500)
                 {
                     GameBGTarget = Color.Purple;
                     BGFades[1] += 0.06f;
@@ -597,7 +597,7 @@ namespace MicroTale
                     }
                 }
                 else
-                    if (GameObjects[PlayerObjectNumber].Position.Y / 32 < 2000)
+                    if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 2000)
                     {
                         GameBGTarget = Color.Pink;
                         BGFades[2] += 0.06f;
@@ -607,7 +607,7 @@ namespace MicroTale
                         }
                     }
                     else
-                        if (GameObjects[PlayerObjectNumber].Position.Y / 32 < 2500)
+                        if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 2500)
                         {
                             GameBGTarget = Color.LightBlue;
                             BGFades[3] += 0.06f;
@@ -617,7 +617,7 @@ namespace MicroTale
                             }
                         }
                         else
-                            if (GameObjects[PlayerObjectNumber].Position.Y / 32 < 2700)
+                            if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < 2700)
                             {
                                 
                                 GameBGTarget = Color.Gray;
@@ -628,7 +628,7 @@ namespace MicroTale
                                 }
                             }
                             else
-                                if (GameObjects[PlayerObjectNumber].Position.Y / 32 < 3000)
+                                if (GameObjects[PlayerObjectNumber].Position.Y / TileSize < MapHeight)
                                 {
 
                                     // The deepest band shares layer 4 with the grey band and
@@ -696,10 +696,10 @@ namespace MicroTale
 
                     // During an ember storm, when the gun timer is a multiple of 20, one falling
                     // Type 0 projectile is fired that breaks tiles and hits monsters. Its Strength
-                    // is NumOfGameObjects.
+                    // is 2000.
                     if (GameGlobalGunTimer % 20 == 0)
                     {
-                        for (int i = 0; i < WaterLevel; i++)
+                        for (int i = 0; i < 500; i++)
                         {
                             if (!Projectiles[i].Active)
                             {
@@ -707,14 +707,14 @@ namespace MicroTale
 
                                 Projectiles[i].ArtNumber = 1;
                                 Projectiles[i].Life = 100;
-                                Projectiles[i].Strength = NumOfGameObjects;
+                                Projectiles[i].Strength = 2000;
                                 Projectiles[i].PColor = Color.DarkRed;
 
 
                                 Projectiles[i].X = r.Next(GameCamera.X - 2, GameCamera.X + ScreenWidth + 2);
-                                // It starts NumOfBackingTypes pixels above the camera and aims at
+                                // It starts 40 pixels above the camera and aims at
                                 // a random point on screen, which it reaches in 50 steps.
-                                Projectiles[i].Y = GameCamera.Y - NumOfBackingTypes;
+                                Projectiles[i].Y = GameCamera.Y - 40;
 
                                 Projectiles[i].DirectionX = (r.Next(GameCamera.X - 2, GameCamera.X + ScreenWidth + 2) - Projectiles[i].X) / 50.0f;
                                 Projectiles[i].DirectionY = (r.Next(GameCamera.Y - 2, GameCamera.Y + ScreenHeight + 2) - Projectiles[i].Y) / 50.0f;

@@ -264,13 +264,13 @@ namespace MicroTale
 
             using (StreamWriter OutputFile = new StreamWriter(Path + ".inf", false, Encoding.UTF8))
             {
-                for (int Counter = 0; Counter < 20; Counter++)
+                for (int Counter = 0; Counter < NumOfMakeableWorlds; Counter++)
                 {
                     OutputFile.Write(MapNames[Counter] + "*");
                 }
 
                 OutputFile.WriteLine("");
-                for (int Counter = 0; Counter < 20; Counter++)
+                for (int Counter = 0; Counter < NumOfMakeableWorlds; Counter++)
                 {
                     OutputFile.Write(MapCreated[Counter] + "*");
                 }
@@ -319,10 +319,9 @@ namespace MicroTale
         }
 
         /// <summary>
-        /// Puts a world back to its starting state before a new map is built or loaded. The loop
-        /// bounds (NumOfGameObjects, 20, 20, 100) must match the array sizes. These arrays also
-        /// define how many records a later SaveMap writes, because SaveMap iterates the whole
-        /// collections, blank entries included.
+        /// Puts a world back to its starting state before a new map is built or loaded. These
+        /// arrays also define how many records a later SaveMap writes, because SaveMap iterates
+        /// the whole collections, blank entries included.
         /// </summary>
         private void ResetMap()
         {
@@ -334,17 +333,17 @@ namespace MicroTale
             // Replaces the whole map object, so every tile layer SaveMap writes starts fresh.
             GameMaps = new GameMap();
 
-            for (int Counter = 0; Counter < 20; Counter++)
+            for (int Counter = 0; Counter < NumOfPrefabs; Counter++)
             {
                 Prefabs[Counter] = new Prefab();
             }
 
-            for (int Counter = 0; Counter < 20; Counter++)
+            for (int Counter = 0; Counter < NumOfPrefabs; Counter++)
             {
                 AirshipPrefabs[Counter] = new Airship();
             }
 
-            for (int Counter = 0; Counter < 100; Counter++)
+            for (int Counter = 0; Counter < NumOfAirships; Counter++)
             {
                 Airships[Counter] = new Airship();
             }

@@ -41,7 +41,7 @@ namespace MicroTale
                         if (GameObjects[i].Created && GameObjects[i].Monster)
                         {
                             // Inflict Damage
-                            GameObjects[i].Life -= NameDataBaseSize;
+                            GameObjects[i].Life -= 15;
 
                             // Death Check
                             if (GameObjects[i].Life <= 0)
@@ -52,7 +52,7 @@ namespace MicroTale
                                 for (j = 0; j < 6; j++)
                                 {
                                     // Place Particle
-                                    PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[i].Position.X + (TerminalVelocity), GameObjects[i].Position.Y + (TerminalVelocity)), 60, 0, 2, RandomGenerator, Color.Black);
+                                    PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[i].Position.X + 16, GameObjects[i].Position.Y + 16), 60, 0, 2, RandomGenerator, Color.Black);
                                 }
                             }
                         }
@@ -71,12 +71,12 @@ namespace MicroTale
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
                         // Bolt of Power! Attack! 
-                        if (GameObjects[PlayerObjectNumber].Teknika >= NameDataBaseSize / 3)
+                        if (GameObjects[PlayerObjectNumber].Teknika >= 5)
                         {
                             // The bolt ends both rain and the Apocalypse at once.
                             GameRaining = false;
                             GameApocalypse = false;
-                            GameObjects[PlayerObjectNumber].Teknika -= NameDataBaseSize / 3;
+                            GameObjects[PlayerObjectNumber].Teknika -= 5;
                             SoundEffects[2].Play(SFXVolume, 0, 0);
                         }
                     }
@@ -94,16 +94,15 @@ namespace MicroTale
                             SoundEffects[5].Play(SFXVolume, 0, 0);
                             for (f = 0; f < 100; f++)
                             {
-                                // Next(0, 100) returns 0 to 99, so about NumOfGameInstructions
-                                // percent of the 100 particles are red and the rest orange. For
-                                // example, 30 gives roughly 30 red and 70 orange.
-                                if (RandomGenerator.Next(0, 100) < NumOfGameInstructions)
+                                // Next(0, 100) returns 0 to 99, so about half of the 100
+                                // particles are red and the rest orange.
+                                if (RandomGenerator.Next(0, 100) < 50)
                                 {
-                                    PlaceParticle(new Vector2(0, -TileSize  / 4), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Red);
+                                    PlaceParticle(new Vector2(0, -8), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Red);
                                 }
                                 else
                                 {
-                                    PlaceParticle(new Vector2(0, -TileSize / 4), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Orange);
+                                    PlaceParticle(new Vector2(0, -8), new Vector2(RandomGenerator.Next(0, ScreenWidth) + GameCamera.X, (ScreenHeight) + GameCamera.Y), 120, 1, 1, RandomGenerator, Color.Orange);
                                 }
                             }
                             // Fire Blast hits every created monster in GameObjects, not only those
@@ -142,10 +141,10 @@ namespace MicroTale
                                                 GameQuestReference = 8;
                                             }
                                         }
-                                        for (f = 0; f < NumOfGameInstructions; f++)
+                                        for (f = 0; f < 50; f++)
                                         {
                                             // Place Particle
-                                            PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[i].Position.X + GameObjects[i].XBounds / 2, GameObjects[i].Position.Y + GameObjects[i].YBounds / 2), NumOfGameInstructions * 2, 1, 3, RandomGenerator, Color.Purple);
+                                            PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[i].Position.X + GameObjects[i].XBounds / 2, GameObjects[i].Position.Y + GameObjects[i].YBounds / 2), 100, 1, 3, RandomGenerator, Color.Purple);
                                         }
                                     }
                                 }
@@ -197,7 +196,7 @@ namespace MicroTale
                             {
                                 GameObjects[PlayerObjectNumber].Life = GameObjects[PlayerObjectNumber].MaxLife;
                             }
-                            GameObjects[PlayerObjectNumber].Teknika -= NumOfBackingTypes;
+                            GameObjects[PlayerObjectNumber].Teknika -= 40;
                         }
                     }
                 }
@@ -215,14 +214,14 @@ namespace MicroTale
                     // The CLARIFY! Attack!
                     if (PreviousMouseState.RightButton == ButtonState.Released)
                     {
-                        if (GameObjects[PlayerObjectNumber].Teknika >=WaterLevel)
+                        if (GameObjects[PlayerObjectNumber].Teknika >= 500)
                         {
                             // CLARIFY does nothing and costs nothing unless it is raining. When it
                             // succeeds it turns on GameApocalypse, which drives the Global Gun at
                             // the top of this method.
                             if (GameRaining)
                             {
-                                GameObjects[PlayerObjectNumber].Teknika -= WaterLevel;
+                                GameObjects[PlayerObjectNumber].Teknika -= 500;
                                 GameApocalypse = true;
                             }
                         }
@@ -242,10 +241,8 @@ namespace MicroTale
                 if (GameObjects[PlayerObjectNumber].Life <= 0)
                 {
                     GameObjects[PlayerObjectNumber].Life = 0;
-                    // Integer division in both factors. For example, with NumOfGameInstructions 50
-                    // and TileSize 32 this gives 10 * 20 = 200 calls before the player
-                    // respawns.
-                    GameRespawnTimer = (NumOfGameInstructions  / 5) * ((TileSize / 2) + 4);
+                    // 200 calls before the player respawns.
+                    GameRespawnTimer = 200;
                     // Use the first free notice slot out of 5. If all five are busy, no death
                     // notice is shown.
                     for (t = 0; t < 5; t++)
@@ -269,7 +266,7 @@ namespace MicroTale
                 }
                 GameRespawnTimer -= 1;
                 Random RandomGenerator = new Random();
-                PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[PlayerObjectNumber].Position.X + (TerminalVelocity), GameObjects[PlayerObjectNumber].Position.Y + (TerminalVelocity)), 100, 1, 3, RandomGenerator, Color.Black);
+                PlaceParticle(new Vector2(0, 0), new Vector2(GameObjects[PlayerObjectNumber].Position.X + 16, GameObjects[PlayerObjectNumber].Position.Y + 16), 100, 1, 3, RandomGenerator, Color.Black);
                 // The countdown ends when it reaches -1 again. That value also puts the timer back
                 // into its idle state.
                 if (GameRespawnTimer == -1)
@@ -280,8 +277,8 @@ namespace MicroTale
                     GameObjects[PlayerObjectNumber].Money = (int)(GameObjects[PlayerObjectNumber].Money * .75f);
                     // GameRespawnTile packs a tile as row * 3000 + column. For example, 6005 is
                     // column 5, row 2, and each is scaled by TileSize to get pixels.
-                    GameObjects[PlayerObjectNumber].Position.X = (GameRespawnTile % 3000) * TileSize;
-                    GameObjects[PlayerObjectNumber].Position.Y = (GameRespawnTile / 3000) * TileSize;
+                    GameObjects[PlayerObjectNumber].Position.X = (GameRespawnTile % MapWidth) * TileSize;
+                    GameObjects[PlayerObjectNumber].Position.Y = (GameRespawnTile / MapWidth) * TileSize;
                     GameEnemyTarget = -1;
                     if (GameAirshipMode)
                     {
@@ -311,41 +308,41 @@ namespace MicroTale
         {
             GameGlobalRechargeTimer++;
             int r;
-            // The level-up threshold is Level * (NameDataBaseSize / 3) + Level * (Level / 4), all
-            // in integer division. The second term stays 0 until Level 4.
-            if (GameObjects[PlayerObjectNumber].Experience >= GameObjects[PlayerObjectNumber].Level * (NameDataBaseSize / 3) + GameObjects[PlayerObjectNumber].Level * (GameObjects[PlayerObjectNumber].Level / 4))
+            // The level-up threshold is Level * 5 + Level * (Level / 4), in integer division. The
+            // second term stays 0 until Level 4.
+            if (GameObjects[PlayerObjectNumber].Experience >= GameObjects[PlayerObjectNumber].Level * 5 + GameObjects[PlayerObjectNumber].Level * (GameObjects[PlayerObjectNumber].Level / 4))
             {
                 // Experience is reset to 0, so any surplus is lost, and at most one level is
                 // gained per call.
                 GameObjects[PlayerObjectNumber].Experience = 0;
                 GameObjects[PlayerObjectNumber].Level += 1;
-                GameObjects[PlayerObjectNumber].MaxLife += TileSize / 3;
-                GameObjects[PlayerObjectNumber].MaxTeknika += NameDataBaseSize / 3;
+                GameObjects[PlayerObjectNumber].MaxLife += 10;
+                GameObjects[PlayerObjectNumber].MaxTeknika += 5;
                 for (r = 0; r < 5; r++)
                 {
                     if (ScreenNotices[r].Timer == 0)
                     {
-                        ScreenNotices[r].Timer = WaterLevel;
+                        ScreenNotices[r].Timer = 500;
                         ScreenNotices[r].Text = "LEVEL UP! You are now level " + GameObjects[PlayerObjectNumber].Level + "! Health and Teknika increase!";
                         break;
                     }
                 }
             }
             // Equality test: the timer goes up by 1 per call and is reset here, so recharge
-            // happens once every WaterLevel calls.
-            if (GameGlobalRechargeTimer == WaterLevel)
+            // happens once every 500 calls.
+            if (GameGlobalRechargeTimer == 500)
             {
                 GameGlobalRechargeTimer = 0;
                 int regain;
-                // Heal MaxLife / (NumOfGameInstructions / 2) per recharge. When that rounds to 0
+                // Heal MaxLife / 25 per recharge. When that rounds to 0
                 // the minimum of 1 still lets small pools recover.
-                regain = GameObjects[PlayerObjectNumber].MaxLife / (NumOfGameInstructions / 2);
+                regain = GameObjects[PlayerObjectNumber].MaxLife / 25;
                 if (regain == 0)
                 {
                     regain = 1;
                 }
                 GameObjects[PlayerObjectNumber].Life = GameObjects[PlayerObjectNumber].Life + regain;
-                regain = GameObjects[PlayerObjectNumber].MaxTeknika / NumOfGameInstructions;
+                regain = GameObjects[PlayerObjectNumber].MaxTeknika / 50;
                 if (regain == 0)
                 {
                     regain = 1;
@@ -383,7 +380,7 @@ namespace MicroTale
             else if (GameQuestReference == 2)
             {
                 GameOldManConversations[2] = "Excellent work, " + GameObjects[PlayerObjectNumber].Name + "! Perhaps it's time I give a bit more background. You are currently standing in the Stratos, the very uppermost layer of our world. There are five biomes in total, and those that lay below us are most dangerous. It is for this reason that you should increase your strength by leveling up! You are currently Level " + GameObjects[PlayerObjectNumber].Level + ". Come back to see me when you've attained Level 8, OK?";
-                if (GameObjects[PlayerObjectNumber].Level >= NameDataBaseSize - 7)
+                if (GameObjects[PlayerObjectNumber].Level >= 8)
                 {
                     GameQuestReference = 3;
                 }
@@ -391,7 +388,7 @@ namespace MicroTale
             else if (GameQuestReference == 3)
             {
                 GameOldManConversations[3] = "You have become strong, brave hero. But the road is still long and far yet before us. Have you yet considered summoning citizens into your brave new world? Now is the time! Return to me when you have summoned 10 citizens. You still lack " + (10 - GameBuiltCitizens) + " citizens.";
-                if (GameBuiltCitizens >= NameDataBaseSize - 5)
+                if (GameBuiltCitizens >= 10)
                 {
                     GameQuestReference = 4;
                 }
@@ -407,7 +404,7 @@ namespace MicroTale
             else if (GameQuestReference == 6)
             {
                 GameOldManConversations[6] = "What's that you say? The Stone of Summoning? But of course! Legend says it can be used to expose evil in our world. Tal Mareth has doubtless hidden a beast of great power even here within Stratos. If you can defeat him, all the monsters in this place will be purged! I will teach you how to use the word of summoning, ORKALLUN, but first you must increase your valor. Return to me when you've reached Level 14. You might consider journeying deeper down until you reach the FALLEN WILDERNESS, a land where leaves of purple grow upon the trees. The monsters there will give you more experience, but are dangerous. You are currently Level " + GameObjects[PlayerObjectNumber].Level + ".";
-                if (GameObjects[PlayerObjectNumber].Level >= NameDataBaseSize - 1)
+                if (GameObjects[PlayerObjectNumber].Level >= 14)
                 {
                     GameQuestReference = 7;
                 }
@@ -423,9 +420,8 @@ namespace MicroTale
             else if (GameQuestReference == 9)
             {
                 int GameAirshipSum = 0;
-                // Count active airships in slots 0 to 2 * NumOfGameInstructions - 1. The Airships
-                // array must be at least that long.
-                for (t = 0; t < (NumOfGameInstructions * 2); t++)
+                // Count active airships in all the slots.
+                for (t = 0; t < NumOfAirships; t++)
                 {
                     if (Airships[t].Active)
                     {
@@ -457,7 +453,7 @@ namespace MicroTale
         {
             // Type selects the conversation table, and the NPC's Teknika field is used as the line
             // index.
-            if (GameObjects[ObjectReference].Type == NumOfGameInstructions)
+            if (GameObjects[ObjectReference].Type == 50)
             {
                 if (!GameRaining)
                 {
@@ -470,7 +466,7 @@ namespace MicroTale
                     GameCitizenSpeak = GameNormalConversations[GameObjects[ObjectReference].Teknika + 25];
                 }
             }
-            else if (GameObjects[ObjectReference].Type == NumOfGameInstructions + 1)
+            else if (GameObjects[ObjectReference].Type == 51)
             {
                 if (!GameRaining)
                 {
@@ -478,23 +474,22 @@ namespace MicroTale
                 }
                 else
                 {
-                    // Rainy lines for happy citizens are offset by NameDataBaseSize rather than
-                    // 25.
-                    GameCitizenSpeak = GameHappyConversations[GameObjects[ObjectReference].Teknika + NameDataBaseSize];
+                    // Rainy lines for happy citizens are offset by 15 rather than 25.
+                    GameCitizenSpeak = GameHappyConversations[GameObjects[ObjectReference].Teknika + 15];
                 }
             }
-            else if (GameObjects[ObjectReference].Type == NumOfGameInstructions + 2)
+            else if (GameObjects[ObjectReference].Type == 52)
             {
                 GameCitizenSpeak = GameDoctorConversations[GameObjects[ObjectReference].Teknika];
             }
-            else if (GameObjects[ObjectReference].Type == NumOfGameInstructions + 3)
+            else if (GameObjects[ObjectReference].Type == 53)
             {
                 GameCitizenSpeak = GameEngineerConversations[GameObjects[ObjectReference].Teknika];
             }
             // These later checks are not chained with else, so the old man and zombie blocks
             // overwrite whatever was picked above.
             GameCitizenName = GameObjects[ObjectReference].Name;
-            if (GameObjects[ObjectReference].Type == NameDataBaseSize + 55)
+            if (GameObjects[ObjectReference].Type == 70)
             {
                 // The line is read before the stage changes, so the player hears the text for the
                 // stage they are currently in.
@@ -516,7 +511,7 @@ namespace MicroTale
                     GameObjects[PlayerObjectNumber].TeknikaSkills[1] = true;
                 }
             }
-            if (GameObjects[ObjectReference].Type == NameDataBaseSize + 56)
+            if (GameObjects[ObjectReference].Type == 71)
             {
                 if (GameQuestReference < 5)
                 {
@@ -549,7 +544,7 @@ namespace MicroTale
                     }
                 }
             }
-            if (GameObjects[ObjectReference].Type == NameDataBaseSize + 57)
+            if (GameObjects[ObjectReference].Type == 72)
             {
                 if (GameQuestReference < 5)
                 {
@@ -636,15 +631,13 @@ namespace MicroTale
                                 GameObjects[s].Money = 10000;
                                 GameObjects[s].Power = 3000;
                                 GameObjects[s].Name = "Evil Orb";
-                                // The orb's life equals NumOfGameObjects, and its RechargeRate is
-                                // that count divided by 12.5 and truncated.
-                                GameObjects[s].MaxLife = NumOfGameObjects;
-                                GameObjects[s].Life = NumOfGameObjects;
+                                GameObjects[s].MaxLife = 2000;
+                                GameObjects[s].Life = 2000;
                                 GameObjects[s].ArmorColor = Color.White;
-                                GameObjects[s].Attack = NumOfBackingTypes;
+                                GameObjects[s].Attack = 40;
                                 GameObjects[s].Defense = 1;
                                 GameObjects[s].Speed = 0.8f;
-                                GameObjects[s].RechargeRate = (int)(NumOfGameObjects / 12.5f);
+                                GameObjects[s].RechargeRate = 160;
                                 GameObjects[s].RechargeTimer = 0;
                                 // The orb appears 1000 pixels to the right of the player and 500
                                 // above them.
@@ -655,7 +648,7 @@ namespace MicroTale
                                 // Name must stay "Evil Orb". The quest kill check, the death
                                 // despawn and the duplicate check all match on this exact string.
                                 GameObjects[s].Created = true;
-                                GameObjects[s].HairStyle = NumOfGameInstructions;
+                                GameObjects[s].HairStyle = 50;
                                 GameObjects[s].CoreStyle = 4;
                                 GameObjects[s].Type = 31;
                                 GameObjects[s].XBounds = TileSize * 4;

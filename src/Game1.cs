@@ -178,7 +178,7 @@ namespace MicroTale
             LeftArrow,
             UpArrow,
             DownArrow,
-            LightTest;
+            LightTexture;
 
         SpriteFont
             GameFont1,
@@ -273,7 +273,7 @@ namespace MicroTale
         protected override void LoadContent() {
             spriteBatch = new SpriteBatch( GraphicsDevice );
             // This texture is loaded before InitializeArrays, unlike the rest of the art.
-            LightTest = Content.Load<Texture2D>("Art/white2");
+            LightTexture = Content.Load<Texture2D>("Art/white2");
             // Arrays are filled before the art and menu data loaders run, as those loaders fill
             // their slots.
             InitializeArrays();
@@ -363,9 +363,9 @@ namespace MicroTale
                             } else
                                 GameObjects[Cnt].HairStyle--;
                         }
-                        // Objects whose Type is at or above NumOfGameInstructions (50) run the
+                        // Objects whose Type is at or above 50 run the
                         // citizen AI, whether or not they are monsters.
-                        if(GameObjects[Cnt].Type >= NumOfGameInstructions && GameObjects[Cnt].Created)
+                        if(GameObjects[Cnt].Type >= 50 && GameObjects[Cnt].Created)
                             CitizenAI( Cnt, ThisRandom );
                     }
                     RunGameInterface();
