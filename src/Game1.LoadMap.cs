@@ -104,7 +104,7 @@ namespace MicroTale
                 }
 
                 //Clears Map To 0
-                for (I = 0; I < 1500000; I++)
+                for (I = 0; I < WaterLevel * MapWidth; I++)
                 {
                     // Rows 0 to 499 (the first 1,500,000 tiles) are cleared after the stamp. Any
                     // part of the stamp above row 500 is lost, so that band stays open sky.
@@ -209,7 +209,7 @@ namespace MicroTale
                 PlayerObjectNumber = NumOfGameObjects - 1;
                 // The search starts at row 500, column 1000 (1,501,000 = 1000 + 500 * 3000). This
                 // is below the cleared sky band.
-                for (I = 1501000; I < MapWidth * MapHeight; I++)
+                for (I = 1000 + WaterLevel * MapWidth; I < MapWidth * MapHeight; I++)
                 {
                     // The player is placed on the first active surface tile with art number 0
                     // whose tile above is inactive on both layers. The player stands in that upper
